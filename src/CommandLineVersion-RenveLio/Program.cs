@@ -302,7 +302,7 @@ namespace RenveLio
                 string documnetReference = args[21];
                 string receiptIssue = args[22];
 
-                
+                CallBelmeniaSubmitCompanieParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), receiptIssue, KorLokId, KorRBR, KorLokRBR, documnetReference, documentVersion, mrnConatiner, systemReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, downloadCopy, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "202")
             {
@@ -327,6 +327,8 @@ namespace RenveLio
                 string downLoadCopy = args[20];
                 string refNumContent = args[21];
                 string systemReference = args[22];
+
+                CallBelmeniaGetCompanieParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), systemReference, KorLokId, KorRBR, KorLokRBR, refNumContent, downLoadCopy, mrnContainer, documentReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "204")
             {

@@ -227,3 +227,143 @@ namespace RenveLio.BelmeniaRetrievalServiceReference {
         Other,
     }
 }
+
+namespace RenveLio.BelmeniaRetrievalServiceReference {
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://cdeps.externaldomain.services.ws/common")]
+    public partial class CredentialsType {
+        public string username { get; set; }
+        public string password { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://cdeps.externaldomain.services.ws/common")]
+    public partial class ResponseStateType {
+        public ResponseStateCodesEnum code { get; set; }
+        public string description { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://cdeps.externaldomain.services.ws/retrieval")]
+    public partial class GetByKeyRequestType {
+        public CredentialsType credentials { get; set; }
+        public string traderID { get; set; }
+        public KeyTypeEnum keyType { get; set; }
+        public string keyValue { get; set; }
+        public bool isXmlString { get; set; }
+        public MessageDirection messageDirection { get; set; }
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool messageDirectionSpecified { get; set; }
+        public string messageType { get; set; }
+        public SystemsEnum system { get; set; }
+        public SystemsRolesEnum systemRole { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://cdeps.externaldomain.services.ws/retrieval")]
+    public partial class GetByKeyResponseType {
+        public ResponseStateType responseState { get; set; }
+        public string referenceUuid { get; set; }
+        public RetrievalResultType retrievalResult { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://cdeps.externaldomain.services.ws/retrieval")]
+    public partial class RetrievalResultType {
+        public string localReference { get; set; }
+        public string reference { get; set; }
+        public string state { get; set; }
+        public System.DateTime submissionDate { get; set; }
+        public System.DateTime modificationDate { get; set; }
+        [System.Xml.Serialization.XmlElementAttribute("messages")]
+        public MessageExchangeType[] messages { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://cdeps.externaldomain.services.ws/retrieval")]
+    public partial class MessageExchangeType {
+        public System.DateTime date { get; set; }
+        public string xmlData { get; set; }
+        [System.Xml.Serialization.XmlAnyElementAttribute()]
+        public System.Xml.XmlElement Any { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/RetrievalService.asmx")]
+    public partial class CompParametars : RenveLio.BelmeniaTestRetrievalServiceReference.CompParametars {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/RetrievalService.asmx")]
+    public partial class DevicesConfiguration : RenveLio.BelmeniaTestRetrievalServiceReference.DevicesConfiguration {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/RetrievalService.asmx")]
+    public partial class CostsHI : RenveLio.BelmeniaTestRetrievalServiceReference.CostsHI {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/RetrievalService.asmx")]
+    public partial class stpGetTblStavSIFResult : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetTblStavSIFResult {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/RetrievalService.asmx")]
+    public partial class stpGetCertificatesResult : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetCertificatesResult {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/RetrievalService.asmx")]
+    public partial class stpGetCertificates_002Result : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetCertificates_002Result {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/RetrievalService.asmx")]
+    public partial class stpGetUsersResult : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetUsersResult {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/RetrievalService.asmx")]
+    public partial class stpGetUsersCDEPSResult : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetUsersCDEPSResult {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/RetrievalService.asmx")]
+    public partial class stpGetUsersCDEPSCompaniesResult : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetUsersCDEPSCompaniesResult {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/RetrievalService.asmx")]
+    public partial class stpGetUsersCDEPSCompanies_certResult : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetUsersCDEPSCompanies_certResult {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class RetrievalServiceSoapClient : System.ServiceModel.ClientBase<RenveLio.BelmeniaRetrievalServiceReference.RetrievalServiceSoap> {
+        
+        public RenveLio.BelmeniaRetrievalServiceReference.GetByKeyResponseType[] CallRetrievalGetByKey(RenveLio.BelmeniaRetrievalServiceReference.GetByKeyRequestType requestType, string server, string dbName, string dbUser, int fakturaRb, System.DateTime DatPresm, int KorLokId, int KorRBR, int KorLokRBR, int KorLiceRBR, string WS_CDEPS_USER, string DBROJ, string system, string systemRole, int ID_MetodCall, string CERTIMEN, string CERTN, string kasperV, string CompNameCr, string MacPhysAddrCr, string RegValue, string MashineName, string UserName, string IP_Address, string exe_version, string macAddress, string macType, string SQLscriptVer) {
+            return base.Channel.CallRetrievalGetByKey(requestType, server, dbName, dbUser, fakturaRb, DatPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, WS_CDEPS_USER, DBROJ, system, systemRole, ID_MetodCall, CERTIMEN, CERTN, kasperV, CompNameCr, MacPhysAddrCr, RegValue, MashineName, UserName, IP_Address, exe_version, macAddress, macType, SQLscriptVer);
+        }
+        
+        public RenveLio.BelmeniaRetrievalServiceReference.DevicesConfiguration CallGetDeviceParam(int KorRBR, int KorLokRBR, int KorLokID, string UserName) {
+            return base.Channel.CallGetDeviceParam(KorRBR, KorLokRBR, KorLokID, UserName);
+        }
+        
+        public RenveLio.BelmeniaRetrievalServiceReference.stpGetTblStavSIFResult[] CallGetStavSIFServiceBelmenia(string server, string dbName, string dbUser, int fakturaRb, System.DateTime DatPresm, int KorLokId, int KorRBR, int KorLokRBR, int KorLiceRBR, string WS_CDEPS_USER, string DBROJ, string system, string systemRole, int ID_MetodCall, string CERTIMEN, string CERTN, string kasperV, string CompNameCr, string MacPhysAddrCr, string RegValue, string MashineName, string UserName, string IP_Address, string exe_version, string macAddress, string macType, string SQLscriptVer, string LRN) {
+            return base.Channel.CallGetStavSIFServiceBelmenia(server, dbName, dbUser, fakturaRb, DatPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, WS_CDEPS_USER, DBROJ, system, systemRole, ID_MetodCall, CERTIMEN, CERTN, kasperV, CompNameCr, MacPhysAddrCr, RegValue, MashineName, UserName, IP_Address, exe_version, macAddress, macType, SQLscriptVer, LRN);
+        }
+        
+        public RenveLio.BelmeniaRetrievalServiceReference.CostsHI CallGetCostsServiceBelmenia(string server, string dbName, string dbUser, int fakturaRb, System.DateTime DatPresm, int KorLokId, int KorRBR, int KorLokRBR, int KorLiceRBR, string WS_CDEPS_USER, string DBROJ, string system, string systemRole, int ID_MetodCall, string CERTIMEN, string CERTN, string kasperV, string CompNameCr, string MacPhysAddrCr, string RegValue, string MashineName, string UserName, string IP_Address, string exe_version, string macAddress, string macType, string SQLscriptVer, string LRN) {
+            return base.Channel.CallGetCostsServiceBelmenia(server, dbName, dbUser, fakturaRb, DatPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, WS_CDEPS_USER, DBROJ, system, systemRole, ID_MetodCall, CERTIMEN, CERTN, kasperV, CompNameCr, MacPhysAddrCr, RegValue, MashineName, UserName, IP_Address, exe_version, macAddress, macType, SQLscriptVer, LRN);
+        }
+        
+        public RenveLio.BelmeniaRetrievalServiceReference.stpGetCertificatesResult[] CallGetCertificates(int KorRBR) {
+            return base.Channel.CallGetCertificates(KorRBR);
+        }
+        
+        public RenveLio.BelmeniaRetrievalServiceReference.stpGetUsersResult[] CallGetUsers(int KorLokID, int KorRBR, int KorLokRBR, int KorLiceRBR) {
+            return base.Channel.CallGetUsers(KorLokID, KorRBR, KorLokRBR, KorLiceRBR);
+        }
+    }
+}

@@ -44,9 +44,10 @@ namespace RenveLio
             DBData.MyComputer computer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
 
-            DevicesConfiguration responseRes = null;
+            BelmeniaTestRetrievalServiceReference.DevicesConfiguration responseRes = null;
             try
             {
+                responseRes = service.CallGetDeviceParam(KorRBR, KorLokRBR, KorLokId, username);
                 if (responseRes != null)
                 {
                     insertUpdateDevices(server, dbName, dbUser, dbPass, responseRes.devices);

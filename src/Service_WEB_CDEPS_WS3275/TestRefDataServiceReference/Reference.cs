@@ -60,3 +60,22 @@ namespace RenveLio.TestRefDataServiceReference {
         FailedAuthenticationError,
     }
 }
+
+namespace RenveLio.TestRefDataServiceReference {
+    
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class getCodeListItemsRequest {
+    }
+    
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class getCodeListItemsResponse {
+    }
+    
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class getCustomsOfficesRequest {
+    }
+    
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class getCustomsOfficesResponse {
+    }
+}

@@ -1,9 +1,7 @@
 using System;
 
-namespace RenveLio
+namespace DBData
 {
-    public class DBData
-    {
 
 
         public class DBParametars
@@ -25,10 +23,10 @@ namespace RenveLio
         public class ResponseParametars
         {
             public string State;
-            public DateTime Submission_Date;
-            public DateTime Modification_Date;
-            public string Reference;
-            public string Local_Reference;
+            public DateTime SubmissionDate;
+            public DateTime ModificationDate;
+            public string referenceUUID;
+            public string LocalReference;
             public string MRN;
             public string CorMessgageRefERNS09 ;
             public string CorMessgageRefERNS09FinalScreenExchange;
@@ -40,10 +38,10 @@ namespace RenveLio
             public ResponseParametars(string State, DateTime Submission_Date, DateTime Modification_Date, string Reference, string Local_Reference)
             {
                 this.State = State;
-                this.Submission_Date = Submission_Date;
-                this.Modification_Date = Modification_Date;
-                this.Reference = Reference;
-                this.Local_Reference = Local_Reference;
+                this.SubmissionDate = Submission_Date;
+                this.ModificationDate = Modification_Date;
+                this.referenceUUID = Reference;
+                this.LocalReference = Local_Reference;
             }
         }
         public class Arguments
@@ -84,5 +82,125 @@ namespace RenveLio
                 this.MacPhysAddrCr = MacPhysAddrCr;
             }
         }
-    }
+
+        public class MyRegister
+        {
+            public string Value;
+        }
+
+        public class MyComputer
+        {
+            public string MashineName;
+            public string UserName;
+            public string IP_Address;
+            public string macAddress;
+            public string macType;
+        }
+
+        public class MethodCallRow
+        {
+            public int WS_MetodCall_ID;
+            public int KorLokID;
+            public int KorRBR;
+            public int KorLokRBR;
+            public int KorLiceRBR;
+            public char WS_Type;
+            public int PackageNumber;
+            public int FuncNumber;
+            public DateTime TimeOfCall;
+            public DateTime WS_MetodCall_TS;
+        }
+
+        public class PackageRow
+        {
+            public int PackageNo;
+            public int PackageNumber;
+            public string PackageName;
+            public string PackageDesc;
+        }
+
+        public class Package_Func
+        {
+            public int FuncNo;
+            public int PackageNumber;
+            public int FuncNumber;
+            public string FuncName;
+        }
+
+        public class WS_CDEPS_Fakturi_MessageType
+        {
+            public int MessageTypeNo;
+            public string LRN;
+            public DateTime MessagesDate;
+            public DateTime DatPresm;
+            public int KorLokID;
+            public int KorRBR;
+            public int KorLokRBR;
+            public int FakturaRB;
+            public string MessageType;
+            public string MesIdeMES19;
+        }
+
+        public class WS_CDEPS_Fakturi_Mess16_Head
+        {
+            public string LRN;
+            public DateTime MessagesDate;
+            public DateTime DatPresm;
+            public int KorLokID;
+            public int KorRBR;
+            public int KorLokRBR;
+            public int FakturaRB;
+            public string MessageType;
+            public string MesIdeMES19;
+        }
+
+        public class WS_CDEPS_Fakturi_Mess16_Item
+        {
+            public string LRN;
+            public DateTime MessagesDate;
+            public DateTime DatPresm;
+            public int KorLokID;
+            public int KorRBR;
+            public int KorLokRBR;
+            public int FakturaRB;
+            public string MessageType;
+            public string MesIdeMES19;
+            public int FUNERRER1_No;
+            public int errTypeER11;
+            public string errTypeER12;
+            public string ErrReaER13;
+            public string OriAttValER14;
+            public string ErrdesFUNERRMES;
+        }
+
+        public class WS_CDEPS_Fakturi_Mess65_Head
+        {
+            public string LRN;
+            public DateTime MessagesDate;
+            public DateTime DatPresm;
+            public int KorLokID;
+            public int KorRBR;
+            public int KorLokRBR;
+            public int FakturaRB;
+            public string MessageType;
+            public string MesIdeMES19;
+            public string messageID;
+        }
+
+        public class WS_CDEPS_Fakturi_Mess65_Item
+        {
+            public string LRN;
+            public DateTime MessagesDate;
+            public DateTime DatPresm;
+            public int KorLokID;
+            public int KorRBR;
+            public int KorLokRBR;
+            public int FakturaRB;
+            public string MessageType;
+            public string MesIdeMES19;
+            public string MessageID;
+            public string TXtypetax;
+            public int IteNumGDS7;
+            public int Tax_No;
+        }
 }

@@ -497,6 +497,7 @@ namespace RenveLio
             CompParamList.orgUnits = getOrgUnits(1, 1,1, KorLokId, KorRBR, KorLokRBR, dbUser, dbPass, dbName, server);
             try
             {
+                intSubmit = client.CallSubmitCompanieParam(CompParamList);
                 if (intSubmit == 1)
                 {
                     CallExitCode(10);
@@ -558,6 +559,7 @@ namespace RenveLio
             BelmeniaTestRetrievalServiceReference.CompParametars stPayResult = null;
             try
             {
+                stPayResult = client.CallGetCompanieParam(KorLokId, KorRBR, KorLokRBR);
                 if (stPayResult != null)
                 {
                     insertUpdateComp(server, dbName, dbUser, dbPass, stPayResult.companies);
@@ -619,9 +621,11 @@ namespace RenveLio
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
 
             BelmeniaTestSubmissionServiceReference.DevicesConfiguration DevConf = new BelmeniaTestSubmissionServiceReference.DevicesConfiguration();
+            DevConf.devices = getDevices(dbUser, dbPass, dbName, server);
             DevConf.macAddress = getMacAddress(dbUser, dbPass,dbName, server);
             try
             {
+                intSubmit = client.CallSubmitDeviceParam(DevConf, KorRBR, KorLokRBR, KorLokId, username);
                 if (intSubmit == 1)
                 {
                     CallExitCode(10);

@@ -376,6 +376,7 @@ namespace RenveLio
 
             try
             {
+                VariotraCompanieInfo = insComp.CallGetCompanieParam(KorLokId, KorRBR, KorLokRBR);
                 if (VariotraCompanieInfo != null)
                 {
                     insertUpdateComp(server, dbName, dbUser, dbPass, VariotraCompanieInfo.companies);
@@ -441,6 +442,7 @@ namespace RenveLio
             req_Comps.orgUnits = getOrgUnits(1, 1, 1, KorLokId, KorRBR, KorLokRBR, dbUser, dbPass, dbName, server);
             try
             {
+                status = insComp.CallSubmitCompanieParam(req_Comps);
                 if (status == 1)  ///Всичко е успешно
                     CallExitCode(10);
                 else if (status == 2)  ///Неуспешна заявка

@@ -4,7 +4,6 @@ using System.ServiceModel;
 using System.Data;
 using System.Data.SqlClient;
 using DBData; //data.netDBclasses
-using InsertTraders;
 using RenveLio.PELVIVELDataSetTableAdapters;
 using Microsoft.Win32;
 using RenveLio.BelmeniaTestRetrievalServiceReference;

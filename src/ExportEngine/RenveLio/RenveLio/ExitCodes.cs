@@ -1,0 +1,7 @@
+namespace RenveLio
+{
+    enum ExitCodes
+    {
+        errSqlConnection = 4
+    }
+}
