@@ -258,11 +258,13 @@ namespace RenveLio.BelmeniaSubmissionServiceReference {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/SubmissionWebService.asmx")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(RenveLio.BelmeniaTestSubmissionServiceReference.stpGetCertificatesResult))]
     public partial class stpGetCertificatesResult : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetCertificatesResult {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/SubmissionWebService.asmx")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(RenveLio.BelmeniaTestSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult))]
     public partial class stpGetUsersCDEPSCompanies_certResult : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetUsersCDEPSCompanies_certResult {
     }
     

@@ -286,6 +286,101 @@ namespace RenveLio
 
             return true;
         }
+        private static bool insertUpdateCertificates(String server, String dbName, String dbUser, String dbPass, stpGetCertificatesResult[] certificates)
+        {
+            String userInfo = "Persist Security Info = True;";
+
+            if ((dbUser == "0") && (dbPass == "0"))
+                userInfo = "Integrated Security=True";
+            else
+                userInfo = userInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
+
+
+            String myConn = @"Data Source =" + server + "; Initial Catalog = " + dbName + ";" + userInfo;
+
+            try
+            {
+
+                SqlConnection conn = new SqlConnection(myConn);
+
+
+                conn.Open();
+
+                SqlCommand cmd = new SqlCommand("spInsUpdCertificates", conn);
+                foreach (stpGetCertificatesResult certificates1 in certificates)
+                {
+                    cmd.CommandType = CommandType.StoredProcedure;
+                    cmd.Parameters.Add("@ID", SqlDbType.Int).Value = certificates1.ID;
+                    cmd.Parameters.Add("@KorRBR", SqlDbType.Int).Value = certificates1.KorRBR;
+                    cmd.Parameters.Add("@SerialNumber", SqlDbType.NVarChar).Value = certificates1.SerialNumber;
+                    cmd.Parameters.Add("@Thumbprint", SqlDbType.NVarChar).Value = certificates1.Thumbprint;
+                    cmd.Parameters.Add("@Subject", SqlDbType.NVarChar).Value = certificates1.Subject;
+                    cmd.Parameters.Add("@Issuer", SqlDbType.NVarChar).Value = certificates1.Issuer;
+                    cmd.Parameters.Add("@EffectiveDate", SqlDbType.DateTime).Value = certificates1.EffectiveDate;
+                    cmd.Parameters.Add("@ExpirationDate", SqlDbType.DateTime).Value = certificates1.ExpirationDate;
+                    cmd.Parameters.Add("@IsActive", SqlDbType.Bit).Value = certificates1.IsActive;
+
+                    cmd.ExecuteNonQuery();
+                    cmd.Parameters.Clear();
+                }
+
+                conn.Close();
+
+            }
+            catch (SqlException)
+            {
+                CallExitCode(4);
+            }
+
+            return true;
+        }
+        private static bool insertUpdateUsers(String server, String dbName, String dbUser, String dbPass, stpGetUsersResult[] users)
+        {
+            String userInfo = "Persist Security Info = True;";
+
+            if ((dbUser == "0") && (dbPass == "0"))
+                userInfo = "Integrated Security=True";
+            else
+                userInfo = userInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
+
+
+            String myConn = @"Data Source =" + server + "; Initial Catalog = " + dbName + ";" + userInfo;
+
+            try
+            {
+
+                SqlConnection conn = new SqlConnection(myConn);
+
+
+                conn.Open();
+
+                SqlCommand cmd = new SqlCommand("spInsUpdUsers", conn);
+                foreach (stpGetUsersResult users1 in users)
+                {
+                    cmd.CommandType = CommandType.StoredProcedure;
+                    cmd.Parameters.Add("@ID", SqlDbType.Int).Value = users1.ID;
+                    cmd.Parameters.Add("@KorLokID", SqlDbType.Int).Value = users1.KorLokID;
+                    cmd.Parameters.Add("@KorRBR", SqlDbType.Int).Value = users1.KorRBR;
+                    cmd.Parameters.Add("@KorLokRBR", SqlDbType.Int).Value = users1.KorLokRBR;
+                    cmd.Parameters.Add("@KorLiceRBR", SqlDbType.Int).Value = users1.KorLiceRBR;
+                    cmd.Parameters.Add("@UserName", SqlDbType.NVarChar).Value = users1.UserName;
+                    cmd.Parameters.Add("@CertSerialNumber", SqlDbType.NVarChar).Value = users1.CertSerialNumber;
+                    cmd.Parameters.Add("@IsActive", SqlDbType.Bit).Value = users1.IsActive;
+
+                    cmd.ExecuteNonQuery();
+                    cmd.Parameters.Clear();
+                }
+
+                conn.Close();
+
+            }
+            catch (SqlException)
+            {
+                CallExitCode(4);
+            }
+
+            return true;
+        }
         private static bool insertUpdateStavki(String server, String dbName, String dbUser, String dbPass, stpGetTblStavSIFResult[] stavki)
         {
             String userInfo = "Persist Security Info = True;";

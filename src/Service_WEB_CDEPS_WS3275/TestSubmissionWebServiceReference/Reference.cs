@@ -193,12 +193,12 @@ namespace RenveLio.BelmeniaTestSubmissionServiceReference {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://testservices.example/TestSubmissionWebService.asmx")]
-    public partial class stpGetCertificatesResult : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetCertificatesResult {
+    public partial class stpGetCertificatesResult : RenveLio.BelmeniaSubmissionServiceReference.stpGetCertificatesResult {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://testservices.example/TestSubmissionWebService.asmx")]
-    public partial class stpGetUsersCDEPSCompanies_certResult : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetUsersCDEPSCompanies_certResult {
+    public partial class stpGetUsersCDEPSCompanies_certResult : RenveLio.BelmeniaSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -302,24 +302,184 @@ namespace RenveLio
           int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system,
             string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
+            BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient insCert = new BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient();
+
+            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            {
+                return err == SslPolicyErrors.None;
+            };
+
+            X509Certificate2 certPool = GetCertificates(serialNumber);
+
+            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaTestRetrievalServiceReference.stpGetCertificatesResult[] req_Result = null;
+
+            try
+            {
+                req_Result = insCert.CallGetCertificates(KorRBR);
+
+                if (req_Result != null)
+                {
+                    insertUpdateCertificates(server, dbName, dbUser, dbPass, req_Result);
+                    CallExitCode(10);
+                }
+                else
+                    CallExitCode(11);
+            }
+            catch (System.Net.WebException ex)
+            {
+                if (ex.Status == WebExceptionStatus.ProtocolError)
+                    CallExitCode(2);
+                else
+                    CallExitCode(999);
+            }
+            catch (System.Exception)
+            {
+                CallExitCode(999);
+            }
         }
         static void CallBelmeniaTestSubmitCertParam(string username, string password, string traderID, string server,
           string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId,
             int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system,
             string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
+            BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient insCert = new BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient();
+
+            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            {
+                return err == SslPolicyErrors.None;
+            };
+            int status = 0;
+
+            X509Certificate2 certPool = GetCertificates(serialNumber);
+
+            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaTestSubmissionServiceReference.stpGetCertificatesResult[] WS_Certs = getCertificates(KorRBR, dbUser, dbPass, dbName, server);
+            try
+            {
+                foreach (var certificate in WS_Certs)
+                {
+                    status = insCert.CallSubmitCertificate(certificate);
+                    if (status != 1)
+                        break;
+                }
+
+                if (status == 1)
+                    CallExitCode(10);
+                else if (status == 2)
+                    CallExitCode(999);
+                else if (status == 3)
+                    CallExitCode(14);
+                else if (status == 4)
+                    CallExitCode(12);
+            }
+            catch (System.Net.WebException ex)
+            {
+                if (ex.Status == WebExceptionStatus.ProtocolError)
+                    CallExitCode(2);
+                else
+                    CallExitCode(999);
+            }
+            catch (System.Exception)
+            {
+                CallExitCode(999);
+            }
         }
         static void CallBelmeniaTestGetUserParam(string username, string password, string traderID, string server,
   string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId,
            int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system,
             string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
+            BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient insUsers = new BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient();
+
+            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            {
+                return err == SslPolicyErrors.None;
+            };
+
+            X509Certificate2 certPool = GetCertificates(serialNumber);
+
+            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaTestRetrievalServiceReference.stpGetUsersResult[] req_Result = null;
+
+            try
+            {
+                req_Result = insUsers.CallGetUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR);
+
+                if (req_Result != null)
+                {
+                    insertUpdateUsers(server, dbName, dbUser, dbPass, req_Result);
+                    CallExitCode(10);
+                }
+                else
+                    CallExitCode(11);
+            }
+            catch (System.Net.WebException ex)
+            {
+                if (ex.Status == WebExceptionStatus.ProtocolError)
+                    CallExitCode(2);
+                else
+                    CallExitCode(999);
+            }
+            catch (System.Exception)
+            {
+                CallExitCode(999);
+            }
         }
         static void CallBelmeniaTestSubmitUserParam(string username, string password, string traderID, string server,
  string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId,
           int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system,
             string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
+            BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient insUsers = new BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient();
+
+            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            {
+                return err == SslPolicyErrors.None;
+            };
+            int status = 0;
+
+            X509Certificate2 certPool = GetCertificates(serialNumber);
+
+            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaTestSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult[] WS_Users = getUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR, dbUser, dbPass, dbName, server);
+            try
+            {
+                foreach (var user in WS_Users)
+                {
+                    status = insUsers.CallSubmitUsersCertificate(user);
+                    if (status != 1)
+                        break;
+                }
+
+                if (status == 1)
+                    CallExitCode(10);
+                else if (status == 2)
+                    CallExitCode(999);
+                else if (status == 3)
+                    CallExitCode(14);
+                else if (status == 4)
+                    CallExitCode(12);
+            }
+            catch (System.Net.WebException ex)
+            {
+                if (ex.Status == WebExceptionStatus.ProtocolError)
+                    CallExitCode(2);
+                else
+                    CallExitCode(999);
+            }
+            catch (System.Exception)
+            {
+                CallExitCode(999);
+            }
         }
         static void CallBelmeniaTestGetStavSIF(string username, string password, string traderID, string server,
           string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId,

@@ -314,27 +314,372 @@ namespace RenveLio
         }
         private static void CallBelmeniaGetUserParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
+            BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient insUsers = new BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient();
+
+            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            {
+                return err == SslPolicyErrors.None;
+            };
+
+            X509Certificate2 certPool = GetCertificates(serialNumber);
+
+            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaRetrievalServiceReference.stpGetUsersResult[] req_Result = null;
+
+            try
+            {
+                req_Result = insUsers.CallGetUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR);
+
+                if (req_Result != null)
+                {
+                    insertUpdateUsers(server, dbName, dbUser, dbPass, req_Result);
+                    CallExitCode(10);
+                }
+                else
+                    CallExitCode(11);
+            }
+            catch (System.Net.WebException ex)
+            {
+                if (ex.Status == WebExceptionStatus.ProtocolError)
+                    CallExitCode(2);
+                else
+                    CallExitCode(999);
+            }
+            catch (System.Exception)
+            {
+                CallExitCode(999);
+            }
         }
         private static void CallBelmeniaGetCertParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
+            BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient insCert = new BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient();
+
+            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            {
+                return err == SslPolicyErrors.None;
+            };
+
+            X509Certificate2 certPool = GetCertificates(serialNumber);
+
+            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaRetrievalServiceReference.stpGetCertificatesResult[] req_Result = null;
+
+            try
+            {
+                req_Result = insCert.CallGetCertificates(KorRBR);
+
+                if (req_Result != null)
+                {
+                    insertUpdateCertificates(server, dbName, dbUser, dbPass, req_Result);
+                    CallExitCode(10);
+                }
+                else
+                    CallExitCode(11);
+            }
+            catch (System.Net.WebException ex)
+            {
+                if (ex.Status == WebExceptionStatus.ProtocolError)
+                    CallExitCode(2);
+                else
+                    CallExitCode(999);
+            }
+            catch (System.Exception)
+            {
+                CallExitCode(999);
+            }
         }
         private static void CallBelmeniaSubmitCertParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
+            BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient insCert = new BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient();
+
+            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            {
+                return err == SslPolicyErrors.None;
+            };
+            int status = 0;
+
+            X509Certificate2 certPool = GetCertificates(serialNumber);
+
+            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaTestSubmissionServiceReference.stpGetCertificatesResult[] WS_Certs = getCertificates(KorRBR, dbUser, dbPass, dbName, server);
+            try
+            {
+                foreach (var certificate in WS_Certs)
+                {
+                    status = insCert.CallSubmitCertificate(certificate);
+                    if (status != 1)
+                        break;
+                }
+
+                if (status == 1)
+                    CallExitCode(10);
+                else if (status == 2)
+                    CallExitCode(999);
+                else if (status == 3)
+                    CallExitCode(14);
+                else if (status == 4)
+                    CallExitCode(12);
+            }
+            catch (System.Net.WebException ex)
+            {
+                if (ex.Status == WebExceptionStatus.ProtocolError)
+                    CallExitCode(2);
+                else
+                    CallExitCode(999);
+            }
+            catch (System.Exception)
+            {
+                CallExitCode(999);
+            }
         }
         private static void CallBelmeniaGetDeviceParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
+            BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient insDev = new BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient();
+
+            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            {
+                return err == SslPolicyErrors.None;
+            };
+
+            X509Certificate2 certPool = GetCertificates(serialNumber);
+
+            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaRetrievalServiceReference.DevicesConfiguration req_Result = null;
+
+            try
+            {
+                req_Result = insDev.CallGetDeviceParam(KorRBR, KorLokRBR, KorLokId, username);
+
+                if (req_Result != null)
+                {
+                    insertUpdateDevices(server, dbName, dbUser, dbPass, req_Result.devices);
+                    insertUpdateMacAddress(server, dbName, dbUser, dbPass, req_Result.macAddress);
+                    CallExitCode(10);
+                }
+                else
+                    CallExitCode(11);
+            }
+            catch (System.Net.WebException ex)
+            {
+                if (ex.Status == WebExceptionStatus.ProtocolError)
+                    CallExitCode(2);
+                else
+                    CallExitCode(999);
+            }
+            catch (System.Exception)
+            {
+                CallExitCode(999);
+            }
         }
         private static void CallBelmeniaSubmitUserParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
+            BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient insUsers = new BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient();
+
+            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            {
+                return err == SslPolicyErrors.None;
+            };
+            int status = 0;
+
+            X509Certificate2 certPool = GetCertificates(serialNumber);
+
+            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaTestSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult[] WS_Users = getUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR, dbUser, dbPass, dbName, server);
+            try
+            {
+                foreach (var user in WS_Users)
+                {
+                    status = insUsers.CallSubmitUsersCertificate(user);
+                    if (status != 1)
+                        break;
+                }
+
+                if (status == 1)
+                    CallExitCode(10);
+                else if (status == 2)
+                    CallExitCode(999);
+                else if (status == 3)
+                    CallExitCode(14);
+                else if (status == 4)
+                    CallExitCode(12);
+            }
+            catch (System.Net.WebException ex)
+            {
+                if (ex.Status == WebExceptionStatus.ProtocolError)
+                    CallExitCode(2);
+                else
+                    CallExitCode(999);
+            }
+            catch (System.Exception)
+            {
+                CallExitCode(999);
+            }
         }
         private static void CallBelmeniaGetStavSIF(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
+            BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient insStav = new BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient();
+
+            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            {
+                return err == SslPolicyErrors.None;
+            };
+
+            X509Certificate2 certPool = GetCertificates(serialNumber);
+            string[] certDetails = certPool.Issuer.Split(new char[] { ',' });
+            string cn = getCNFromCert(certPool.Subject);
+            string issuerMail = string.Empty;
+            foreach (string cd in certDetails)
+            {
+                var Part = cd.Split(new char[] { '=' });
+                if (Part[0].ToString().Trim().Equals("O"))
+                {
+                    issuerMail = Part[1].ToString();
+                    break;
+                }
+            }
+            string signInfo = cn + " ; " + issuerMail;
+            string certThumb = certPool.Thumbprint;
+
+            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaRetrievalServiceReference.stpGetTblStavSIFResult[] req_Result = null;
+
+            try
+            {
+                req_Result = insStav.CallGetStavSIFServiceBelmenia(server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system, systemRole,
+                                                       ID_MetodCall, signInfo, certThumb, kasperV, CompNameCr, MacPhysAddrCr, KeyLicUser.Value, KasperCompInfo.MashineName, KasperCompInfo.UserName, KasperCompInfo.IP_Address, exe_version,
+                                                       KasperCompInfo.macAddress, KasperCompInfo.macType, sDBVersion, keyValue);
+
+                if (req_Result != null)
+                {
+                    insertUpdateStavki(server, dbName, dbUser, dbPass, req_Result);
+                    CallExitCode(10);
+                }
+                else
+                    CallExitCode(11);
+            }
+            catch (System.Net.WebException ex)
+            {
+                if (ex.Status == WebExceptionStatus.ProtocolError)
+                    CallExitCode(2);
+                else
+                    CallExitCode(999);
+            }
+            catch (System.Exception)
+            {
+                CallExitCode(999);
+            }
         }
         private static void CallBelmeniaSubmitStavSIF(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
+            BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient insStav = new BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient();
+
+            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            {
+                return err == SslPolicyErrors.None;
+            };
+            int status = 0;
+
+            X509Certificate2 certPool = GetCertificates(serialNumber);
+            string[] certDetails = certPool.Issuer.Split(new char[] { ',' });
+            string cn = getCNFromCert(certPool.Subject);
+            string issuerMail = string.Empty;
+            foreach (string cd in certDetails)
+            {
+                var Part = cd.Split(new char[] { '=' });
+                if (Part[0].ToString().Trim().Equals("O"))
+                {
+                    issuerMail = Part[1].ToString();
+                    break;
+                }
+            }
+            string signInfo = cn + " ; " + issuerMail;
+            string certThumb = certPool.Thumbprint;
+
+            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaTestSubmissionServiceReference.StavSIFRA[] WS_Stavki = getStavSIF(dbUser, dbPass, dbName, server, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR);
+            try
+            {
+                status = insStav.CallSubmissionServiceStavSIFBelmenia(WS_Stavki, server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system, systemRole,
+                                                       ID_MetodCall, signInfo, certThumb, kasperV, CompNameCr, MacPhysAddrCr, KeyLicUser.Value, KasperCompInfo.MashineName, KasperCompInfo.UserName, KasperCompInfo.IP_Address, exe_version,
+                                                       KasperCompInfo.macAddress, KasperCompInfo.macType, sDBVersion, keyValue);
+
+                if (status == 1)
+                    CallExitCode(10);
+                else if (status == 2)
+                    CallExitCode(999);
+                else if (status == 3)
+                    CallExitCode(14);
+                else if (status == 4)
+                    CallExitCode(12);
+            }
+            catch (System.Net.WebException ex)
+            {
+                if (ex.Status == WebExceptionStatus.ProtocolError)
+                    CallExitCode(2);
+                else
+                    CallExitCode(999);
+            }
+            catch (System.Exception)
+            {
+                CallExitCode(999);
+            }
         }
         private static void CallBelmeniaSubmitDeviceParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
+            BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient insDev = new BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient();
+
+            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            {
+                return err == SslPolicyErrors.None;
+            };
+            int status = 0;
+
+            X509Certificate2 certPool = GetCertificates(serialNumber);
+
+            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaSubmissionServiceReference.DevicesConfiguration req_Devs = new BelmeniaSubmissionServiceReference.DevicesConfiguration();
+            req_Devs.devices = getDevices(dbUser, dbPass, dbName, server);
+            req_Devs.macAddress = getMacAddress(dbUser, dbPass, dbName, server);
+            try
+            {
+                status = insDev.CallSubmitDeviceParam(req_Devs, KorRBR, KorLokRBR, KorLokId, username);
+
+                if (status == 1)
+                    CallExitCode(10);
+                else if (status == 2)
+                    CallExitCode(999);
+                else if (status == 3)
+                    CallExitCode(14);
+                else if (status == 4)
+                    CallExitCode(12);
+            }
+            catch (System.Net.WebException ex)
+            {
+                if (ex.Status == WebExceptionStatus.ProtocolError)
+                    CallExitCode(2);
+                else
+                    CallExitCode(999);
+            }
+            catch (System.Exception)
+            {
+                CallExitCode(999);
+            }
         }
         private static void CallBelmeniaGetCompanieParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
