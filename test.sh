@@ -2,7 +2,8 @@
 # The test command: builds RenveLio, starts PostgreSQL with db/ and the stand-ins, runs the tests, stops what it started.
 set -euo pipefail
 cd "$(dirname "$0")"
-dotnet build src/RenveLio.csproj -c Release -nologo -v q
+dotnet build src/RenveLio.csproj -c Release -nologo -v q -clp:ErrorsOnly
 bash stubs/start.sh
 trap 'bash stubs/stop.sh' EXIT
+export RENVELIO_CERT_SERIAL="$(bash stubs/make-cert.sh)"
 dotnet test tests/RenveLio.Tests.csproj -nologo

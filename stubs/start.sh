@@ -69,6 +69,16 @@ nohup dotnet "$HERE/SqlServerStandIn/bin/Release/net10.0/SqlServerStandIn.dll" "
 echo $! >"$RUN_DIR/sqlserver-standin.pid"
 wait_port 127.0.0.1 "$TDS_PORT" 60 || { echo "SQL Server stand-in did not start:"; cat "$RUN_DIR/sqlserver-standin.log"; exit 1; }
 
-# web-service stand-in
+# ---- web-service stand-in ---- (stubs/WebServiceStandIn: customs, Belmenia, TARIC, public IP; port ${WS_PORT:-18080})
+# Customs answers are read from $RUN_DIR/inbox (*.xml); what is submitted is kept in $RUN_DIR/ws-data/state.json.
+# Accepted credentials: WS_USERS (user:pass,...); testuser:<password> is what the program's getByDate/getUuids send.
+WS_PORT="${WS_PORT:-18080}"
+mkdir -p "$RUN_DIR/inbox" "$RUN_DIR/ws-data"
+dotnet build "$HERE/WebServiceStandIn/WebServiceStandIn.csproj" -c Release -nologo -v q >"$RUN_DIR/ws-standin-build.log" 2>&1 \
+  || { cat "$RUN_DIR/ws-standin-build.log"; exit 1; }
+WS_USERS="${WS_USERS:-broker:secret,renvelio:renvelio,testuser:<password>}" nohup dotnet "$HERE/WebServiceStandIn/bin/Release/net10.0/WebServiceStandIn.dll" \
+  "$WS_PORT" "$RUN_DIR/inbox" "$RUN_DIR/ws-data" >"$RUN_DIR/ws-standin.log" 2>&1 </dev/null &
+echo $! >"$RUN_DIR/ws-standin.pid"
+wait_port 127.0.0.1 "$WS_PORT" 60 || { echo "web-service stand-in did not start:"; cat "$RUN_DIR/ws-standin.log"; exit 1; }
 
-echo "started: PostgreSQL 127.0.0.1:$PGPORT, SQL Server stand-in 127.0.0.1:$TDS_PORT (db PELVIVEL, login renvelio/renvelio); logs in $RUN_DIR"
+echo "started: PostgreSQL 127.0.0.1:$PGPORT, SQL Server stand-in 127.0.0.1:$TDS_PORT (db PELVIVEL, login renvelio/renvelio), web-service stand-in 127.0.0.1:$WS_PORT; logs in $RUN_DIR"

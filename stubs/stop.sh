@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Stops what stubs/start.sh started: every stand-in whose pid file is in ${RUN_DIR:-/tmp/renvelio-run}, then PostgreSQL.
+# Stops what stubs/start.sh started: every stand-in whose pid file is in ${RUN_DIR:-/tmp/renvelio-run}
+# (sqlserver-standin.pid, ws-standin.pid for the web-service stand-in), then PostgreSQL.
 # Logs stay in the run dir (start.sh removes it on its next run).
 RUN_DIR="${RUN_DIR:-/tmp/renvelio-run}"
 PG_BIN="${PG_BIN:-/usr/lib/postgresql/15/bin}"

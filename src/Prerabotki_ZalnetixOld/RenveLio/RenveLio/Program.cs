@@ -860,7 +860,7 @@ namespace RenveLio
             {
                 if (nic.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up)
                 {
-                    macAddresses[nic.GetPhysicalAddress().ToString()] = nic.GetIPStatistics().BytesSent + nic.GetIPStatistics().BytesReceived;
+                    macAddresses[nic.GetPhysicalAddress().ToString()] = nic.GetIPv4Statistics().BytesSent + nic.GetIPv4Statistics().BytesReceived;
                     macIdAddresses[nic.GetPhysicalAddress().ToString()] = nic.Id.ToString();
 
                 }
