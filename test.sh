@@ -5,5 +5,5 @@ cd "$(dirname "$0")"
 dotnet build src/RenveLio.csproj -c Release -nologo -v q -clp:ErrorsOnly
 bash stubs/start.sh
 trap 'bash stubs/stop.sh' EXIT
-export RENVELIO_CERT_SERIAL="$(bash stubs/make-cert.sh)"
+bash stubs/make-cert.sh >/dev/null
 dotnet test tests/RenveLio.Tests.csproj -nologo

@@ -17,8 +17,9 @@ namespace RenveLio.Tests
         public const string ConnectionString = "Data Source=127.0.0.1,14330;Initial Catalog=PELVIVEL;User ID=renvelio;Password=renvelio";
         public static readonly string Root = FindRoot();
         public static readonly string Exe = Path.Combine(Root, "src", "bin", "Release", "net48", "RenveLio.exe");
-        public static readonly string Serial = Environment.GetEnvironmentVariable("RENVELIO_CERT_SERIAL") ?? "";
-        public static readonly string Inbox = Path.Combine(Environment.GetEnvironmentVariable("RUN_DIR") ?? "/tmp/renvelio-run", "inbox");
+        public static readonly string RunDir = Environment.GetEnvironmentVariable("RUN_DIR") ?? "/tmp/renvelio-run";
+        public static readonly string Serial = File.ReadAllText(Path.Combine(RunDir, "cert", "serial.txt")).Trim();
+        public static readonly string Inbox = Path.Combine(RunDir, "inbox");
 
         static string FindRoot()
         {
