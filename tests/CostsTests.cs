@@ -1,0 +1,65 @@
+using Xunit;
+
+namespace RenveLio.Tests
+{
+    // Jobs 211/221 and 212/222: an invoice's costs go to the Belmenia (test) service and come back into the database;
+    // 213/223 and 214/224 the same for the tariff items.
+    public class CostsTests
+    {
+        static int Belmenia(string serverType, int faktura, int korRbr, string lrn)
+        {
+            return Job.Run(Job.WorkDir("belmenia" + serverType + lrn),
+                Job.Args(serverType, faktura, "0", korRbr, Job.Serial, "0", "Import", "Other", "0", "0", "LRN", lrn));
+        }
+
+        static void Invoice(int faktura, int korRbr, string lrn)
+        {
+            Job.Exec("DELETE FROM TrosociHead WHERE FakturaRB = " + faktura + "; DELETE FROM TrosociItem WHERE FakturaRB = " + faktura + ";" +
+                "INSERT INTO TrosociHead (ID, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, LRN, Komintent, StrFirmaRBr, FinBanZak, FinBanZakD, VaziZa, " +
+                "KursVal, NetoVk, TrosFakVk, FaktVredVK, KoletiBr, BrutoTezVk, VkNaimen, RegBrD, UtvBrD, ResBr1D, ResBr2D, ResBr3D, Utvrdeno, PominalaGranica, " +
+                "KontBrD, Zakluceno) VALUES (" + faktura + ", 1, " + korRbr + ", 1, " + faktura + ", '2024-05-02', '" + lrn + "', 'Trade Ltd', 1, 0, '2024-05-01', 30, " +
+                "61.5, 1000, 50, 1050, 3, 120, 1, '2024-05-02', '2024-05-02', '2024-05-02', '2024-05-02', '2024-05-02', false, false, '2024-05-02', false);" +
+                "INSERT INTO TrosociItem (ID, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, LRN, TrosokRBr, StavSIF, TrosokVredDEN, GrSubjBr, TrosokDokD) " +
+                "VALUES (" + faktura + ", 1, " + korRbr + ", 1, " + faktura + ", '2024-05-02', '" + lrn + "', 1, 'TR01', 2500, 'A', '2024-05-01')");
+        }
+
+        [Theory]
+        [InlineData("211", "212")]
+        [InlineData("221", "222")]
+        public void CostsSubmittedComeBackIntoTheDatabase(string submit, string get)
+        {
+            int faktura = int.Parse(submit);
+            string lrn = "LRN-C-" + submit;
+            Invoice(faktura, 7, lrn);
+            Assert.Equal(10, Belmenia(submit, faktura, 7, lrn));
+
+            Job.Exec("DELETE FROM TrosociHead WHERE FakturaRB = " + faktura + "; DELETE FROM TrosociItem WHERE FakturaRB = " + faktura);
+            Assert.Equal(10, Belmenia(get, faktura, 7, lrn));
+            Assert.Equal("Trade Ltd", Job.Scalar("SELECT Komintent FROM TrosociHead WHERE FakturaRB = " + faktura));
+            Assert.Equal(2500.0, Job.Scalar("SELECT TrosokVredDEN FROM TrosociItem WHERE FakturaRB = " + faktura + " AND StavSIF = 'TR01'"));
+        }
+
+        [Fact]
+        public void CostsNotKeptByTheServiceEndWithNothingReceived()
+        {
+            Assert.Equal(11, Belmenia("212", 290, 7, "LRN-C-NONE"));
+        }
+
+        [Theory]
+        [InlineData("213", "214", 13)]
+        [InlineData("223", "224", 23)]
+        public void TariffItemsSubmittedComeBackIntoTheDatabase(string submit, string get, int korRbr)
+        {
+            Job.Exec("DELETE FROM TblStavSIF WHERE KorRBR = " + korRbr + "; INSERT INTO TblStavSIF (KorRBR, StavRBR, StavSIF, StavNAZ, StavEdNabCena, StavEdCena, " +
+                "StavDDV, StavDef, IsActive, iKodStrMak) VALUES (" + korRbr + ", '1', 'TR01', 'Freight', 10, 12, 18, true, true, 807)");
+            Assert.Equal(10, Belmenia(submit, 1, korRbr, "LRN-T-" + submit));
+
+            Job.Exec("DELETE FROM TblStavSIF WHERE KorRBR = " + korRbr);
+            Assert.Equal(10, Belmenia(get, 1, korRbr, "LRN-T-" + submit));
+            var row = Job.Rows("SELECT StavSIF, StavNAZ, StavEdCena FROM TblStavSIF WHERE KorRBR = " + korRbr).Rows[0];
+            Assert.Equal("TR01", row["StavSIF"]);
+            Assert.Equal("Freight", row["StavNAZ"]);
+            Assert.Equal(12.0, row["StavEdCena"]);
+        }
+    }
+}
