@@ -6,12 +6,6 @@ namespace RenveLio.Tests
     // 213/223 and 214/224 the same for the tariff items.
     public class CostsTests
     {
-        static int Belmenia(string serverType, int faktura, int korRbr, string lrn)
-        {
-            return Job.Run(Job.WorkDir("belmenia" + serverType + lrn),
-                Job.Args(serverType, faktura, "0", korRbr, Job.Serial, "0", "Import", "Other", "0", "0", "LRN", lrn));
-        }
-
         static void Invoice(int faktura, int korRbr, string lrn)
         {
             Job.Exec("DELETE FROM TrosociHead WHERE FakturaRB = " + faktura + "; DELETE FROM TrosociItem WHERE FakturaRB = " + faktura + ";" +
@@ -31,10 +25,10 @@ namespace RenveLio.Tests
             int faktura = int.Parse(submit);
             string lrn = "LRN-C-" + submit;
             Invoice(faktura, 7, lrn);
-            Assert.Equal(10, Belmenia(submit, faktura, 7, lrn));
+            Assert.Equal(10, Job.Belmenia(submit, faktura, 7, lrn));
 
             Job.Exec("DELETE FROM TrosociHead WHERE FakturaRB = " + faktura + "; DELETE FROM TrosociItem WHERE FakturaRB = " + faktura);
-            Assert.Equal(10, Belmenia(get, faktura, 7, lrn));
+            Assert.Equal(10, Job.Belmenia(get, faktura, 7, lrn));
             Assert.Equal("Trade Ltd", Job.Scalar("SELECT Komintent FROM TrosociHead WHERE FakturaRB = " + faktura));
             Assert.Equal(2500.0, Job.Scalar("SELECT TrosokVredDEN FROM TrosociItem WHERE FakturaRB = " + faktura + " AND StavSIF = 'TR01'"));
         }
@@ -42,7 +36,7 @@ namespace RenveLio.Tests
         [Fact]
         public void CostsNotKeptByTheServiceEndWithNothingReceived()
         {
-            Assert.Equal(11, Belmenia("212", 290, 7, "LRN-C-NONE"));
+            Assert.Equal(11, Job.Belmenia("212", 290, 7, "LRN-C-NONE"));
         }
 
         [Theory]
@@ -52,10 +46,10 @@ namespace RenveLio.Tests
         {
             Job.Exec("DELETE FROM TblStavSIF WHERE KorRBR = " + korRbr + "; INSERT INTO TblStavSIF (KorRBR, StavRBR, StavSIF, StavNAZ, StavEdNabCena, StavEdCena, " +
                 "StavDDV, StavDef, IsActive, iKodStrMak) VALUES (" + korRbr + ", '1', 'TR01', 'Freight', 10, 12, 18, true, true, 807)");
-            Assert.Equal(10, Belmenia(submit, 1, korRbr, "LRN-T-" + submit));
+            Assert.Equal(10, Job.Belmenia(submit, 1, korRbr, "LRN-T-" + submit));
 
             Job.Exec("DELETE FROM TblStavSIF WHERE KorRBR = " + korRbr);
-            Assert.Equal(10, Belmenia(get, 1, korRbr, "LRN-T-" + submit));
+            Assert.Equal(10, Job.Belmenia(get, 1, korRbr, "LRN-T-" + submit));
             var row = Job.Rows("SELECT StavSIF, StavNAZ, StavEdCena FROM TblStavSIF WHERE KorRBR = " + korRbr).Rows[0];
             Assert.Equal("TR01", row["StavSIF"]);
             Assert.Equal("Freight", row["StavNAZ"]);

@@ -62,6 +62,12 @@ namespace RenveLio.Tests
             }
         }
 
+        // A Belmenia job: the certificate's serial number in args[15], the LRN (key value) in args[22].
+        public static int Belmenia(string serverType, int faktura, int korRbr, string lrn)
+        {
+            return Run(WorkDir("belmenia" + serverType + lrn), Args(serverType, faktura, "0", korRbr, Serial, "0", "Import", "Other", "0", "0", "LRN", lrn));
+        }
+
         public static string WorkDir(string name)
         {
             string dir = Path.Combine(Path.GetTempPath(), "renvelio-tests", name);
