@@ -9,9 +9,9 @@ namespace RenveLio.Tests
         static void Invoice(int faktura, int korRbr, string lrn)
         {
             Job.Exec("DELETE FROM TrosociHead WHERE FakturaRB = " + faktura + "; DELETE FROM TrosociItem WHERE FakturaRB = " + faktura + ";" +
-                "INSERT INTO TrosociHead (ID, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, LRN, Komintent, StrFirmaRBr, FinBanZak, FinBanZakD, VaziZa, " +
+                "INSERT INTO TrosociHead (ID, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, LRN, Komintent, CarOESN_PrijCarS, StrFirmaRBr, FinBanZak, FinBanZakD, VaziZa, " +
                 "KursVal, NetoVk, TrosFakVk, FaktVredVK, KoletiBr, BrutoTezVk, VkNaimen, RegBrD, UtvBrD, ResBr1D, ResBr2D, ResBr3D, Utvrdeno, PominalaGranica, " +
-                "KontBrD, Zakluceno) VALUES (" + faktura + ", 1, " + korRbr + ", 1, " + faktura + ", '2024-05-02', '" + lrn + "', 'Trade Ltd', 1, 0, '2024-05-01', 30, " +
+                "KontBrD, Zakluceno) VALUES (" + faktura + ", 1, " + korRbr + ", 1, " + faktura + ", '2024-05-02', '" + lrn + "', 'Trade Ltd', 'MK001', 1, 0, '2024-05-01', 30, " +
                 "61.5, 1000, 50, 1050, 3, 120, 1, '2024-05-02', '2024-05-02', '2024-05-02', '2024-05-02', '2024-05-02', false, false, '2024-05-02', false);" +
                 "INSERT INTO TrosociItem (ID, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, LRN, TrosokRBr, StavSIF, TrosokVredDEN, GrSubjBr, TrosokDokD) " +
                 "VALUES (" + faktura + ", 1, " + korRbr + ", 1, " + faktura + ", '2024-05-02', '" + lrn + "', 1, 'TR01', 2500, 'A', '2024-05-01')");
@@ -29,7 +29,9 @@ namespace RenveLio.Tests
 
             Job.Exec("DELETE FROM TrosociHead WHERE FakturaRB = " + faktura + "; DELETE FROM TrosociItem WHERE FakturaRB = " + faktura);
             Assert.Equal(10, Job.Belmenia(get, faktura, 7, lrn));
-            Assert.Equal("Trade Ltd", Job.Scalar("SELECT Komintent FROM TrosociHead WHERE FakturaRB = " + faktura));
+            var head = Job.Rows("SELECT Komintent, CarOESN_PrijCarS FROM TrosociHead WHERE FakturaRB = " + faktura).Rows[0];
+            Assert.Equal("Trade Ltd", head["Komintent"]);
+            Assert.Equal("MK001", head["CarOESN_PrijCarS"]);
             Assert.Equal(2500.0, Job.Scalar("SELECT TrosokVredDEN FROM TrosociItem WHERE FakturaRB = " + faktura + " AND StavSIF = 'TR01'"));
         }
 

@@ -280,7 +280,7 @@ namespace RenveLio
                 data1.IsprIzv3Red = dr["IsprIzv3Red"].ToString();
                 data1.IsprIzv4Red = dr["IsprIzv4Red"].ToString();
                 data1.PrijCarS = dr["PrijCarS"].ToString();
-                data1.IzlCarS = dr["CarOESN_PrijCarS"].ToString();
+                data1.CarOESN_PrijCarS = dr["CarOESN_PrijCarS"].ToString();
                 data1.IzlCarS = dr["IzlCarS"].ToString();
                 data1.CarOESN_IzlCarS = dr["CarOESN_IzlCarS"].ToString();
                 data1.PretDokAWB = dr["PretDokAWB"].ToString(); ;
@@ -408,7 +408,7 @@ namespace RenveLio
                 data1.IsprIzv3Red = dr["IsprIzv3Red"].ToString();
                 data1.IsprIzv4Red = dr["IsprIzv4Red"].ToString();
                 data1.PrijCarS = dr["PrijCarS"].ToString();
-                data1.IzlCarS = dr["CarOESN_PrijCarS"].ToString();
+                data1.CarOESN_PrijCarS = dr["CarOESN_PrijCarS"].ToString();
                 data1.IzlCarS = dr["IzlCarS"].ToString();
                 data1.CarOESN_IzlCarS = dr["CarOESN_IzlCarS"].ToString();
                 data1.PretDokAWB = dr["PretDokAWB"].ToString(); ;
