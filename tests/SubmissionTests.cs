@@ -46,5 +46,14 @@ namespace RenveLio.Tests
             Assert.Equal(7, Job.Run(dir, Args("1", Declaration(dir, lrn), lrn, "wrong")));
             Assert.Equal("FailedAuthenticationError", Job.Scalar("SELECT RespCode FROM WSResponses WHERE LRN = '" + lrn + "'"));
         }
+
+        [Fact]
+        public void DatabaseThatCannotBeReachedEndsWithDatabaseError()
+        {
+            string dir = Job.WorkDir("submit-nodb"), lrn = "LRN-S-NODB";
+            var args = Args("31", Declaration(dir, lrn), lrn);
+            args[10] = "wrong";
+            Assert.Equal(4, Job.Run(dir, args));
+        }
     }
 }
