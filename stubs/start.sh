@@ -71,7 +71,7 @@ wait_port 127.0.0.1 "$TDS_PORT" 60 || { echo "SQL Server stand-in did not start:
 
 # ---- web-service stand-in ---- (stubs/WebServiceStandIn: customs, Belmenia, TARIC, public IP; port ${WS_PORT:-18080})
 # Customs answers are read from $RUN_DIR/inbox (*.xml); what is submitted is kept in $RUN_DIR/ws-data/state.json.
-# Accepted credentials: WS_USERS (user:pass,...); testuser:<password> is what the program's getByDate/getUuids send.
+# Accepted credentials: WS_USERS (user:pass,...); testuser:<password> is what the program's getByDate sends.
 WS_PORT="${WS_PORT:-18080}"
 mkdir -p "$RUN_DIR/inbox" "$RUN_DIR/ws-data"
 dotnet build "$HERE/WebServiceStandIn/WebServiceStandIn.csproj" -c Release -nologo -v q >"$RUN_DIR/ws-standin-build.log" 2>&1 \

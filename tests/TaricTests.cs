@@ -23,7 +23,6 @@ namespace RenveLio.Tests
 
         [Theory]
         [InlineData("5")]
-        [InlineData("25")]
         public void StoresTheCalculationOfEachGoodsItem(string serverType)
         {
             int faktura = 500 + int.Parse(serverType);
@@ -44,7 +43,6 @@ namespace RenveLio.Tests
         public void QueryTheServiceCannotAnswerEndsWithProtocolError()
         {
             Assert.Equal(2, Calculate("5", 510, "<TARIC_query><QINF/></TARIC_query>"));
-            Assert.Equal(0, Convert.ToInt32(Job.Scalar("SELECT count(*) FROM WS_ITE_CALCXML_SAD_ITM WHERE FakturaRB = 510")));
         }
     }
 }

@@ -138,7 +138,6 @@ namespace RenveLio.BelmeniaSubmissionServiceReference {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(RenveLio.BelmeniaTestSubmissionServiceReference.StavSIFRA))]
     public partial class StavSIFRA {
         public int KorLokID { get; set; }
         public int KorRBR { get; set; }
@@ -258,14 +257,29 @@ namespace RenveLio.BelmeniaSubmissionServiceReference {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/SubmissionWebService.asmx")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(RenveLio.BelmeniaTestSubmissionServiceReference.stpGetCertificatesResult))]
-    public partial class stpGetCertificatesResult : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetCertificatesResult {
+    public partial class stpGetCertificatesResult {
+        public int ID { get; set; }
+        public int KorRBR { get; set; }
+        public string SerialNumber { get; set; }
+        public string Thumbprint { get; set; }
+        public string Subject { get; set; }
+        public string Issuer { get; set; }
+        public System.DateTime EffectiveDate { get; set; }
+        public System.DateTime ExpirationDate { get; set; }
+        public bool IsActive { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/SubmissionWebService.asmx")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(RenveLio.BelmeniaTestSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult))]
-    public partial class stpGetUsersCDEPSCompanies_certResult : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetUsersCDEPSCompanies_certResult {
+    public partial class stpGetUsersCDEPSCompanies_certResult {
+        public int ID { get; set; }
+        public int KorLokID { get; set; }
+        public int KorRBR { get; set; }
+        public int KorLokRBR { get; set; }
+        public int KorLiceRBR { get; set; }
+        public string UserName { get; set; }
+        public string CertSerialNumber { get; set; }
+        public bool IsActive { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -298,7 +312,7 @@ namespace RenveLio.BelmeniaSubmissionServiceReference {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://cdeps.belmenia.com.mk/SubmissionWebService.asmx")]
-    public partial class CompParametars : RenveLio.BelmeniaTestSubmissionServiceReference.CompParametars {
+    public partial class CompParametars {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]

@@ -1,6 +1,6 @@
 // Stand-in for the web services RenveLio calls over HTTP: the customs CDEPS services (submission, retrieval, time) and their
-// ZZI and test twins, the Belmenia and Belmenia test services (.asmx), the TARIC calculation service (SOAP calc:calculate, path
-// /taric/calculate) and the public-IP lookup http://icanhazip.com/ (reached in HTTP-proxy form: runs set http_proxy to this port).
+// ZZI and test twins, the Belmenia and Belmenia test services (.asmx), the TARIC calculation service (SOAP calc:calculate, at
+// /calc as db/01-config.sql sets it) and the public-IP lookup http://icanhazip.com/ (reached in HTTP-proxy form: runs set http_proxy to this port).
 // SOAP 1.1 as the program's generated clients send and read it, on 127.0.0.1 only; one state for all the services.
 // Usage: WebServiceStandIn [port] [inboxDir] [dataDir]; else env WS_PORT (18080), WS_INBOX (./inbox), WS_DATA (./ws-data).
 // Credentials: WS_USERS="user:pass,..." and the lines user:pass of <dataDir>/users.txt; if neither lists any, all are accepted.
@@ -129,7 +129,7 @@ static class WS
         catch (Exception e) { Log($"POST {path}: not a SOAP envelope: {e.Message}"); return Fault("Client", "The request is not a SOAP 1.1 envelope: " + e.Message); }
         try
         {
-            var (xml, note) = Dispatch(op, path);
+            var (xml, note) = Dispatch(op);
             Log($"POST {path} {op.Name.LocalName}: {note}");
             return (200, "text/xml; charset=utf-8", xml);
         }
@@ -165,7 +165,7 @@ static class WS
         new(holder + "responseState", new XElement(Com + "code", code), new XElement(Com + "description", description));
 
     // ---------------------------------------------------------------- dispatch
-    static (string, string) Dispatch(XElement op, string path)
+    static (string, string) Dispatch(XElement op)
     {
         string n = op.Name.LocalName;
         XNamespace ns = op.Name.Namespace;
@@ -176,7 +176,7 @@ static class WS
                 var now = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss.fffzzz", Inv);
                 return (Soap(new XElement(ns + "getTimeStampResponse", new XElement(ns + "return", now))), now);
             case "submitRequest":
-                var s = Submit(op, path);
+                var s = Submit(op);
                 return (Soap(new XElement(ns + "submitResponse", SubmitResult(s))), $"{s.code} {s.uuid}");
             case "getByKeyRequest":
                 var k = ByKey(op, null);
@@ -184,30 +184,19 @@ static class WS
             case "getByDateRequest":
                 var d = ByDate(op);
                 return (Soap(new XElement(ns + "getByDateResponse", d)), ((XElement)d[0]).Value);
-            case "getUuidsRequest":
-            {
-                var err = Auth(op);
-                var user = V(P(op, "credentials"), "username");
-                List<string> ids;
-                lock (Lk) ids = err != null ? [] : Tab("declarations").Where(r => r["user"] == user).Select(r => r["uuid"]).ToList();
-                return (Soap(new XElement(ns + "getUuidsResponse", State(Sub, err ?? "OK", err ?? $"{ids.Count} submission(s) of {user}"),
-                    ids.Select(u => new XElement(Sub + "uuids", u)))), $"{ids.Count} uuid(s)");
-            }
-            case "getByUuidRequest":
-            {
-                var err = Auth(op);
-                Row r;
-                lock (Lk) r = err != null ? null : Tab("declarations").FirstOrDefault(x => x["uuid"] == V(op, "referenceUuid"));
-                var code = err ?? (r == null ? "UnknownUuidReference" : "OK");
-                return (Soap(new XElement(ns + "getByUuidResponse",
-                    State(Sub, code, r == null ? $"no submission {V(op, "referenceUuid")}" : $"{r["type"]} of LRN {r["lrn"]} submitted {r["date"]}"),
-                    r == null ? null : new XElement(Sub + "xmlContent", r["xml"]))), code);
-            }
         }
         // Belmenia and Belmenia test (.asmx, wrapped): <Op><param/>...</Op> -> <OpResponse><OpResult>...</OpResult></OpResponse>
+        // Like an .asmx service, each knows the types of its own schema only (its namespace, the Belmenia data one, XML Schema):
+        // a record whose xsi:type names a type of any other namespace is answered with a fault.
+        foreach (var a in op.Descendants().Select(e => e.Attribute(Xsi + "type")).Where(a => a != null))
+        {
+            var tns = a.Value.Contains(':') ? a.Parent.GetNamespaceOfPrefix(a.Value[..a.Value.IndexOf(':')]) : a.Parent.GetDefaultNamespace();
+            if (tns != ns && tns != Bel && tns != "http://www.w3.org/2001/XMLSchema")
+                throw new Refusal($"{n}: type {a.Value} ({tns}) is not of this service's schema");
+        }
         object result = n.Replace("CallTest", "Call") switch
         {
-            "CallSubmissionServiceSubmitBelmenia" => SubmitResult(Submit(P(op, "requestType"), path)),
+            "CallSubmissionServiceSubmitBelmenia" => SubmitResult(Submit(P(op, "requestType"))),
             "CallRetrievalGetByKey" => new[] { "OutGoing", "InComing" }.Select(dir => new XElement(ns + "GetByKeyResponseType", ByKey(P(op, "requestType"), dir))).ToArray(),
             "CallSubmissionServiceCostsBelmenia" => SubmitCosts(op),
             "CallGetCostsServiceBelmenia" => GetCosts(op),
@@ -221,8 +210,6 @@ static class WS
             "CallGetCertificates" => List(ns, "stpGetCertificatesResult", CertSpec, Match("certificates", op, "KorRBR")),
             "CallSubmitUsersCertificate" => SubmitRow(P(op, "certificate"), "UserName", "users", "KorRBR", "KorLokID", "KorLokRBR", "KorLiceRBR", "UserName"),
             "CallGetUsers" => List(ns, "stpGetUsersResult", UserSpec, Match("users", op, "KorRBR", "KorLokID", "KorLokRBR", "KorLiceRBR")),
-            "CalGetUsersCDEPSCompaniesCert" =>
-                List(ns, "stpGetUsersCDEPSCompanies_certResult", UserSpec, Match("users", op, "KorRBR", "KorLokID", "KorLokRBR", "KorLiceRBR")),
             _ => throw new Refusal($"operation {n} is not offered by this stand-in"),
         };
         var note = result switch { null => "null", int i => i.ToString(), XElement[] a => $"{a.Length} element(s)", _ => "answered" };
@@ -230,7 +217,7 @@ static class WS
     }
 
     // ---------------------------------------------------------------- declarations
-    static (string code, string description, string uuid) Submit(XElement q, string path)
+    static (string code, string description, string uuid) Submit(XElement q)
     {
         if (q == null) return ("UnspecifiedError", "the request carries no submit request", null);
         if (Auth(q) is string err) return (err, $"user '{V(P(q, "credentials"), "username")}' is not known or the password is wrong", null);
@@ -244,7 +231,7 @@ static class WS
         {
             ["uuid"] = Guid.NewGuid().ToString(), ["lrn"] = First(doc, "RefNumHEA4") ?? "", ["mrn"] = First(doc, "DocNumHEA5") ?? "",
             ["type"] = doc.Name.LocalName, ["trader"] = trader, ["user"] = V(P(q, "credentials"), "username") ?? "", ["date"] = Now(),
-            ["service"] = path, ["xml"] = xml,
+            ["xml"] = xml,
         };
         lock (Lk) { Tab("declarations").Add(r); Save(); }
         return ("OK", $"{r["type"]} with LRN {r["lrn"]} received and queued for processing", r["uuid"]);

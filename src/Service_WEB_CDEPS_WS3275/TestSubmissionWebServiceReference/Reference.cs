@@ -133,7 +133,22 @@ namespace RenveLio.BelmeniaTestSubmissionServiceReference {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://testservices.example/TestSubmissionWebService.asmx")]
-    public partial class StavSIFRA : RenveLio.BelmeniaSubmissionServiceReference.StavSIFRA {
+    public partial class StavSIFRA {
+        public int KorLokID { get; set; }
+        public int KorRBR { get; set; }
+        public int KorLokRBR { get; set; }
+        public string StavRBR { get; set; }
+        public string StavSIF { get; set; }
+        public string StafTip { get; set; }
+        public string StavNAZ { get; set; }
+        public float StavEdNabCena { get; set; }
+        public float StavEdCena { get; set; }
+        public float StavDDV { get; set; }
+        public string StavNAZAng { get; set; }
+        public string StavTip2 { get; set; }
+        public bool StavDef { get; set; }
+        public int iKodStrMak { get; set; }
+        public bool isActive { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
@@ -193,12 +208,12 @@ namespace RenveLio.BelmeniaTestSubmissionServiceReference {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://testservices.example/TestSubmissionWebService.asmx")]
-    public partial class stpGetCertificatesResult : RenveLio.BelmeniaSubmissionServiceReference.stpGetCertificatesResult {
+    public partial class stpGetCertificatesResult : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetCertificatesResult {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="https://testservices.example/TestSubmissionWebService.asmx")]
-    public partial class stpGetUsersCDEPSCompanies_certResult : RenveLio.BelmeniaSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult {
+    public partial class stpGetUsersCDEPSCompanies_certResult : RenveLio.BelmeniaTestRetrievalServiceReference.stpGetUsersCDEPSCompanies_certResult {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

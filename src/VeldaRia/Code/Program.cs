@@ -213,6 +213,73 @@ namespace RenveLio
             return data;
         }
 
+        private static StavSIFRA[] getProductionStavSIF(string dbUser, string dbPass, string dbName, string server, Int32 Faktura, DateTime datPresm, Int32 KorLokID, Int32 KorRBR, Int32 KorLokRBR)
+        {
+
+            string conString = "Persist Security Info = True;";
+
+            if (dbUser == "0" && dbPass == "0")
+            {
+                conString = "Integrated Security=True";
+            }
+            else
+            {
+                conString = conString + "  User ID = " + dbUser + "; Password =" + dbPass;
+            }
+
+            string conn = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString + "";
+            DataSet myDataSet = new DataSet();
+            try
+            {
+                using (SqlConnection _con = new SqlConnection(conn))
+                {
+                    using (SqlCommand cmd = new SqlCommand("spSubmitTblStavSIF ", _con))
+                    {
+                        cmd.CommandType = CommandType.StoredProcedure;
+                        cmd.Parameters.Add("@KorLokID", System.Data.SqlDbType.Int).Value = KorLokID;
+                        cmd.Parameters.Add("@KorRBR", System.Data.SqlDbType.Int).Value = KorRBR;
+                        cmd.Parameters.Add("@KorLokRBR", System.Data.SqlDbType.Int).Value = KorLokRBR;
+                        _con.Open();
+                        cmd.ExecuteNonQuery();
+
+                        SqlDataAdapter da = new SqlDataAdapter(cmd);
+                        da.Fill(myDataSet);
+                    }
+                }
+            }
+            catch (SqlException)
+            {
+                CallExitCode(4);
+            }
+
+            var data = new StavSIFRA[myDataSet.Tables[0].Rows.Count];
+            Int32 index = 0;
+            foreach (DataRow dr in myDataSet.Tables[0].Rows)
+            {
+                var data1 = new StavSIFRA();
+
+                data1.KorLokID = Convert.ToInt32(dr["KorLokID"]);
+                data1.KorRBR = Convert.ToInt32(dr["KorRBR"]);
+                data1.KorLokRBR = Convert.ToInt32(dr["KorLokRBR"]);
+                data1.StavRBR = dr["StavRBR"].ToString();
+                data1.StavSIF = dr["StavSIF"].ToString();
+                data1.StafTip = dr["StafTip"].ToString();
+                data1.StavNAZ = dr["StavNAZ"].ToString();
+                data1.StavEdNabCena = (float)Convert.ToDouble(dr["StavEdNabCena"]);
+                data1.StavEdCena = (float)Convert.ToDouble(dr["StavEdCena"]);
+                data1.StavDDV = (float)Convert.ToDouble(dr["StavDDV"]);
+                data1.StavNAZAng = dr["StavNAZAng"].ToString();
+                data1.StavTip2 = dr["StavTip2"].ToString();
+                data1.StavDef = Convert.ToBoolean(dr["StavDef"]);
+                data1.iKodStrMak = Convert.ToInt32(dr["iKodStrMak"]);
+                data1.isActive = Convert.ToBoolean(dr["IsActive"]);
+
+                data[index] = data1;
+                index++;
+            }
+            return data;
+        }
+
         private static Costs[] getCosts(string dbUser, string dbPass, string dbName, string server, Int32 Faktura, DateTime datPresm, Int32 KorLokID, Int32 KorRBR, Int32 KorLokRBR)
         {
 

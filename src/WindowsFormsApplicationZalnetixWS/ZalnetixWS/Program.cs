@@ -358,7 +358,7 @@ namespace RenveLio
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer KasperCompInfo = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaTestSubmissionServiceReference.stpGetCertificatesResult[] WS_Certs = getCertificates(KorRBR, dbUser, dbPass, dbName, server);
+            BelmeniaTestSubmissionServiceReference.stpGetCertificatesResult[] WS_Certs = getTestCertificates(KorRBR, dbUser, dbPass, dbName, server);
             try
             {
                 foreach (var certificate in WS_Certs)
@@ -450,7 +450,7 @@ namespace RenveLio
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer KasperCompInfo = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaTestSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult[] WS_Users = getUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR, dbUser, dbPass, dbName, server);
+            BelmeniaTestSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult[] WS_Users = getTestUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR, dbUser, dbPass, dbName, server);
             try
             {
                 foreach (var user in WS_Users)

@@ -407,7 +407,7 @@ namespace RenveLio
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer KasperCompInfo = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaTestSubmissionServiceReference.stpGetCertificatesResult[] WS_Certs = getCertificates(KorRBR, dbUser, dbPass, dbName, server);
+            BelmeniaSubmissionServiceReference.stpGetCertificatesResult[] WS_Certs = getCertificates(KorRBR, dbUser, dbPass, dbName, server);
             try
             {
                 foreach (var certificate in WS_Certs)
@@ -494,7 +494,7 @@ namespace RenveLio
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer KasperCompInfo = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaTestSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult[] WS_Users = getUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR, dbUser, dbPass, dbName, server);
+            BelmeniaSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult[] WS_Users = getUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR, dbUser, dbPass, dbName, server);
             try
             {
                 foreach (var user in WS_Users)
@@ -610,7 +610,7 @@ namespace RenveLio
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer KasperCompInfo = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaTestSubmissionServiceReference.StavSIFRA[] WS_Stavki = getStavSIF(dbUser, dbPass, dbName, server, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR);
+            BelmeniaSubmissionServiceReference.StavSIFRA[] WS_Stavki = getProductionStavSIF(dbUser, dbPass, dbName, server, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR);
             try
             {
                 status = insStav.CallSubmissionServiceStavSIFBelmenia(WS_Stavki, server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system, systemRole,
@@ -621,8 +621,6 @@ namespace RenveLio
                     CallExitCode(10);
                 else if (status == 2)
                     CallExitCode(999);
-                else if (status == 3)
-                    CallExitCode(14);
                 else if (status == 4)
                     CallExitCode(12);
             }

@@ -229,7 +229,7 @@ namespace RenveLio
             }
             return Companies;
         }
-        private static stpGetCertificatesResult[] getCertificates(int KorRBR, string dbUser, string dbPass, string dbName, string server)
+        private static stpGetCertificatesResult[] getTestCertificates(int KorRBR, string dbUser, string dbPass, string dbName, string server)
         {
             var propType = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
@@ -287,7 +287,65 @@ namespace RenveLio
             }
             return Certificates;
         }
-        private static stpGetUsersCDEPSCompanies_certResult[] getUsers(int KorLokID, int KorRBR, int KorLokRBR, int KorLiceRBR, string dbUser, string dbPass, string dbName, string server)
+        private static RenveLio.BelmeniaSubmissionServiceReference.stpGetCertificatesResult[] getCertificates(int KorRBR, string dbUser, string dbPass, string dbName, string server)
+        {
+            var propType = "Persist Security Info = True;";
+            if ((dbUser == "0") && (dbPass == "0"))
+            {
+                propType = "Integrated Security=True";
+            }
+            else
+            {
+                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+            }
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+
+            DataSet dsCert = new DataSet();
+
+            try
+            {
+                using (SqlConnection cn = new SqlConnection(connectionString))
+                {
+                    using (SqlCommand cmd = new SqlCommand("spSubmitCertificates", cn))
+                    {
+                        cmd.CommandType = CommandType.StoredProcedure;
+                        cmd.Parameters.Add("@KorRBR", SqlDbType.Int).Value = KorRBR;
+
+                        cn.Open();
+
+                        SqlDataAdapter da = new SqlDataAdapter(cmd);
+                        da.Fill(dsCert);
+                    }
+                }
+            }
+            catch (SqlException ex)
+            {
+                CallExitCode(4);
+            }
+
+            var Certificates = new RenveLio.BelmeniaSubmissionServiceReference.stpGetCertificatesResult[dsCert.Tables[0].Rows.Count];
+
+            int index = 0;
+            foreach (DataRow r in dsCert.Tables[0].Rows)
+            {
+                RenveLio.BelmeniaSubmissionServiceReference.stpGetCertificatesResult CertificatesResult = new RenveLio.BelmeniaSubmissionServiceReference.stpGetCertificatesResult();
+
+                CertificatesResult.ID = Convert.ToInt32(r["ID"]);
+                CertificatesResult.KorRBR = Convert.ToInt32(r["KorRBR"]);
+                CertificatesResult.SerialNumber = r["SerialNumber"].ToString();
+                CertificatesResult.Thumbprint = r["Thumbprint"].ToString();
+                CertificatesResult.Subject = r["Subject"].ToString();
+                CertificatesResult.Issuer = r["Issuer"].ToString();
+                CertificatesResult.EffectiveDate = (DateTime)r["EffectiveDate"];
+                CertificatesResult.ExpirationDate = (DateTime)r["ExpirationDate"];
+                CertificatesResult.IsActive = (bool)r["IsActive"];
+
+                Certificates[index] = CertificatesResult;
+                index++;
+            }
+            return Certificates;
+        }
+        private static stpGetUsersCDEPSCompanies_certResult[] getTestUsers(int KorLokID, int KorRBR, int KorLokRBR, int KorLiceRBR, string dbUser, string dbPass, string dbName, string server)
         {
             var propType = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
@@ -332,6 +390,66 @@ namespace RenveLio
             foreach (DataRow r in dsUsers.Tables[0].Rows)
             {
                 stpGetUsersCDEPSCompanies_certResult UsersResult = new stpGetUsersCDEPSCompanies_certResult();
+
+                UsersResult.ID = Convert.ToInt32(r["ID"]);
+                UsersResult.KorLokID = Convert.ToInt32(r["KorLokID"]);
+                UsersResult.KorRBR = Convert.ToInt32(r["KorRBR"]);
+                UsersResult.KorLokRBR = Convert.ToInt32(r["KorLokRBR"]);
+                UsersResult.KorLiceRBR = Convert.ToInt32(r["KorLiceRBR"]);
+                UsersResult.UserName = r["UserName"].ToString();
+                UsersResult.CertSerialNumber = r["CertSerialNumber"].ToString();
+                UsersResult.IsActive = (bool)r["IsActive"];
+
+                Users[index] = UsersResult;
+                index++;
+            }
+            return Users;
+        }
+        private static RenveLio.BelmeniaSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult[] getUsers(int KorLokID, int KorRBR, int KorLokRBR, int KorLiceRBR, string dbUser, string dbPass, string dbName, string server)
+        {
+            var propType = "Persist Security Info = True;";
+            if ((dbUser == "0") && (dbPass == "0"))
+            {
+                propType = "Integrated Security=True";
+            }
+            else
+            {
+                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+            }
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+
+            DataSet dsUsers = new DataSet();
+
+            try
+            {
+                using (SqlConnection cn = new SqlConnection(connectionString))
+                {
+                    using (SqlCommand cmd = new SqlCommand("spSubmitUsers", cn))
+                    {
+                        cmd.CommandType = CommandType.StoredProcedure;
+                        cmd.Parameters.Add("@KorLokID", SqlDbType.Int).Value = KorLokID;
+                        cmd.Parameters.Add("@KorRBR", SqlDbType.Int).Value = KorRBR;
+                        cmd.Parameters.Add("@KorLokRBR", SqlDbType.Int).Value = KorLokRBR;
+                        cmd.Parameters.Add("@KorLiceRBR", SqlDbType.Int).Value = KorLiceRBR;
+
+                        cn.Open();
+
+                        SqlDataAdapter da = new SqlDataAdapter(cmd);
+                        da.Fill(dsUsers);
+                    }
+                }
+            }
+            catch (SqlException ex)
+            {
+                CallExitCode(4);
+            }
+
+            var Users = new RenveLio.BelmeniaSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult[dsUsers.Tables[0].Rows.Count];
+
+            int index = 0;
+            foreach (DataRow r in dsUsers.Tables[0].Rows)
+            {
+                RenveLio.BelmeniaSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult UsersResult = new RenveLio.BelmeniaSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult();
 
                 UsersResult.ID = Convert.ToInt32(r["ID"]);
                 UsersResult.KorLokID = Convert.ToInt32(r["KorLokID"]);
