@@ -1,7 +1,7 @@
 // Stand-in for Microsoft SQL Server: speaks TDS 7.x (what Mono's SqlClient sends) on 127.0.0.1 and hands each request to PostgreSQL.
 // Login user/password -> PostgreSQL role; Initial Catalog -> database; SQL batch -> its text ([name] quoting removed);
 // RPC "dbo.spX" with @A,@B -> SELECT * FROM dbo.spX(a => $1, b => $2); sp_executesql -> the statement with its @parameters.
-// Port: first argument, else env TDS_PORT, else 14330. PostgreSQL: 127.0.0.1, port env PGPORT (default 54329). TDS_TRACE=1 logs requests.
+// Port: the first argument. PostgreSQL: 127.0.0.1, port env PGPORT (default 54329).
 using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
@@ -14,12 +14,11 @@ using NpgsqlTypes;
 static class StandIn
 {
     public static int PgPort = 54329;
-    public static bool Trace = Environment.GetEnvironmentVariable("TDS_TRACE") == "1";
     public static void Log(string s) => Console.WriteLine(DateTime.Now.ToString("HH:mm:ss.fff ") + s);
 
     static void Main(string[] args)
     {
-        int port = args.Length > 0 ? int.Parse(args[0]) : int.TryParse(Environment.GetEnvironmentVariable("TDS_PORT"), out var p) ? p : 14330;
+        int port = int.Parse(args[0]);
         if (int.TryParse(Environment.GetEnvironmentVariable("PGPORT"), out var q)) PgPort = q;
         var listener = new TcpListener(IPAddress.Loopback, port);
         listener.Start();
@@ -359,7 +358,6 @@ sealed class Session
             w.Done(0xFD, 0x02, 0, 0);
             return false;
         }
-        if (StandIn.Trace) StandIn.Log($"login '{user}' db '{database}' tds {Convert.ToHexString(version)} packet {requested}");
         w.Env(1, database, "master");
         w.EnvBytes(7, Collation, Array.Empty<byte>());
         w.Env(2, "us_english", "");
@@ -389,7 +387,6 @@ sealed class Session
     {
         var r = new TdsReader(d); r.SkipAllHeaders();
         string sql = r.Ucs2((d.Length - r.Pos) / 2);
-        if (StandIn.Trace) StandIn.Log("batch: " + sql);
         Execute(Translate(sql), null, w, inProc: false);
         w.Done(0xFD, 0, 0, 0);
     }
@@ -407,7 +404,6 @@ sealed class Session
             try { while (r.More && r.Peek is not (0x80 or 0xFE or 0xFF)) args.Add(r.Param()); }
             catch (Exception e) { failure = e.Message; r.Pos = d.Length; }
             bool more = r.More; if (more) r.U8();
-            if (StandIn.Trace) StandIn.Log($"rpc {proc}(" + string.Join(", ", args.Select(a => $"@{a.Name} 0x{a.TdsType:X2}/{a.MaxLen}{(a.Output ? " out" : "")}={Show(a.Value)}")) + ")");
             string name = Translate(proc).Trim();
             bool ok;
             if (failure != null) { w.Error(50000, 16, failure); ok = false; }
@@ -427,7 +423,6 @@ sealed class Session
         }
     }
 
-    static string Show(object v) => v == null ? "NULL" : v is string s && s.Length > 40 ? $"'{s[..40]}...'({s.Length})" : v is string s2 ? $"'{s2}'" : Convert.ToString(v, CultureInfo.InvariantCulture);
 
     void TransactionRequest(byte[] d, TdsWriter w)
     {

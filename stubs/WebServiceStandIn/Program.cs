@@ -2,13 +2,12 @@
 // ZZI and test twins, the Belmenia and Belmenia test services (.asmx), the TARIC calculation service (SOAP calc:calculate, at
 // /calc as db/01-config.sql sets it) and the public-IP lookup http://icanhazip.com/ (reached in HTTP-proxy form: runs set http_proxy to this port).
 // SOAP 1.1 as the program's generated clients send and read it, on 127.0.0.1 only; one state for all the services.
-// Usage: WebServiceStandIn [port] [inboxDir] [dataDir]; else env WS_PORT (18080), WS_INBOX (./inbox), WS_DATA (./ws-data).
-// Credentials: WS_USERS="user:pass,..." and the lines user:pass of <dataDir>/users.txt; if neither lists any, all are accepted.
+// Usage: WebServiceStandIn port inboxDir dataDir (as stubs/start.sh starts it).
+// Credentials: WS_USERS="user:pass,..."; if it lists none, all are accepted.
 // Inbox: every *.xml under inboxDir (read at each request) is a message customs sent back: its root element name is its type
 // (CC016A rejection, CC028A acceptance, IMD65A, ...), its RefNumHEA4 the LRN and its DocNumHEA5 the MRN it belongs to, its date
 // DatOfPreMES9 (yyMMdd or yyyyMMdd) + TimOfPreMES10 (HHmm), else the file's time.
 // Kept state (declarations under their UUID, costs, tariff items, companies, devices, certificates, users): <dataDir>/state.json.
-// WS_TRACE=1 logs every request and answer.
 // Refusal for tests: a Belmenia data submission with "REFUSE" in any of its text fields is answered 4 (database error), nothing kept.
 using System.Globalization;
 using System.Net;
@@ -33,20 +32,16 @@ static class WS
     static Dictionary<string, List<Row>> T = new();
     static readonly object Lk = new();
 
-    static readonly bool Trace = Environment.GetEnvironmentVariable("WS_TRACE") == "1";
     static void Log(string s) { lock (Lk) Console.WriteLine(DateTime.Now.ToString("HH:mm:ss.fff ", Inv) + s); }
 
     static async Task Main(string[] args)
     {
-        int port = int.Parse(args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("WS_PORT") ?? "18080");
-        Inbox = Path.GetFullPath(args.Length > 1 ? args[1] : Environment.GetEnvironmentVariable("WS_INBOX") ?? "inbox");
-        Data = Path.GetFullPath(args.Length > 2 ? args[2] : Environment.GetEnvironmentVariable("WS_DATA") ?? "ws-data");
+        int port = int.Parse(args[0]);
+        Inbox = Path.GetFullPath(args[1]);
+        Data = Path.GetFullPath(args[2]);
         Directory.CreateDirectory(Inbox);
         Directory.CreateDirectory(Data);
-        var users = (Environment.GetEnvironmentVariable("WS_USERS") ?? "").Split(',').ToList();
-        var usersFile = Path.Combine(Data, "users.txt");
-        if (File.Exists(usersFile)) users.AddRange(File.ReadAllLines(usersFile));
-        foreach (var u in users.Select(x => x.Trim()).Where(x => x.IndexOf(':') > 0))
+        foreach (var u in (Environment.GetEnvironmentVariable("WS_USERS") ?? "").Split(',').Select(x => x.Trim()).Where(x => x.IndexOf(':') > 0))
             Users[u[..u.IndexOf(':')]] = u[(u.IndexOf(':') + 1)..];
         var stateFile = Path.Combine(Data, "state.json");
         if (File.Exists(stateFile)) T = JsonSerializer.Deserialize<Dictionary<string, List<Row>>>(File.ReadAllText(stateFile));
@@ -105,7 +100,6 @@ static class WS
                 }
                 var ip = ((IPEndPoint)c.Client.RemoteEndPoint).Address.ToString();
                 var (status, type, text) = Handle(parts[0], parts.Length > 1 ? parts[1] : "/", h, Encoding.UTF8.GetString(body), ip);
-                if (Trace) Log($"{line}\n{Encoding.UTF8.GetString(body)}\n=> {status}\n{text}");
                 var bytes = Encoding.UTF8.GetBytes(text);
                 var reason = status == 200 ? "OK" : status == 404 ? "Not Found" : "Internal Server Error";
                 await s.WriteAsync(Encoding.ASCII.GetBytes($"HTTP/1.1 {status} {reason}\r\nContent-Type: {type}\r\nContent-Length: {bytes.Length}\r\nConnection: close\r\n\r\n"));

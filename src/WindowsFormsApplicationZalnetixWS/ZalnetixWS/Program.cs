@@ -302,40 +302,51 @@ namespace RenveLio
           int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system,
             string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
-            BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient insCert = new BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient();
-
-            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient client = new BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient();
+            ServicePointManager.ServerCertificateValidationCallback +=
+                    (c, e, i, a) => {
+                        return a == SslPolicyErrors.None;
+                    };
+            X509Certificate2 CurrentCert = GetCertificates(serialNumber);
+            string[] c_Arr = CurrentCert.Issuer.Split(',');
+            string CN_OF_CERT = getCNFromCert(CurrentCert.Subject);
+            string Curr_org = string.Empty;
+            foreach (string c in c_Arr)
             {
-                return err == SslPolicyErrors.None;
-            };
-
-            X509Certificate2 certPool = GetCertificates(serialNumber);
-
-            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
-            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaTestRetrievalServiceReference.stpGetCertificatesResult[] req_Result = null;
-
+                string[] c_arr2 = c.Split('=');
+                if (c_arr2[0].ToString().Trim().Equals("O"))
+                {
+                    Curr_org = c_arr2[1].ToString();
+                    break;
+                }
+            }
+            string CN_ORG = CN_OF_CERT + " ; " + Curr_org;
+            string Curr_uuid = CurrentCert.Thumbprint;
+            DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer myComputer = GetComputerValues();
+            string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaTestRetrievalServiceReference.stpGetCertificatesResult[] stPayResult = null;
             try
             {
-                req_Result = insCert.CallGetCertificates(KorRBR);
-
-                if (req_Result != null)
+                stPayResult = client.CallGetCertificates(KorRBR);
+                if (stPayResult != null)
                 {
-                    insertUpdateCertificates(server, dbName, dbUser, dbPass, req_Result);
+                    insertUpdateCertificates(server, dbName, dbUser, dbPass, stPayResult);
                     CallExitCode(10);
                 }
                 else
+                {
                     CallExitCode(11);
+                }
             }
-            catch (System.Net.WebException ex)
+            catch (WebException ex)
             {
                 if (ex.Status == WebExceptionStatus.ProtocolError)
                     CallExitCode(2);
                 else
                     CallExitCode(999);
             }
-            catch (System.Exception)
+            catch (Exception ex)
             {
                 CallExitCode(999);
             }
@@ -345,46 +356,64 @@ namespace RenveLio
             int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system,
             string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
-            BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient insCert = new BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient();
-
-            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient client = new BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient();
+            ServicePointManager.ServerCertificateValidationCallback +=
+                    (c, e, i, a) => {
+                        return a == SslPolicyErrors.None;
+                    };
+            int intSubmit = 0;
+            X509Certificate2 CurrentCert = GetCertificates(serialNumber);
+            string[] c_Arr = CurrentCert.Issuer.Split(',');
+            string CN_OF_CERT = getCNFromCert(CurrentCert.Subject);
+            string Curr_org = string.Empty;
+            foreach (string c in c_Arr)
             {
-                return err == SslPolicyErrors.None;
-            };
-            int status = 0;
-
-            X509Certificate2 certPool = GetCertificates(serialNumber);
-
-            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
-            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaTestSubmissionServiceReference.stpGetCertificatesResult[] WS_Certs = getTestCertificates(KorRBR, dbUser, dbPass, dbName, server);
+                string[] c_arr2 = c.Split('=');
+                if (c_arr2[0].ToString().Trim().Equals("O"))
+                {
+                    Curr_org = c_arr2[1].ToString();
+                    break;
+                }
+            }
+            string CN_ORG = CN_OF_CERT + " ; " + Curr_org;
+            string Curr_uuid = CurrentCert.Thumbprint;
+            DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer myComputer = GetComputerValues();
+            string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaTestSubmissionServiceReference.stpGetCertificatesResult[] CertList = getTestCertificates(KorRBR, dbUser, dbPass, dbName, server);
             try
             {
-                foreach (var certificate in WS_Certs)
+                foreach (var certificate in CertList)
                 {
-                    status = insCert.CallSubmitCertificate(certificate);
-                    if (status != 1)
+                    intSubmit = client.CallSubmitCertificate(certificate);
+                    if (intSubmit != 1)
                         break;
                 }
-
-                if (status == 1)
+                if (intSubmit == 1)
+                {
                     CallExitCode(10);
-                else if (status == 2)
+                }
+                else if (intSubmit == 2)
+                {
                     CallExitCode(999);
-                else if (status == 3)
-                    CallExitCode(14);
-                else if (status == 4)
+                }
+                else if (intSubmit == 4)
+                {
                     CallExitCode(12);
+                }
+                else if (intSubmit == 3)
+                {
+                    CallExitCode(14);
+                }
             }
-            catch (System.Net.WebException ex)
+            catch (WebException ex)
             {
                 if (ex.Status == WebExceptionStatus.ProtocolError)
                     CallExitCode(2);
                 else
                     CallExitCode(999);
             }
-            catch (System.Exception)
+            catch (Exception ex)
             {
                 CallExitCode(999);
             }
@@ -394,40 +423,51 @@ namespace RenveLio
            int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system,
             string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
-            BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient insUsers = new BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient();
-
-            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient client = new BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient();
+            ServicePointManager.ServerCertificateValidationCallback +=
+                    (c, e, i, a) => {
+                        return a == SslPolicyErrors.None;
+                    };
+            X509Certificate2 CurrentCert = GetCertificates(serialNumber);
+            string[] c_Arr = CurrentCert.Issuer.Split(',');
+            string CN_OF_CERT = getCNFromCert(CurrentCert.Subject);
+            string Curr_org = string.Empty;
+            foreach (string c in c_Arr)
             {
-                return err == SslPolicyErrors.None;
-            };
-
-            X509Certificate2 certPool = GetCertificates(serialNumber);
-
-            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
-            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaTestRetrievalServiceReference.stpGetUsersResult[] req_Result = null;
-
+                string[] c_arr2 = c.Split('=');
+                if (c_arr2[0].ToString().Trim().Equals("O"))
+                {
+                    Curr_org = c_arr2[1].ToString();
+                    break;
+                }
+            }
+            string CN_ORG = CN_OF_CERT + " ; " + Curr_org;
+            string Curr_uuid = CurrentCert.Thumbprint;
+            DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer myComputer = GetComputerValues();
+            string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaTestRetrievalServiceReference.stpGetUsersResult[] stPayResult = null;
             try
             {
-                req_Result = insUsers.CallGetUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR);
-
-                if (req_Result != null)
+                stPayResult = client.CallGetUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR);
+                if (stPayResult != null)
                 {
-                    insertUpdateUsers(server, dbName, dbUser, dbPass, req_Result);
+                    insertUpdateUsers(server, dbName, dbUser, dbPass, stPayResult);
                     CallExitCode(10);
                 }
                 else
+                {
                     CallExitCode(11);
+                }
             }
-            catch (System.Net.WebException ex)
+            catch (WebException ex)
             {
                 if (ex.Status == WebExceptionStatus.ProtocolError)
                     CallExitCode(2);
                 else
                     CallExitCode(999);
             }
-            catch (System.Exception)
+            catch (Exception ex)
             {
                 CallExitCode(999);
             }
@@ -437,46 +477,64 @@ namespace RenveLio
           int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system,
             string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
-            BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient insUsers = new BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient();
-
-            System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
+            BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient client = new BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient();
+            ServicePointManager.ServerCertificateValidationCallback +=
+                    (c, e, i, a) => {
+                        return a == SslPolicyErrors.None;
+                    };
+            int intSubmit = 0;
+            X509Certificate2 CurrentCert = GetCertificates(serialNumber);
+            string[] c_Arr = CurrentCert.Issuer.Split(',');
+            string CN_OF_CERT = getCNFromCert(CurrentCert.Subject);
+            string Curr_org = string.Empty;
+            foreach (string c in c_Arr)
             {
-                return err == SslPolicyErrors.None;
-            };
-            int status = 0;
-
-            X509Certificate2 certPool = GetCertificates(serialNumber);
-
-            DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
-            string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaTestSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult[] WS_Users = getTestUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR, dbUser, dbPass, dbName, server);
+                string[] c_arr2 = c.Split('=');
+                if (c_arr2[0].ToString().Trim().Equals("O"))
+                {
+                    Curr_org = c_arr2[1].ToString();
+                    break;
+                }
+            }
+            string CN_ORG = CN_OF_CERT + " ; " + Curr_org;
+            string Curr_uuid = CurrentCert.Thumbprint;
+            DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
+            DBData.MyComputer myComputer = GetComputerValues();
+            string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
+            BelmeniaTestSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult[] UsersList = getTestUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR, dbUser, dbPass, dbName, server);
             try
             {
-                foreach (var user in WS_Users)
+                foreach (var user in UsersList)
                 {
-                    status = insUsers.CallSubmitUsersCertificate(user);
-                    if (status != 1)
+                    intSubmit = client.CallSubmitUsersCertificate(user);
+                    if (intSubmit != 1)
                         break;
                 }
-
-                if (status == 1)
+                if (intSubmit == 1)
+                {
                     CallExitCode(10);
-                else if (status == 2)
+                }
+                else if (intSubmit == 2)
+                {
                     CallExitCode(999);
-                else if (status == 3)
-                    CallExitCode(14);
-                else if (status == 4)
+                }
+                else if (intSubmit == 4)
+                {
                     CallExitCode(12);
+                }
+                else if (intSubmit == 3)
+                {
+                    CallExitCode(14);
+                }
             }
-            catch (System.Net.WebException ex)
+            catch (WebException ex)
             {
                 if (ex.Status == WebExceptionStatus.ProtocolError)
                     CallExitCode(2);
                 else
                     CallExitCode(999);
             }
-            catch (System.Exception)
+            catch (Exception ex)
             {
                 CallExitCode(999);
             }
