@@ -423,7 +423,6 @@ sealed class Session
         }
     }
 
-
     void TransactionRequest(byte[] d, TdsWriter w)
     {
         var r = new TdsReader(d); r.SkipAllHeaders();

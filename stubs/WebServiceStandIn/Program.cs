@@ -224,8 +224,7 @@ static class WS
         var r = new Row
         {
             ["uuid"] = Guid.NewGuid().ToString(), ["lrn"] = First(doc, "RefNumHEA4") ?? "", ["mrn"] = First(doc, "DocNumHEA5") ?? "",
-            ["type"] = doc.Name.LocalName, ["trader"] = trader, ["user"] = V(P(q, "credentials"), "username") ?? "", ["date"] = Now(),
-            ["xml"] = xml,
+            ["type"] = doc.Name.LocalName, ["trader"] = trader, ["date"] = Now(), ["xml"] = xml,
         };
         lock (Lk) { Tab("declarations").Add(r); Save(); }
         return ("OK", $"{r["type"]} with LRN {r["lrn"]} received and queued for processing", r["uuid"]);
