@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Stand-in for the broker's signing certificate: makes a throw-away self-signed certificate with openssl
-# (subject and issuer CN=RenveLio Test Signer, O=RenveLio Test), puts it with its private key into Mono's
+# (subject and issuer CN=RenveLio Test Signer, O=RenveLio Test and, as on a qualified certificate, the holder's
+# serialNumber attribute, which .NET lists first in Subject), puts it with its private key into Mono's
 # CurrentUser personal store, where the program's GetCertificates(serialNumber) finds it, and prints its
 # serial number as X509Certificate2.SerialNumber has it (upper-case hex) on stdout: pass it as args[15].
 # Usage: bash stubs/make-cert.sh [dir]   (its files in dir, default ${RUN_DIR:-/tmp/renvelio-run}/cert; the
@@ -16,7 +17,7 @@ mkdir -p "$DIR"
 SERIAL="$(printf '%X' $((RANDOM % 7 + 1)))$(openssl rand -hex 8 | tr 'a-f' 'A-F' | cut -c1-15)"
 
 openssl req -x509 -newkey rsa:2048 -nodes -sha256 -days 365 -set_serial "0x$SERIAL" \
-  -subj "/CN=RenveLio Test Signer/O=RenveLio Test" -keyout "$DIR/key.pem" -out "$DIR/cert.pem" 2>/dev/null
+  -subj "/CN=RenveLio Test Signer/O=RenveLio Test/serialNumber=PNOMK-0000001" -keyout "$DIR/key.pem" -out "$DIR/cert.pem" 2>/dev/null
 openssl x509 -in "$DIR/cert.pem" -outform DER -out "$DIR/cert.cer"
 # Mono reads only the old PKCS#12 algorithms (3DES, SHA-1 MAC), not OpenSSL 3's defaults.
 openssl pkcs12 -export -in "$DIR/cert.pem" -inkey "$DIR/key.pem" -out "$DIR/cert.pfx" -passout "pass:$PASS" \

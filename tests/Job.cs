@@ -52,6 +52,7 @@ namespace RenveLio.Tests
                 RedirectStandardError = true
             };
             psi.EnvironmentVariables["http_proxy"] = "http://127.0.0.1:18080";
+            psi.EnvironmentVariables["LANG"] = "mk_MK.UTF-8"; // the brokers' culture: "," decimal, "." group separator
             using (var p = Process.Start(psi))
             {
                 string output = p.StandardOutput.ReadToEndAsync().Result + p.StandardError.ReadToEnd();

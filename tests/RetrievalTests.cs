@@ -16,7 +16,10 @@ namespace RenveLio.Tests
         static void Acceptance(string lrn, string mrn)
         {
             Inbox("acc-" + lrn, "<CC528A><MesIdeMES19>A" + lrn + "</MesIdeMES19><DatOfPreMES9>20240503</DatOfPreMES9><TimOfPreMES10>1000</TimOfPreMES10>" +
-                "<HEAHEA><RefNumHEA4>" + lrn + "</RefNumHEA4><DocNumHEA5>" + mrn + "</DocNumHEA5><AccDatHEA158>20240503</AccDatHEA158></HEAHEA></CC528A>");
+                "<HEAHEA><RefNumHEA4>" + lrn + "</RefNumHEA4><DocNumHEA5>" + mrn + "</DocNumHEA5><AccDatHEA158>20240503</AccDatHEA158></HEAHEA>" +
+                "<HEADER><TotGroMasHEA307>1250</TotGroMasHEA307><TotNumOfIteHEA305>3</TotNumOfIteHEA305><TotNumOfPacHEA306>12</TotNumOfPacHEA306>" +
+                "<IdeOfMeaOfTraCroHEA85>SK123AB</IdeOfMeaOfTraCroHEA85><CouOfDisCodHEA55>MK</CouOfDisCodHEA55></HEADER>" +
+                "<TRAEXPEX1><NamEX17>Exporter</NamEX17></TRAEXPEX1><TRACONCE1><NamCE17>Consignee</NamCE17></TRACONCE1></CC528A>");
         }
 
         static int Retrieve(string serverType, int faktura, string lrn, string system = "Export", string role = "Dispatch")
@@ -40,7 +43,12 @@ namespace RenveLio.Tests
             int faktura = 300 + int.Parse(serverType);
             Assert.Equal(5, Retrieve(serverType, faktura, lrn));
 
-            Assert.Equal("CC528A", Job.Scalar("SELECT MessageType FROM WS_CDEPS_Fakturi_MessageType WHERE LRN = '" + lrn + "'"));
+            var message = Job.Rows("SELECT MessageType, NamEX_CO, NamCE, TotGroMasHEA307, PrevSredRegP FROM WS_CDEPS_Fakturi_MessageType WHERE LRN = '" + lrn + "'").Rows[0];
+            Assert.Equal("CC528A", message["MessageType"]);
+            Assert.Equal("Exporter", message["NamEX_CO"]);
+            Assert.Equal("Consignee", message["NamCE"]);
+            Assert.Equal(1250, message["TotGroMasHEA307"]);
+            Assert.Equal("SK123AB", message["PrevSredRegP"]);
             var row = Job.Rows("SELECT State, MRN, RegBrD FROM fakturi WHERE FakturaRb = " + faktura).Rows[0];
             Assert.Equal("Accepted", row["State"]);
             Assert.Equal(mrn, row["MRN"]);
@@ -77,16 +85,19 @@ namespace RenveLio.Tests
         public void AssessmentWritesItsTaxes()
         {
             Inbox("imd65", "<IMD65A><MesIdeMES19>T65</MesIdeMES19><DatOfPreMES9>20240505</DatOfPreMES9><HEAHEA><RefNumHEA4>LRN-R-65</RefNumHEA4>" +
-                "<DocNumHEA5>24MK65</DocNumHEA5><AccDatHEA158>20240505</AccDatHEA158><GraTotTaxAmoHEA1>1500</GraTotTaxAmoHEA1></HEAHEA>" +
-                "<TRACONCE1><NamCE17>Importer</NamCE17></TRACONCE1><GOOITEGDS><IteNumGDS7>1</IteNumGDS7><CusValAmoGDI1>10000</CusValAmoGDI1>" +
-                "<TXINFO><TXtypetax>B00</TXtypetax><TXAmountTax>1500</TXAmountTax></TXINFO></GOOITEGDS></IMD65A>");
+                "<DocNumHEA5>24MK65</DocNumHEA5><AccDatHEA158>20240505</AccDatHEA158><GraTotTaxAmoHEA1>1500.50</GraTotTaxAmoHEA1></HEAHEA>" +
+                "<TRACONCE1><NamCE17>Importer</NamCE17></TRACONCE1><GOOITEGDS><IteNumGDS7>1</IteNumGDS7><CusValAmoGDI1>10000.25</CusValAmoGDI1>" +
+                "<TXINFO><TXtypetax>B00</TXtypetax><TXAmountTax>1500.50</TXAmountTax></TXINFO></GOOITEGDS></IMD65A>");
             Assert.Equal(5, Retrieve("3", 403, "LRN-R-65", "Import", "Other"));
 
-            Assert.Equal("Importer", Job.Scalar("SELECT NamCE17 FROM WS_CDEPS_Fakturi_MessIMD65A_Head WHERE LRN = 'LRN-R-65'"));
-            var tax = Job.Rows("SELECT IteNumGDS7, TXtypetax, TXAmountTax FROM WS_CDEPS_Fakturi_MessIMD65A_Item WHERE LRN = 'LRN-R-65'").Rows[0];
+            var head = Job.Rows("SELECT NamCE17, GraTotTaxAmoHEA1 FROM WS_CDEPS_Fakturi_MessIMD65A_Head WHERE LRN = 'LRN-R-65'").Rows[0];
+            Assert.Equal("Importer", head["NamCE17"]);
+            Assert.Equal(1500.5, head["GraTotTaxAmoHEA1"]);
+            var tax = Job.Rows("SELECT IteNumGDS7, CusValAmoGDI1, TXtypetax, TXAmountTax FROM WS_CDEPS_Fakturi_MessIMD65A_Item WHERE LRN = 'LRN-R-65'").Rows[0];
             Assert.Equal(1, tax["IteNumGDS7"]);
             Assert.Equal("B00", tax["TXtypetax"]);
-            Assert.Equal(1500.0, tax["TXAmountTax"]);
+            Assert.Equal(10000.25, tax["CusValAmoGDI1"]);
+            Assert.Equal(1500.5, tax["TXAmountTax"]);
         }
 
         [Fact]

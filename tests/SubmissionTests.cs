@@ -33,10 +33,11 @@ namespace RenveLio.Tests
 
             string sent = File.ReadAllText(Path.Combine(dir, @"C:\CDEPS\OUT\decl.xml"));
             Assert.Contains("<Signature", sent);
-            var row = Job.Rows("SELECT RespCode, RespUUID, MessageType FROM WSResponses WHERE LRN = '" + lrn + "'").Rows[0];
+            var row = Job.Rows("SELECT RespCode, RespUUID, MessageType, CERTIMEN FROM WSResponses WHERE LRN = '" + lrn + "'").Rows[0];
             Assert.Equal("OK", row["RespCode"]);
             Assert.NotEqual("", row["RespUUID"].ToString());
             Assert.Equal("CC015B", row["MessageType"]);
+            Assert.Equal("RenveLio Test Signer ; RenveLio Test", row["CERTIMEN"]);
         }
 
         [Fact]

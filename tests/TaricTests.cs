@@ -8,7 +8,7 @@ namespace RenveLio.Tests
     // invoice's ITE rows are cleared and the answer is stored through the WS_ITE_CALCXML_* adapters.
     public class TaricTests
     {
-        const string Query = "<TARIC_query id=\"SADSCREEN\"><QINF><transaction Id=\"T1\">T1</transaction><language Id=\"EN\">EN</language>" +
+        const string Query = "<TARIC_query id=\"SADSCREEN\"><QINF><transaction Id=\"Увоз-1\">Увоз-1</transaction><language Id=\"EN\">EN</language>" +
             "<currency Id=\"MKD\">MKD</currency></QINF><SAD><CUR><currency>EUR</currency></CUR>" +
             "<ITM id=\"1\"><GDS nbr=\"8471300000\"/><geo_area_id>CN</geo_area_id><customs_value>1000</customs_value><net_weight>5</net_weight></ITM>" +
             "<ITM id=\"2\"><GDS nbr=\"0201100000\"/><geo_area_id>DE</geo_area_id><customs_value>200</customs_value><net_weight>10</net_weight></ITM>" +
@@ -35,6 +35,7 @@ namespace RenveLio.Tests
             Assert.Equal(3513.0, items.Rows[0]["fullAmountDuties"]);
             Assert.Equal(12521.0, items.Rows[1]["fullAmountDuties"]);
             Assert.Equal("N853", Job.Scalar("SELECT missCert FROM WS_ITE_CALCXML_SAD_ITM_missCerts WHERE FakturaRB = " + faktura));
+            Assert.Equal("Увоз-1", Job.Scalar("SELECT transaction_val FROM WS_ITE_CALCXML_QNF WHERE FakturaRB = " + faktura));
             Assert.Equal("MKD", Job.Scalar("SELECT currency FROM WS_ITE_CALCXML_QNF WHERE FakturaRB = " + faktura));
             Assert.True(Convert.ToInt32(Job.Scalar("SELECT count(*) FROM WS_ITE_CALCXML_SAD_ITM_MEA_TAX WHERE FakturaRB = " + faktura)) >= 4);
         }

@@ -595,7 +595,7 @@ namespace RenveLio
 
                 string correlationIdenitifier = string.Empty;
 
-                UpdateFakturi(fakturaRb, datPresm, responseResult.state, correlationIdenitifier, responseResult.reference, responseResult.submissionDate, responseResult.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorLokRBR, KorLokRBR);
+                UpdateFakturi(fakturaRb, datPresm, responseResult.state, correlationIdenitifier, responseResult.reference, responseResult.submissionDate, responseResult.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
             }
             if (kodDipl == 3 && kod == 3)
                 kodTotal = 3;

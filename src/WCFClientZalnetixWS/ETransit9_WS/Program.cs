@@ -237,7 +237,7 @@ namespace RenveLio
                         string theTraderAddress = string.Empty;
 
 
-                        XmlNodeList xmlHeader = doc.SelectNodes("HEADER");
+                        XmlNodeList xmlHeader = doc.DocumentElement.SelectNodes("HEADER");
                         foreach (XmlNode node in xmlHeader)
                         {
                             TotGroMasHEA307 = Convert.ToInt32(node["TotGroMasHEA307"].InnerText);
@@ -250,34 +250,34 @@ namespace RenveLio
                                 CouOfArrCodHEA55 = node["CouOfProCodHEA777"].InnerText;
                         }
 
-                        XmlNodeList xmlTRAEXPEX1 = doc.SelectNodes("TRAEXPEX1");
+                        XmlNodeList xmlTRAEXPEX1 = doc.DocumentElement.SelectNodes("TRAEXPEX1");
                         foreach (XmlNode node in xmlTRAEXPEX1)
                         {
                             NamEX17 = node["NamEX17"].InnerText;
                         }
 
 
-                        XmlNodeList xmlTRACONCO1 = doc.SelectNodes("TRACONCO1");
+                        XmlNodeList xmlTRACONCO1 = doc.DocumentElement.SelectNodes("TRACONCO1");
                         foreach (XmlNode node in xmlTRACONCO1)
                         {
                             if (NamEX17.Equals(""))
                                 NamEX17 = node["NamCO17"].InnerText;
                         }
 
-                        XmlNodeList xmlTRACONCE1 = doc.SelectNodes("TRACONCE1");
+                        XmlNodeList xmlTRACONCE1 = doc.DocumentElement.SelectNodes("TRACONCE1");
                         foreach (XmlNode node in xmlTRACONCE1)
                         {
                             NamCE17 = node["NamCE17"].InnerText;
                         }
 
-                        XmlNodeList xmlCUSOFFEXIEXT = doc.SelectNodes("CUSOFFEXIEXT");
+                        XmlNodeList xmlCUSOFFEXIEXT = doc.DocumentElement.SelectNodes("CUSOFFEXIEXT");
                         foreach (XmlNode node in xmlCUSOFFEXIEXT)
                         {
                             RefNumERT1 = node["RefNumERT1"].InnerText;
                             RefNumEXT1 = node["RefNumEXT1"].InnerText;
                         }
 
-                        XmlNodeList xmlENTCUSOFF = doc.SelectNodes("ENTCUSOFF");
+                        XmlNodeList xmlENTCUSOFF = doc.DocumentElement.SelectNodes("ENTCUSOFF");
                         foreach (XmlNode node in xmlENTCUSOFF)
                         {
                             if (RefNumERT1.Equals(""))
@@ -322,7 +322,7 @@ namespace RenveLio
                         {
                             XmlNode accRootNodestor = doc.GetElementsByTagName("DecRegDatTimHEA115")[0];
                             string accRootNodeValuestor = accRootNodestor.InnerText;
-                            int dayExstor = int.Parse(accRootNodeValuestor.Substring(6));
+                            int dayExstor = int.Parse(accRootNodeValuestor.Substring(6, 2));
                             int monthExstor = int.Parse(accRootNodeValuestor.Substring(4, 2));
                             int yearExstor = int.Parse(accRootNodeValuestor.Substring(0, 4));
                             acceptanceDate = new DateTime(yearExstor, monthExstor, dayExstor);
@@ -385,7 +385,7 @@ namespace RenveLio
                             if (isStorage)
                             {
                                 UpdateED(fakturaRb, datPresm, retRes.state, "", reff,
-                                retRes.submissionDate, retRes.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorLokRBR, KorLokRBR);
+                                retRes.submissionDate, retRes.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
 
                                 if (ImDopAccept || ImDopArrive)
                                 {
@@ -396,7 +396,7 @@ namespace RenveLio
                             else
                             {
                                 UpdateFakturi(fakturaRb, datPresm, retRes.state, "", reff,
-                                retRes.submissionDate, retRes.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorLokRBR, KorLokRBR);
+                                retRes.submissionDate, retRes.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
 
                                 if (ImDopAccept || ImDopArrive)
                                 {
@@ -495,12 +495,12 @@ namespace RenveLio
 
 
                         XmlNodeList TheTraderAddress = doc.GetElementsByTagName("CorIdeMES25");
-                        XmlNodeList xmlHeader = doc.SelectNodes("HEADER");
-                        XmlNodeList xmlTRAEXPEX1 = doc.SelectNodes("TRAEXPEX1");
-                        XmlNodeList xmlTRACONCO1 = doc.SelectNodes("TRACONCO1");
-                        XmlNodeList xmlCUSOFFEXIEXT = doc.SelectNodes("CUSOFFEXIEXT");
-                        XmlNodeList xmlTRACONCE1 = doc.SelectNodes("TRACONCE1");
-                        XmlNodeList xmlENTCUSOFF = doc.SelectNodes("ENTCUSOFF");
+                        XmlNodeList xmlHeader = doc.DocumentElement.SelectNodes("HEADER");
+                        XmlNodeList xmlTRAEXPEX1 = doc.DocumentElement.SelectNodes("TRAEXPEX1");
+                        XmlNodeList xmlTRACONCO1 = doc.DocumentElement.SelectNodes("TRACONCO1");
+                        XmlNodeList xmlCUSOFFEXIEXT = doc.DocumentElement.SelectNodes("CUSOFFEXIEXT");
+                        XmlNodeList xmlTRACONCE1 = doc.DocumentElement.SelectNodes("TRACONCE1");
+                        XmlNodeList xmlENTCUSOFF = doc.DocumentElement.SelectNodes("ENTCUSOFF");
 
 
                         string theTraderAddress = string.Empty;
@@ -632,7 +632,7 @@ namespace RenveLio
                             if (isStorage)
                             {
                                 UpdateED(fakturaRb, datPresm, retRes1.state, "", reff,
-                                retRes1.submissionDate, retRes1.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorLokRBR, KorLokRBR);
+                                retRes1.submissionDate, retRes1.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
 
                                 if (ImDopAccept || ImDopArrive)
                                 {
@@ -643,7 +643,7 @@ namespace RenveLio
                             else
                             {
                                 UpdateFakturi(fakturaRb, datPresm, retRes1.state, "", reff,
-                                retRes1.submissionDate, retRes1.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorLokRBR, KorLokRBR);
+                                retRes1.submissionDate, retRes1.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
 
                                 if (ImDopAccept || ImDopArrive)
                                 {
@@ -656,7 +656,7 @@ namespace RenveLio
 
                             InsertMessages(server, dbName, dbUser, dbPass, KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, retRes1.localReference,
                                 messageExTypeIn[i].Any.LocalName, count, messageExTypeIn[i].date, retRes1.state, "", reff,
-                                retRes1.submissionDate, retRes.modificationDate, retRes1.messages[i].date, retRes1.messages[i].xmlData,
+                                retRes1.submissionDate, retRes1.modificationDate, retRes1.messages[i].date, retRes1.messages[i].xmlData,
                                 KorLiceRBR, username, referenceUuid, DateTime.Now, traderID, system, systemRole, ideNode.InnerText,
                                 theTraderAddress, NamEX17, NamCE17, TotGroMasHEA307, TotNumOfIteHEA305, TotNumOfPacHEA306,
                                 IdeOfMeaOfTraCroHEA85, CouOfArrCodHEA55, RefNumERT1, RefNumEXT1, ID_MetodCall, kasperV, CompNameCr, MacPhysAddrCr);
@@ -784,7 +784,7 @@ namespace RenveLio
 
                             DateTime accDate = new DateTime(year, month, day);
 
-                            Double vat = double.Parse(doc.GetElementsByTagName("GraTotTaxAmoHEA1")[0].InnerText);
+                            Double vat = double.Parse(doc.GetElementsByTagName("GraTotTaxAmoHEA1")[0].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 
                             string mrn = "";
                             if (retRes1.reference != null)
@@ -851,7 +851,7 @@ namespace RenveLio
                                 foreach (XmlNode GOOITEGDSnodeItem in ListGOOITEGDSnode)
                                 {
                                     if (GOOITEGDSnodeItem.Name == "IteNumGDS7") { int.TryParse(GOOITEGDSnodeItem.InnerText, out IteNumGDS7); }
-                                    if (GOOITEGDSnodeItem.Name == "CusValAmoGDI1") { double.TryParse(GOOITEGDSnodeItem.InnerText, out CusValAmoGDI1); }
+                                    if (GOOITEGDSnodeItem.Name == "CusValAmoGDI1") { double.TryParse(GOOITEGDSnodeItem.InnerText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out CusValAmoGDI1); }
 
                                     if (GOOITEGDSnodeItem.Name == "TXINFO")
                                     {
@@ -861,7 +861,7 @@ namespace RenveLio
                                         foreach (XmlNode TXINFOItem in txnodeItems)
                                         {
                                             if (TXINFOItem.Name == "TXtypetax") { tXtypetax = TXINFOItem.InnerText; }
-                                            if (TXINFOItem.Name == "TXAmountTax") { float.TryParse(TXINFOItem.InnerText, out TXAmountTax); }
+                                            if (TXINFOItem.Name == "TXAmountTax") { float.TryParse(TXINFOItem.InnerText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out TXAmountTax); }
                                         }
 
                                         counter1++;
@@ -948,7 +948,7 @@ namespace RenveLio
             {
                 var xx = serviceClient.getByKey(request);
                 var ret = xx.retrievalResult;
-                UpdateFakturi(fakturaRb, datPresm, ret.state, "", ret.reference, ret.submissionDate, ret.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorLokRBR, KorLokRBR);
+                UpdateFakturi(fakturaRb, datPresm, ret.state, "", ret.reference, ret.submissionDate, ret.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
             }
 
 

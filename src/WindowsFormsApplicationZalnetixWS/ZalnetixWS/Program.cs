@@ -285,7 +285,7 @@ namespace RenveLio
                 string LiceUuid = string.Empty;
 
                 UpdateFakturi(fakturaRb, datPresm, retrievalResult.state, LiceUuid, retrievalResult.reference, retrievalResult.submissionDate, retrievalResult.modificationDate,
-                   dbUser, dbPass, server, dbName, KorLokId, KorLokRBR, KorLokRBR);
+                   dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
 
             }
             if (Exit == 3 && Exit_MessageDirection_Incoming == 3)
@@ -865,6 +865,8 @@ namespace RenveLio
             {
                 if (ex.Status == WebExceptionStatus.ProtocolError)
                     CallExitCode(2);
+                else
+                    CallExitCode(999);
             }
            
             catch (Exception ex)

@@ -42,7 +42,7 @@ namespace RenveLio
                                              && c.MessagesDate.ToString("yyyy-MM-dd HH:mm:ss") == MessagesDate.ToString("yyyy-MM-dd HH:mm:ss"))
                                              .ToList();
             XmlNodeList corIdeMES25 = messXML.GetElementsByTagName("CorIdeMES25");
-            XmlNodeList NewListHEADER = messXML.SelectNodes("HEADER");
+            XmlNodeList NewListHEADER = messXML.DocumentElement.SelectNodes("HEADER");
             foreach (XmlNode node in NewListHEADER)
             {
                 TotGroMasHEA307 = Convert.ToInt32(node["TotGroMasHEA307"].InnerText);
@@ -54,33 +54,33 @@ namespace RenveLio
                     CouOfDisCodHEA55 = node["CouOfProCodHEA777"].InnerText;
             }
 
-            XmlNodeList NewListTRAEXPEX1 = messXML.SelectNodes("TRAEXPEX1");
+            XmlNodeList NewListTRAEXPEX1 = messXML.DocumentElement.SelectNodes("TRAEXPEX1");
             foreach (XmlNode node in NewListTRAEXPEX1)
             {
                 NamEX = node["NamEX17"].InnerText;
             }
 
-            XmlNodeList NewListTRACONCO1 = messXML.SelectNodes("TRACONCO1");
+            XmlNodeList NewListTRACONCO1 = messXML.DocumentElement.SelectNodes("TRACONCO1");
             foreach (XmlNode node in NewListTRACONCO1)
             {
                 if (NamEX.Equals(""))
                     NamEX = node["NamCO17"].InnerText;
             }
 
-            XmlNodeList NewListTRACONCE1 = messXML.SelectNodes("TRACONCE1");
+            XmlNodeList NewListTRACONCE1 = messXML.DocumentElement.SelectNodes("TRACONCE1");
             foreach (XmlNode node in NewListTRACONCE1)
             {
                 NamCE = node["NamCE17"].InnerText;
             }
 
-            XmlNodeList NewListCUSOFFEXIEXT = messXML.SelectNodes("CUSOFFEXIEXT");
+            XmlNodeList NewListCUSOFFEXIEXT = messXML.DocumentElement.SelectNodes("CUSOFFEXIEXT");
             foreach (XmlNode node in NewListCUSOFFEXIEXT)
             {
                 EnCusOffRefNum01 = node["RefNumERT1"].InnerText;
                 RefNumEXT1 = node["RefNumEXT1"].InnerText;
             }
 
-            XmlNodeList NewListENTCUSOFF = messXML.SelectNodes("ENTCUSOFF");
+            XmlNodeList NewListENTCUSOFF = messXML.DocumentElement.SelectNodes("ENTCUSOFF");
             foreach (XmlNode node in NewListENTCUSOFF)
             {
                 if (EnCusOffRefNum01.Equals(""))
@@ -189,14 +189,14 @@ namespace RenveLio
 
             if (arg.System.ToUpper() == "STORAGE")
             {
-                UpdateED(arg.FakturaRb, arg.DatPresm, response.State, LRN, response.MRN, response.SubmissionDate, response.ModificationDate, DB.User, DB.Password, DB.Server, DB.Name, arg.KorLokId, arg.KorLokRBR, arg.KorLokRBR);
+                UpdateED(arg.FakturaRb, arg.DatPresm, response.State, LRN, response.MRN, response.SubmissionDate, response.ModificationDate, DB.User, DB.Password, DB.Server, DB.Name, arg.KorLokId, arg.KorRBR, arg.KorLokRBR);
 
                 if (isAccDatHEA158 || isDateTime)
                     UpdateEDMrnDate(arg.FakturaRb, Date, arg.DatPresm, AccDatHEA158, DB.User, DB.Password, DB.Server, DB.Name, isDateTime, isAccDatHEA158);
             }
             else
             {
-                UpdateFakturi(arg.FakturaRb, arg.DatPresm, response.State, LRN, response.MRN, response.SubmissionDate, response.ModificationDate, DB.User, DB.Password, DB.Server, DB.Name, arg.KorLokId, arg.KorLokRBR, arg.KorLokRBR);
+                UpdateFakturi(arg.FakturaRb, arg.DatPresm, response.State, LRN, response.MRN, response.SubmissionDate, response.ModificationDate, DB.User, DB.Password, DB.Server, DB.Name, arg.KorLokId, arg.KorRBR, arg.KorLokRBR);
 
                 if (isAccDatHEA158 || isDateTime)
                     UpdateFakturiMrnDate(arg.FakturaRb, Date, arg.DatPresm, AccDatHEA158, DB.User, DB.Password, DB.Server, DB.Name, isDateTime, isAccDatHEA158);
@@ -358,7 +358,7 @@ namespace RenveLio
 
                     if (GraTotTaxAmoHEA.Count > 0)
                     {
-                        GraTotTaxAmoHEA1 = double.Parse(GraTotTaxAmoHEA[0].InnerText);
+                        GraTotTaxAmoHEA1 = double.Parse(GraTotTaxAmoHEA[0].InnerText, CultureInfo.InvariantCulture);
                     }
 
                     if (NamCE17.Count > 0)
@@ -415,7 +415,7 @@ namespace RenveLio
 
                             if (erItem.Name == "CusValAmoGDI1")
                             {
-                                double.TryParse(erItem.InnerText, out CusValAmoGDI1);
+                                double.TryParse(erItem.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out CusValAmoGDI1);
                             }
 
                             if (erItem.Name == "TXINFO")

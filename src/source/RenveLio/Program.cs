@@ -31,7 +31,7 @@ namespace RenveLio
                     CN = parameter[1];
                     break;
                 }
-                else if (parameter[0].Trim() == "SERIALNUMBER")
+                else if (parameter[0].Trim() == "SERIALNUMBER" && parameter.Length > 2)
                 {
                     CN = parameter[2];
                     break;
@@ -533,7 +533,7 @@ namespace RenveLio
                 string Message = string.Empty;
 
                 UpdateFakturi(fakturaRb, datPresm, RetrievalResult.state, Message, RetrievalResult.reference, RetrievalResult.submissionDate,
-                    RetrievalResult.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorLokRBR, KorLokRBR);
+                    RetrievalResult.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
             }
 
             if (exitCodeIc == 3 && exitCodeFiCheck == 3)

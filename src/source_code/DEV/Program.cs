@@ -79,7 +79,7 @@ namespace RenveLio
                 daTimeOut.Fill(dtTimeOut);
                 int timeout = Convert.ToInt32(dtTimeOut.Rows[0][0].ToString());
 
-                byte[] buffer = System.Text.Encoding.ASCII.GetBytes(xmlStrPost);
+                byte[] buffer = System.Text.Encoding.UTF8.GetBytes(xmlStrPost);
 
                 // Set the ContentType property of the WebRequest.
                 request.ContentLength = buffer.Length;

@@ -300,7 +300,7 @@ namespace RenveLio
                 ZZIRetrievalServiceReference.GetByKeyResponseType rsp_Tracking = insTracking.getByKey(req_Tracking);
                 ZZIRetrievalServiceReference.RetrievalResultType req_Tracking_Result = rsp_Tracking.retrievalResult;
                 string Acc_Doc_Type_Sender = string.Empty;
-                UpdateFakturi(fakturaRb, datPresm, req_Tracking_Result.state, Acc_Doc_Type_Sender, req_Tracking_Result.reference, req_Tracking_Result.submissionDate, req_Tracking_Result.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorLokRBR, KorLokRBR);
+                UpdateFakturi(fakturaRb, datPresm, req_Tracking_Result.state, Acc_Doc_Type_Sender, req_Tracking_Result.reference, req_Tracking_Result.submissionDate, req_Tracking_Result.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
             }
             ///=============================== Връща код за изход към вика
             if (end_status2 == 3 && end_status1 == 3)

@@ -456,7 +456,7 @@ namespace RenveLio
                 var getByKeyResponse = retrievalSrv.getByKey(getByKeyRequest);
                 var result = getByKeyResponse.retrievalResult;
                 string x_P10_00014 = string.Empty;
-                UpdateFakturi(fakturaRb, datPresm, result.state, x_P10_00014, result.reference, result.submissionDate, result.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorLokRBR, KorLokRBR);
+                UpdateFakturi(fakturaRb, datPresm, result.state, x_P10_00014, result.reference, result.submissionDate, result.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
             }
 
             if (exitcode == 3 && exitcode2 == 3)
