@@ -73,17 +73,16 @@ namespace RenveLio
             }                
             else if (serverType == "3")
             { 
-                string responseCode = args[15];
-                string refNumContent = args[16];
-                string systemReference = args[17];
-                string documentVersion = args[18];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
 
-                string mrnMainList = args[19];
-                string mrnContainerList = args[20];
-                string errorString = args[21];
-                string guaranteeReferenceNumberList = args[22];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallRetrievalGetByKey(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), guaranteeReferenceNumberList, KorLokId, KorRBR, KorLokRBR, errorString, mrnContainerList, mrnMainList, systemReference, documentVersion, KorLiceRBR, int.Parse(serverType), kasperV, responseCode, compNameCr, macPhysAddrCr);
+                CallRetrievalGetByKey(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
 
             #endregion
@@ -119,26 +118,25 @@ namespace RenveLio
 
             else if (serverType == "11")
             {
-                string responseCode = args[15];
-                string refNumContent = args[17];
-                string systemReference = args[18];
-                string documentVersion = args[21];
-                string downLoadCopy = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallZZISubmissionServiceSubmit(username, password, traderID, fileNameToSendSad, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), responseCode, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, refNumContent, systemReference, int.Parse(serverType), kasperV, compNameCr, macPhysAddrCr, documentVersion, downLoadCopy);
+                CallZZISubmissionServiceSubmit(username, password, traderID, fileNameToSendSad, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), serialNumber, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, system, systemRole, int.Parse(serverType), kasperV, compNameCr, macPhysAddrCr, keyType, keyValue);
             }
             else if (serverType == "13")
             {                
-                string responseCode = args[15];
-                string refNumContent = args[16];
-                string systemReference = args[17];
-                string documentVersion = args[18];
-                string documentReference = args[19];
-                string mrnContainer = args[20];
-                string mrnMain = args[21];
-                string downLoadCopy = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallZZIRetrievalGetByKey(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), downLoadCopy, KorLokId, KorRBR, KorLokRBR, mrnMain, mrnContainer, documentReference, systemReference, documentVersion, KorLiceRBR, int.Parse(serverType), kasperV, responseCode, compNameCr, macPhysAddrCr);
+                CallZZIRetrievalGetByKey(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
 
             #endregion
@@ -147,26 +145,25 @@ namespace RenveLio
 
             else if (serverType == "21")
             {
-                string responseCode = args[15];
-                string refNumContent = args[17];
-                string systemReference = args[18];
-                string documentVersion = args[21];
-                string downLoadCopy = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallTestSubmissionServiceSubmit(username, password, traderID, fileNameToSendSad, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), responseCode, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, refNumContent, systemReference, int.Parse(serverType), kasperV, compNameCr, macPhysAddrCr, documentVersion, downLoadCopy);
+                CallTestSubmissionServiceSubmit(username, password, traderID, fileNameToSendSad, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), serialNumber, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, system, systemRole, int.Parse(serverType), kasperV, compNameCr, macPhysAddrCr, keyType, keyValue);
             }
             else if (serverType == "23")
             {                
-                string responseCode = args[15];
-                string refNumContent = args[16];
-                string systemReference = args[17];
-                string documentVersion = args[18];
-                string documentReference = args[19];
-                string mrnContainer = args[20];
-                string mrnMain = args[21];
-                string downLoadCopy = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallTestRetrievalGetByKey(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), downLoadCopy, KorLokId, KorRBR, KorLokRBR, mrnMain, mrnContainer, documentReference, systemReference, documentVersion, KorLiceRBR, int.Parse(serverType), kasperV, responseCode, compNameCr, macPhysAddrCr);
+                CallTestRetrievalGetByKey(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
 
             #endregion
@@ -175,26 +172,25 @@ namespace RenveLio
 
             else if (serverType == "31")
             { 
-                string downLoadCopy = args[15];
-                string refNumContent = args[17];
-                string systemReference = args[18];
-                string documentVersion = args[21];
-                string receiptIssue = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaSubmissionServiceSubmit(username, password, traderID, fileNameToSendSad, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), downLoadCopy, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, refNumContent, systemReference, int.Parse(serverType), kasperV, compNameCr, macPhysAddrCr, documentVersion, receiptIssue);
+                CallBelmeniaSubmissionServiceSubmit(username, password, traderID, fileNameToSendSad, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), serialNumber, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, system, systemRole, int.Parse(serverType), kasperV, compNameCr, macPhysAddrCr, keyType, keyValue);
             }
             else if (serverType == "33")
             {
-                string responseCode = args[15];
-                string refNumContent = args[16];
-                string systemReference = args[17];
-                string documentVersion = args[18];
-                string documentReference = args[19];
-                string mrnContainer = args[20];
-                string mrnMain = args[21];
-                string downLoadCopy = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaRetrievalGetByKey(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), downLoadCopy, KorLokId, KorRBR, KorLokRBR, mrnMain, mrnContainer, documentReference, systemReference, documentVersion, KorLiceRBR, int.Parse(serverType), kasperV, responseCode, compNameCr, macPhysAddrCr);
+                CallBelmeniaRetrievalGetByKey(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
 
             #endregion
@@ -203,26 +199,25 @@ namespace RenveLio
 
             else if (serverType == "41")
             {
-                string downLoadCopy = args[15];
-                string refNumContent = args[17];
-                string systemReference = args[18];
-                string documentVersion = args[21];
-                string receiptIssue = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaTestSubmissionServiceSubmit(username, password, traderID, fileNameToSendSad, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), downLoadCopy, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, refNumContent, systemReference, int.Parse(serverType), kasperV, compNameCr, macPhysAddrCr, documentVersion, receiptIssue);
+                CallBelmeniaTestSubmissionServiceSubmit(username, password, traderID, fileNameToSendSad, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), serialNumber, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, system, systemRole, int.Parse(serverType), kasperV, compNameCr, macPhysAddrCr, keyType, keyValue);
             }
             else if (serverType == "43")
             {                
-                string responseCode = args[15];
-                string refNumContent = args[16];
-                string systemReference = args[17];
-                string documentVersion = args[18];
-                string documentReference = args[19];
-                string mrnContainer = args[20];
-                string mrnMain = args[21];
-                string downLoadCopy = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaTestRetrievalGetByKey(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), downLoadCopy, KorLokId, KorRBR, KorLokRBR, mrnMain, mrnContainer, documentReference, systemReference, documentVersion, KorLiceRBR, int.Parse(serverType), kasperV, responseCode, compNameCr, macPhysAddrCr);
+                CallBelmeniaTestRetrievalGetByKey(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
 
             #endregion
@@ -231,29 +226,27 @@ namespace RenveLio
 
             else if (serverType == "211")
             {
-                string uplosad = args[15];
-                string documentVersion = args[16];
-                string mrnContainer = args[17];
-                string mrnMain = args[18];
-                string systemReference = args[19];
-                string refNumContent = args[20];
-                string downLoadCopy = args[21];
-                string receiptIssue = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaSubmitCosts(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), receiptIssue, KorLokId, KorRBR, KorLokRBR, downLoadCopy, refNumContent, systemReference, mrnContainer, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uplosad, compNameCr, macPhysAddrCr);
+                CallBelmeniaSubmitCosts(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "212")
             {                
-                string downloadCopy = args[15];
-                string refNumContent = args[16];
-                string systemReference = args[17];
-                string mrnMain = args[18];
-                string mrnContainer = args[19];
-                string documentVersion = args[20];
-                string documnetReference = args[21];
-                string receiptIssue = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaGetCosts(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), receiptIssue, KorLokId, KorRBR, KorLokRBR, documnetReference, documentVersion, mrnContainer, systemReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, downloadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaGetCosts(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
 
             #endregion
@@ -262,29 +255,27 @@ namespace RenveLio
 
             else if (serverType == "221")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string mrnMain = args[17];
-                string mrnContainer = args[18];
-                string downLoadCopy = args[19];
-                string refNumContent = args[20];
-                string systemReference = args[21];
-                string receiptIssue = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaTestSubmitCosts(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), receiptIssue, KorLokId, KorRBR, KorLokRBR, systemReference, refNumContent, downLoadCopy, mrnMain, mrnContainer, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaTestSubmitCosts(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "222")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string documentReference = args[17];
-                string mrnMain = args[18];
-                string mrnContainer = args[19];
-                string downLoadCopy = args[20];
-                string refNumContent = args[21];
-                string systemReference = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaTestGetCosts(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), systemReference, KorLokId, KorRBR, KorLokRBR, refNumContent, downLoadCopy, mrnContainer, documentReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaTestGetCosts(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
 
             #endregion
@@ -293,263 +284,243 @@ namespace RenveLio
 
             else if (serverType == "201")
             {                
-                string downloadCopy = args[15];
-                string refNumContent = args[16];
-                string systemReference = args[17];
-                string mrnMain = args[18];
-                string mrnConatiner = args[19];
-                string documentVersion = args[20];
-                string documnetReference = args[21];
-                string receiptIssue = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaSubmitCompanieParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), receiptIssue, KorLokId, KorRBR, KorLokRBR, documnetReference, documentVersion, mrnConatiner, systemReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, downloadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaSubmitCompanieParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "202")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string documentReference = args[17];
-                string mrnMain = args[18];
-                string mrnContainer = args[19];
-                string downLoadCopy = args[20];
-                string refNumContent = args[21];
-                string systemReference = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaTestSubmitCompanieParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), systemReference, KorLokId, KorRBR, KorLokRBR, refNumContent, downLoadCopy, mrnContainer, documentReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaTestSubmitCompanieParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "203")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string documentReference = args[17];
-                string mrnMain = args[18];
-                string mrnContainer = args[19];
-                string downLoadCopy = args[20];
-                string refNumContent = args[21];
-                string systemReference = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaGetCompanieParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), systemReference, KorLokId, KorRBR, KorLokRBR, refNumContent, downLoadCopy, mrnContainer, documentReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaGetCompanieParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "204")
             {
-                string downloadCopy = args[15];
-                string refNumContent = args[16];
-                string systemReference = args[17];
-                string mrnMain = args[18];
-                string mrnContainer = args[19];
-                string documentVersion = args[20];
-                string documnetReference = args[21];
-                string receiptIssue = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaTestGetCompanieParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), receiptIssue, KorLokId, KorRBR, KorLokRBR, documnetReference, documentVersion, mrnContainer, systemReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, downloadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaTestGetCompanieParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "205")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string mrnContainer = args[17];
-                string mrnMain = args[18];
-                string systemReference = args[19];
-                string refNumContent = args[20];
-                string downLoadCopy = args[21];
-                string receiptIssue = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaSubmitDeviceParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), receiptIssue, KorLokId, KorRBR, KorLokRBR, downLoadCopy, refNumContent, systemReference, mrnContainer, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaSubmitDeviceParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "206")
             {                
-                string downLoadCopy = args[15];
-                string refNumContent = args[16];
-                string systemReference = args[17];
-                string documentVersion = args[18];
-                string documentReference = args[19];
-                string mrnContainer = args[20];
-                string mrnMain = args[21];
-                string uploadCopy = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaTestSubmitDeviceParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), uploadCopy, KorLokId, KorRBR, KorLokRBR, mrnMain, mrnContainer, documentReference, systemReference, documentVersion, KorLiceRBR, int.Parse(serverType), kasperV, downLoadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaTestSubmitDeviceParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "207")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string documentReference = args[17];
-                string mrnMain = args[18];
-                string mrnContainer = args[19];
-                string downLoadCopy = args[20];
-                string refNumContent = args[21];
-                string systemReference = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaGetDeviceParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), systemReference, KorLokId, KorRBR, KorLokRBR, refNumContent, downLoadCopy, mrnContainer, documentReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaGetDeviceParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "208")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string documentReference = args[17];
-                string mrnMain = args[18];
-                string mrnContainer = args[19];
-                string downLoadCopy = args[20];
-                string refNumContent = args[21];
-                string systemReference = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaTestGetDeviceParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), systemReference, KorLokId, KorRBR, KorLokRBR, refNumContent, downLoadCopy, mrnContainer, documentReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaTestGetDeviceParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "213")
             {                
-                string downLoadCopy = args[15];
-                string refNumContent = args[16];
-                string systemReference = args[17];
-                string mrnMain = args[18];
-                string mrnConatiner = args[19];
-                string documentVersion = args[20];
-                string documnetReference = args[21];
-                string receiptIssue = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaSubmitStavSIF(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), receiptIssue, KorLokId, KorRBR, KorLokRBR, documnetReference, documentVersion, mrnConatiner, systemReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, downLoadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaSubmitStavSIF(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "223")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string mrnMain = args[17];
-                string mrnContainer = args[18];
-                string downLoadCopy = args[19];
-                string refNumContent = args[20];
-                string systemReference = args[21];
-                string receiptIssue = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaTestSubmitStavSIF(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), receiptIssue, KorLokId, KorRBR, KorLokRBR, systemReference, refNumContent, downLoadCopy, mrnMain, mrnContainer, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaTestSubmitStavSIF(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "214")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string documentReference = args[17];
-                string mrnMain = args[18];
-                string mrnContainer = args[19];
-                string downLoadCopy = args[20];
-                string refNumContent = args[21];
-                string systemReference = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaGetStavSIF(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), systemReference, KorLokId, KorRBR, KorLokRBR, refNumContent, downLoadCopy, mrnContainer, documentReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaGetStavSIF(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "224")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string documentReference = args[17];
-                string mrnMain = args[18];
-                string mrnContainer = args[19];
-                string downLoadCopy = args[20];
-                string refNumContent = args[21];
-                string systemReference = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaTestGetStavSIF(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), systemReference, KorLokId, KorRBR, KorLokRBR, refNumContent, downLoadCopy, mrnContainer, documentReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaTestGetStavSIF(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "235")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string mrnContainer = args[17];
-                string mrnMain = args[18];
-                string systemReference = args[19];
-                string refNumContent = args[20];
-                string downLoadCopy = args[21];
-                string receiptIssue = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaSubmitUserParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), receiptIssue, KorLokId, KorRBR, KorLokRBR, downLoadCopy, refNumContent, systemReference, mrnContainer, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaSubmitUserParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "236")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string mrnMain = args[17];
-                string mrnContainer = args[18];
-                string downLoadCopy = args[19];
-                string refNumContent = args[20];
-                string systemReference = args[21];
-                string receiptIssue = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaTestSubmitUserParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), receiptIssue, KorLokId, KorRBR, KorLokRBR, systemReference, refNumContent, downLoadCopy, mrnMain, mrnContainer, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaTestSubmitUserParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "237")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string documentReference = args[17];
-                string mrnMain = args[18];
-                string mrnContainer = args[19];
-                string downLoadCopy = args[20];
-                string refNumContent = args[21];
-                string systemReference = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaGetUserParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), systemReference, KorLokId, KorRBR, KorLokRBR, refNumContent, downLoadCopy, mrnContainer, documentReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaGetUserParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "238")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string documentReference = args[17];
-                string mrnMain = args[18];
-                string mrnContainer = args[19];
-                string downLoadCopy = args[20];
-                string refNumContent = args[21];
-                string systemReference = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaTestGetUserParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), systemReference, KorLokId, KorRBR, KorLokRBR, refNumContent, downLoadCopy, mrnContainer, documentReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaTestGetUserParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "231")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string mrnContainer = args[17];
-                string mrnMain = args[18];
-                string systemReference = args[19];
-                string refNumContent = args[20];
-                string downLoadCopy = args[21];
-                string receiptIssue = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaSubmitCertParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), receiptIssue, KorLokId, KorRBR, KorLokRBR, downLoadCopy, refNumContent, systemReference, mrnContainer, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaSubmitCertParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "232")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string mrnMain = args[17];
-                string mrnContainer = args[18];
-                string downLoadCopy = args[19];
-                string refNumContent = args[20];
-                string systemReference = args[21];
-                string receiptIssue = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaTestSubmitCertParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), receiptIssue, KorLokId, KorRBR, KorLokRBR, systemReference, refNumContent, downLoadCopy, mrnMain, mrnContainer, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaTestSubmitCertParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "233")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string documentReference = args[17];
-                string mrnMain = args[18];
-                string mrnContainer = args[19];
-                string downLoadCopy = args[20];
-                string refNumContent = args[21];
-                string systemReference = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaGetCertParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), systemReference, KorLokId, KorRBR, KorLokRBR, refNumContent, downLoadCopy, mrnContainer, documentReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaGetCertParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
             else if (serverType == "234")
             {
-                string uploadCopy = args[15];
-                string documentVersion = args[16];
-                string documentReference = args[17];
-                string mrnMain = args[18];
-                string mrnContainer = args[19];
-                string downLoadCopy = args[20];
-                string refNumContent = args[21];
-                string systemReference = args[22];
+                string serialNumber = args[15];
+                string system = args[17];
+                string systemRole = args[18];
+                string messageType = args[19];
+                string messageDirection = args[20];
+                string keyType = args[21];
+                string keyValue = args[22];
 
-                CallBelmeniaTestGetCertParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), systemReference, KorLokId, KorRBR, KorLokRBR, refNumContent, downLoadCopy, mrnContainer, documentReference, mrnMain, KorLiceRBR, int.Parse(serverType), kasperV, uploadCopy, compNameCr, macPhysAddrCr);
+                CallBelmeniaTestGetCertParam(username, password, traderID, server, dbName, dbUser, dbPassword, int.Parse(fakturaRb), DateTime.Parse(mssTimestamp), keyValue, KorLokId, KorRBR, KorLokRBR, keyType, messageDirection, messageType, system, systemRole, KorLiceRBR, int.Parse(serverType), kasperV, serialNumber, compNameCr, macPhysAddrCr);
             }
 
             #endregion
