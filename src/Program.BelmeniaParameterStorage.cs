@@ -57,7 +57,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             return true;
@@ -111,7 +111,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             return true;
@@ -175,7 +175,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             return true;
@@ -228,7 +228,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             return true;
@@ -281,7 +281,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             return true;
@@ -329,7 +329,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             return true;
@@ -376,7 +376,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             return true;
@@ -428,7 +428,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             return true;

@@ -48,7 +48,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             var data = new CostsItems[myDataSet.Tables[0].Rows.Count];
@@ -116,7 +116,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             var data = new RenveLio.BelmeniaTestSubmissionServiceReference.CostsItems[myDataSet.Tables[0].Rows.Count];
@@ -182,7 +182,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             var data = new RenveLio.BelmeniaTestSubmissionServiceReference.StavSIFRA[myDataSet.Tables[0].Rows.Count];
@@ -249,7 +249,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             var data = new StavSIFRA[myDataSet.Tables[0].Rows.Count];
@@ -318,7 +318,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             var data = new RenveLio.BelmeniaSubmissionServiceReference.Costs[myDataSet.Tables[0].Rows.Count];
@@ -446,7 +446,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             var data = new RenveLio.BelmeniaTestSubmissionServiceReference.Costs[myDataSet.Tables[0].Rows.Count];

@@ -188,7 +188,7 @@ namespace RenveLio
             }
             catch (System.Data.SqlClient.SqlException)
             {
-                CallExitCode(4); // inner exception
+                CallExitCode((int)ExitCodes.errSqlConnection); // inner exception
             }
             return true;
 

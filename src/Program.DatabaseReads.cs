@@ -54,7 +54,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
 
@@ -133,7 +133,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             var Locations = new stpGetLocationsResult[dsLoc.Tables[0].Rows.Count];
@@ -198,7 +198,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             var Companies = new stpGetCompaniesResult[dsComp.Tables[0].Rows.Count];
@@ -262,7 +262,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             var Certificates = new stpGetCertificatesResult[dsCert.Tables[0].Rows.Count];
@@ -320,7 +320,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             var Certificates = new RenveLio.BelmeniaSubmissionServiceReference.stpGetCertificatesResult[dsCert.Tables[0].Rows.Count];
@@ -381,7 +381,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             var Users = new stpGetUsersCDEPSCompanies_certResult[dsUsers.Tables[0].Rows.Count];
@@ -441,7 +441,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             var Users = new RenveLio.BelmeniaSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult[dsUsers.Tables[0].Rows.Count];
@@ -492,7 +492,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             MethodCallRow rowMethodCall = new MethodCallRow();
@@ -535,7 +535,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             PackageRow rowPackage = new PackageRow();
@@ -572,7 +572,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             Package_Func rowFunction = new Package_Func();
@@ -612,7 +612,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             List<WS_CDEPS_Fakturi_MessageType> rowListMessagesType = new List<WS_CDEPS_Fakturi_MessageType>();
@@ -664,7 +664,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             List<WS_CDEPS_Fakturi_Mess16_Head> rowListMess16Head = new List<WS_CDEPS_Fakturi_Mess16_Head>();
@@ -715,7 +715,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             List<WS_CDEPS_Fakturi_Mess16_Item> rowListMess16Item = new List<WS_CDEPS_Fakturi_Mess16_Item>();
@@ -775,7 +775,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             List<WS_CDEPS_Fakturi_Mess65_Head> rowListMess65Head = new List<WS_CDEPS_Fakturi_Mess65_Head>();
@@ -827,7 +827,7 @@ namespace RenveLio
             }
             catch (SqlException ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
             List<WS_CDEPS_Fakturi_Mess65_Item> rowListMess65Item = new List<WS_CDEPS_Fakturi_Mess65_Item>();
@@ -907,7 +907,7 @@ namespace RenveLio
             }
             catch (SqlException Ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
             return myTable.Rows[0][0].ToString();
         }
@@ -939,7 +939,7 @@ namespace RenveLio
             }
             catch (SqlException Ex)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
             return myTable.Rows[0][0].ToString();
         }

@@ -76,7 +76,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
         }
@@ -140,7 +140,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
 
@@ -231,7 +231,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
         }
@@ -286,7 +286,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
         }
@@ -356,7 +356,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
 
@@ -421,7 +421,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
         }
 
@@ -670,7 +670,7 @@ namespace RenveLio
             }
             catch (SqlException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
             stpGetDevicesResult[] ret = new stpGetDevicesResult[dt.Tables[0].Rows.Count];
             int j = 0;

@@ -524,7 +524,7 @@ namespace RenveLio
             }
             catch (SqlException DbException)
             {
-                CallExitCode(4);
+                CallExitCode((int)ExitCodes.errSqlConnection);
             }
             catch (Exception e)
             {
