@@ -369,7 +369,7 @@ namespace RenveLio
         DateTime MessagesDate, string MessagesXmlData, int KorLiceRBR, string WS_CDEPS_USER, string RespUUID,
         DateTime WS_CDEPS_FAK_MESSTYPE_TS, string DBROJ, string System, string SystemRole, string MesIdeMES19,
         string CorIdeMES25, DateTime AccDatHEA158, double GraTotTaxAmoHEA1, int IteNumGDS7, double CusValAmoGDI1,
-        string TXtypetax, float TXAmountTax, DateTime WS_CDEPS_FAK_MessIMD65A_Item_TS, int ID_MetodCall,int tax_n0,
+        string TXtypetax, float TXAmountTax, DateTime WS_CDEPS_FAK_MessIMD65A_Item_TS, int ID_MetodCall,int Tax_No,
         string kasperV, string CompNameCr, string MacPhysAddrCr)
         {
             PELVIVELDataSetTableAdapters.WS_CDEPS_Fakturi_MessIMD65A_ItemTableAdapter adapter
@@ -414,7 +414,7 @@ namespace RenveLio
                            MessagesDate, MessagesXmlData, KorLiceRBR, WS_CDEPS_USER,
                            RespUUID, DBROJ, System, SystemRole, MesIdeMES19,
                            CorIdeMES25, AccDatHEA158, GraTotTaxAmoHEA1, IteNumGDS7,
-                           CusValAmoGDI1, TXtypetax, TXAmountTax, WS_CDEPS_FAK_MessIMD65A_Item_TS, tax_n0,
+                           CusValAmoGDI1, TXtypetax, TXAmountTax, WS_CDEPS_FAK_MessIMD65A_Item_TS, Tax_No,
                            (short)ID_MetodCall,
                            mr.Value, mc.MashineName, mc.UserName, mc.IP_Address, server, dbName,
                            dbUser, exe_version, kasperV,mc.macAddress, mc.macType, CompNameCr, MacPhysAddrCr, DBver);
@@ -607,14 +607,14 @@ namespace RenveLio
 
             stpGetDevicesMacAddressResult[] ret = new stpGetDevicesMacAddressResult[NetworkInterface.GetAllNetworkInterfaces().Length];
             int j = 0;
-            DBData.MyComputer mc1 = GetComputerValues();
+            DBData.MyComputer mc = GetComputerValues();
             foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
             {
                 stpGetDevicesMacAddressResult rec = new stpGetDevicesMacAddressResult();
-                rec.TranspName = adapter.Id.ToString();
+                rec.TranspName = adapter.Id;
                 rec.MacPhysAddrNo = j + 1;
                 rec.MacPhysAddr = adapter.GetPhysicalAddress().ToString().Replace("-", "");
-                if (mc1.macAddress.Replace("-", "").Equals(adapter.GetPhysicalAddress().ToString().Replace("-", "")))
+                if (mc.macAddress.Replace("-", "").Equals(adapter.GetPhysicalAddress().ToString().Replace("-", "")))
                     rec.IsActive = true;
                 else
                     rec.IsActive = false;
@@ -653,16 +653,16 @@ namespace RenveLio
 
                 using (SqlConnection con = new SqlConnection(ConStr))
                 {
-                    using (SqlCommand cmdDevidesReqest = new SqlCommand("spSubmitDevices", con))
+                    using (SqlCommand cmdDevicesRequest = new SqlCommand("spSubmitDevices", con))
                     {
-                        cmdDevidesReqest.CommandType = CommandType.StoredProcedure;
+                        cmdDevicesRequest.CommandType = CommandType.StoredProcedure;
                         con.Open();
 
-                        cmdDevidesReqest.ExecuteNonQuery();
+                        cmdDevicesRequest.ExecuteNonQuery();
 
-                        SqlDataAdapter da5 = new SqlDataAdapter(cmdDevidesReqest);
+                        SqlDataAdapter da = new SqlDataAdapter(cmdDevicesRequest);
 
-                        da5.Fill(dt);
+                        da.Fill(dt);
 
 
                     }
@@ -683,7 +683,7 @@ namespace RenveLio
                 rec.KorRBR = Convert.ToInt32(r["KorRBR"]);
                 rec.KorLokRBR = Convert.ToInt32(r["KorLokRBR"]);
                 rec.KorRBR = Convert.ToInt32(r["KorRBR"]);
-                rec.UserName = r["UserName"].ToString(); ;
+                rec.UserName = r["UserName"].ToString();
                 rec.Password = r["Password"].ToString();
                 rec.Devices_desc = r["Devices_desc"].ToString();
                 rec.UserName_cr = r["UserName_cr"].ToString();

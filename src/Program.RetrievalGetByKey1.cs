@@ -21,14 +21,14 @@ namespace RenveLio
             //deklaracii za promenlivi za da se vodat logovi
             string NamEX17 = string.Empty;
             string NamCE17 = string.Empty;
-            string CouOfArrCodHEA55 = string.Empty;
+            string CouOfDisCodHEA55 = string.Empty;
             string IdeOfMeaOfTraCroHEA85 = string.Empty;
             string RefNumERT1 = string.Empty;
             string RefNumEXT1 = string.Empty;
             int TotGroMasHEA307 = 0;
             int TotNumOfIteHEA305 = 0;
             int TotNumOfPacHEA306 = 0;
-            int isMessTypeIns = 0;
+            int outExitCode = 0;
             int exitCode = 0;
 
             RetrievalPortTypeClient serviceClient = new RetrievalPortTypeClient();
@@ -158,7 +158,7 @@ namespace RenveLio
 
                     if (response.responseState.code.ToString() != "OK")
                     {
-                        isMessTypeIns = 6;
+                        outExitCode = 6;
                     }
                     else
                     {
@@ -166,14 +166,14 @@ namespace RenveLio
                         {
                             if (response.responseState.code.ToString() == "OK")
                             {
-                                isMessTypeIns = 3;
+                                outExitCode = 3;
                             }
                         }
                         else
                         {
                             if (response.responseState.code.ToString() == "OK")
                             {
-                                isMessTypeIns = 5;
+                                outExitCode = 5;
                             }
                         }
                     }
@@ -202,10 +202,10 @@ namespace RenveLio
                 }
 
 
-                string Elem_LRN = string.Empty;
-                string Elem_MRN = string.Empty;
-                string Elem_TraderID = string.Empty;
-                List<DBData.WS_CDEPS_Fakturi_MessageType> res2 = GetAllByLRN(server, dbName, dbUser, dbPass, retRes.localReference);
+                string Elem_MessageType = string.Empty;
+                string Elem_MesIdeMES19 = string.Empty;
+                string Elem_CorIdeMES25 = string.Empty;
+                List<DBData.WS_CDEPS_Fakturi_MessageType> existingMessages = GetAllByLRN(server, dbName, dbUser, dbPass, retRes.localReference);
 
                 if (messageExType != null)
                 {
@@ -215,12 +215,12 @@ namespace RenveLio
                         doc.LoadXml(messageExType[i].Any.OuterXml);
                         XmlNode ideNode = doc.GetElementsByTagName("MesIdeMES19")[0];
 
-                        Elem_LRN = messageExType[0].Any.LocalName;
-                        Elem_MRN = doc.GetElementsByTagName("MesIdeMES19")[0].InnerText;
-                        Elem_TraderID = doc.GetElementsByTagName("CorIdeMES25")[0].InnerText;
+                        Elem_MessageType = messageExType[0].Any.LocalName;
+                        Elem_MesIdeMES19 = doc.GetElementsByTagName("MesIdeMES19")[0].InnerText;
+                        Elem_CorIdeMES25 = doc.GetElementsByTagName("CorIdeMES25")[0].InnerText;
 
 
-                        List<DBData.WS_CDEPS_Fakturi_MessageType> results2 = res2.Where(
+                        List<DBData.WS_CDEPS_Fakturi_MessageType> existing = existingMessages.Where(
                                        c => c.KorLokID == KorLokId
                                          && c.KorRBR == KorRBR
                                          && c.MessageTypeNo == count
@@ -233,8 +233,8 @@ namespace RenveLio
                                    ).ToList();
 
 
-                        XmlNodeList TheTraderAddress = doc.GetElementsByTagName("CorIdeMES25");
-                        string theTraderAddress = string.Empty;
+                        XmlNodeList corIdeMES25Nodes = doc.GetElementsByTagName("CorIdeMES25");
+                        string corIdeMES25 = string.Empty;
 
 
                         XmlNodeList xmlHeader = doc.DocumentElement.SelectNodes("HEADER");
@@ -244,10 +244,10 @@ namespace RenveLio
                             TotNumOfIteHEA305 = Convert.ToInt32(node["TotNumOfIteHEA305"].InnerText);
                             TotNumOfPacHEA306 = Convert.ToInt32(node["TotNumOfPacHEA306"].InnerText);
                             IdeOfMeaOfTraCroHEA85 = node["IdeOfMeaOfTraCroHEA85"].InnerText;
-                            CouOfArrCodHEA55 = node["CouOfDisCodHEA55"].InnerText;
+                            CouOfDisCodHEA55 = node["CouOfDisCodHEA55"].InnerText;
 
-                            if (CouOfArrCodHEA55.Equals(""))
-                                CouOfArrCodHEA55 = node["CouOfProCodHEA777"].InnerText;
+                            if (CouOfDisCodHEA55.Equals(""))
+                                CouOfDisCodHEA55 = node["CouOfProCodHEA777"].InnerText;
                         }
 
                         XmlNodeList xmlTRAEXPEX1 = doc.DocumentElement.SelectNodes("TRAEXPEX1");
@@ -285,9 +285,9 @@ namespace RenveLio
                         }
 
 
-                        if (TheTraderAddress.Count > 0)
+                        if (corIdeMES25Nodes.Count > 0)
                         {
-                            theTraderAddress = TheTraderAddress[0].InnerText;
+                            corIdeMES25 = corIdeMES25Nodes[0].InnerText;
                         }
 
                         XmlElement root = doc.DocumentElement;
@@ -371,13 +371,13 @@ namespace RenveLio
                             reff = retRes.reference;
                         }
 
-                        if (results2.Count == 0)
+                        if (existing.Count == 0)
                         {
                             InsertMessages(server, dbName, dbUser, dbPass, KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, retRes.localReference,
                                 messageExType[i].Any.LocalName, count, messageExType[i].date, retRes.state, "", reff,
                                 retRes.submissionDate, retRes.modificationDate, retRes.messages[i].date, retRes.messages[i].xmlData, KorLiceRBR,
-                                username, referenceUuid, DateTime.Now, traderID, system, systemRole, ideNode.InnerText, theTraderAddress,
-                                NamEX17, NamCE17, TotGroMasHEA307, TotNumOfIteHEA305, TotNumOfPacHEA306, IdeOfMeaOfTraCroHEA85, CouOfArrCodHEA55, RefNumERT1,
+                                username, referenceUuid, DateTime.Now, traderID, system, systemRole, ideNode.InnerText, corIdeMES25,
+                                NamEX17, NamCE17, TotGroMasHEA307, TotNumOfIteHEA305, TotNumOfPacHEA306, IdeOfMeaOfTraCroHEA85, CouOfDisCodHEA55, RefNumERT1,
                                 RefNumEXT1, ID_MetodCall, kasperV, CompNameCr, MacPhysAddrCr);
                         }
                         else
@@ -415,21 +415,21 @@ namespace RenveLio
 
                 request.messageDirection = MessageDirection.InComing;
 
-                GetByKeyResponseType response1 = null;
+                GetByKeyResponseType responseIn = null;
 
 
                 try
                 {
-                    response1 = serviceClient.getByKey(request);
-                    if (response1.responseState.code.ToString() != "OK")
+                    responseIn = serviceClient.getByKey(request);
+                    if (responseIn.responseState.code.ToString() != "OK")
                     {
                         exitCode = 6;
                     }
                     else
                     {
-                        if (response1.retrievalResult.localReference == null)
+                        if (responseIn.retrievalResult.localReference == null)
                         {
-                            if (response1.responseState.code.ToString() == "OK")
+                            if (responseIn.responseState.code.ToString() == "OK")
                             {
                                 exitCode = 3;
                             }
@@ -437,7 +437,7 @@ namespace RenveLio
                         }
                         else
                         {
-                            if (response1.responseState.code.ToString() == "OK")
+                            if (responseIn.responseState.code.ToString() == "OK")
                             {
                                 exitCode = 5;
                             }
@@ -459,16 +459,16 @@ namespace RenveLio
                     CallExitCode(999);
                 }
 
-                var retRes1 = response1.retrievalResult;
+                var retResIn = responseIn.retrievalResult;
 
 
 
-                MessageExchangeType[] messageExTypeIn = response1.retrievalResult.messages;
+                MessageExchangeType[] messageExTypeIn = responseIn.retrievalResult.messages;
 
-                if (response1.referenceUuid != null
+                if (responseIn.referenceUuid != null
                     )
                 {
-                    referenceUuid = response1.referenceUuid;
+                    referenceUuid = responseIn.referenceUuid;
                     mrefUuid = mrefUuid + " ; " + referenceUuid;
                 }
 
@@ -480,7 +480,7 @@ namespace RenveLio
                         XmlDocument doc = new XmlDocument();
                         doc.LoadXml(messageExTypeIn[i].Any.OuterXml);
                         XmlNode ideNode = doc.GetElementsByTagName("MesIdeMES19")[0];
-                        List<DBData.WS_CDEPS_Fakturi_MessageType> results2 = res2.Where(
+                        List<DBData.WS_CDEPS_Fakturi_MessageType> existing = existingMessages.Where(
                         c => c.KorLokID == KorLokId
                          && c.KorRBR == KorRBR
                          && c.KorLokRBR == KorLokRBR
@@ -494,7 +494,7 @@ namespace RenveLio
 
 
 
-                        XmlNodeList TheTraderAddress = doc.GetElementsByTagName("CorIdeMES25");
+                        XmlNodeList corIdeMES25Nodes = doc.GetElementsByTagName("CorIdeMES25");
                         XmlNodeList xmlHeader = doc.DocumentElement.SelectNodes("HEADER");
                         XmlNodeList xmlTRAEXPEX1 = doc.DocumentElement.SelectNodes("TRAEXPEX1");
                         XmlNodeList xmlTRACONCO1 = doc.DocumentElement.SelectNodes("TRACONCO1");
@@ -503,17 +503,17 @@ namespace RenveLio
                         XmlNodeList xmlENTCUSOFF = doc.DocumentElement.SelectNodes("ENTCUSOFF");
 
 
-                        string theTraderAddress = string.Empty;
+                        string corIdeMES25 = string.Empty;
                         foreach (XmlNode node in xmlHeader)
                         {
                             TotGroMasHEA307 = Convert.ToInt32(node["TotGroMasHEA307"].InnerText);
                             TotNumOfIteHEA305 = Convert.ToInt32(node["TotNumOfIteHEA305"].InnerText);
                             TotNumOfPacHEA306 = Convert.ToInt32(node["TotNumOfPacHEA306"].InnerText);
                             IdeOfMeaOfTraCroHEA85 = node["IdeOfMeaOfTraCroHEA85"].InnerText;
-                            CouOfArrCodHEA55 = node["CouOfDisCodHEA55"].InnerText;
+                            CouOfDisCodHEA55 = node["CouOfDisCodHEA55"].InnerText;
 
-                            if (CouOfArrCodHEA55.Equals(""))
-                                CouOfArrCodHEA55 = node["CouOfProCodHEA777"].InnerText;
+                            if (CouOfDisCodHEA55.Equals(""))
+                                CouOfDisCodHEA55 = node["CouOfProCodHEA777"].InnerText;
                         }
 
                         foreach (XmlNode node in xmlTRAEXPEX1)
@@ -548,9 +548,9 @@ namespace RenveLio
 
 
 
-                        if (TheTraderAddress.Count > 0)
+                        if (corIdeMES25Nodes.Count > 0)
                         {
-                            theTraderAddress = TheTraderAddress[0].InnerText;
+                            corIdeMES25 = corIdeMES25Nodes[0].InnerText;
                         }
 
 
@@ -578,12 +578,12 @@ namespace RenveLio
                         {
                             XmlNode enAccRootNode = doc.GetElementsByTagName("DecRegDatTimHEA115")[0];
                             string enAccRootNodeValue = enAccRootNode.InnerText;
-                            int secondEx = int.Parse(enAccRootNodeValue.Substring(10, 2));
-                            int minutEx = int.Parse(enAccRootNodeValue.Substring(8, 2));
-                            int hourEx = int.Parse(enAccRootNodeValue.Substring(6, 2));
-                            int dayEx = int.Parse(enAccRootNodeValue.Substring(4, 2));
+                            int minuteEx = int.Parse(enAccRootNodeValue.Substring(10, 2));
+                            int hourEx = int.Parse(enAccRootNodeValue.Substring(8, 2));
+                            int dayEx = int.Parse(enAccRootNodeValue.Substring(6, 2));
+                            int monthEx = int.Parse(enAccRootNodeValue.Substring(4, 2));
                             int yearEx = int.Parse(enAccRootNodeValue.Substring(0, 4));
-                            acceptanceDate = new DateTime(yearEx, dayEx, hourEx, minutEx, secondEx, 0);
+                            acceptanceDate = new DateTime(yearEx, monthEx, dayEx, hourEx, minuteEx, 0);
                             ImDopAccept = true;
                         }
 
@@ -623,16 +623,16 @@ namespace RenveLio
                         string xmlFileName = @"C:\CDEPS\IN\CDEPS-" + messageExTypeIn[i].Any.LocalName + "-" + ideNode.InnerText + ".xml";
                         File.WriteAllText(xmlFileName, messageExTypeIn[i].Any.OuterXml);
 
-                        if (results2.Count == 0)
+                        if (existing.Count == 0)
                         {
                             string reff = string.Empty;
-                            if (retRes1.reference != null)
-                                reff = retRes1.reference;
+                            if (retResIn.reference != null)
+                                reff = retResIn.reference;
 
                             if (isStorage)
                             {
-                                UpdateED(fakturaRb, datPresm, retRes1.state, "", reff,
-                                retRes1.submissionDate, retRes1.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
+                                UpdateED(fakturaRb, datPresm, retResIn.state, "", reff,
+                                retResIn.submissionDate, retResIn.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
 
                                 if (ImDopAccept || ImDopArrive)
                                 {
@@ -642,8 +642,8 @@ namespace RenveLio
                             }
                             else
                             {
-                                UpdateFakturi(fakturaRb, datPresm, retRes1.state, "", reff,
-                                retRes1.submissionDate, retRes1.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
+                                UpdateFakturi(fakturaRb, datPresm, retResIn.state, "", reff,
+                                retResIn.submissionDate, retResIn.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
 
                                 if (ImDopAccept || ImDopArrive)
                                 {
@@ -654,12 +654,12 @@ namespace RenveLio
 
 
 
-                            InsertMessages(server, dbName, dbUser, dbPass, KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, retRes1.localReference,
-                                messageExTypeIn[i].Any.LocalName, count, messageExTypeIn[i].date, retRes1.state, "", reff,
-                                retRes1.submissionDate, retRes1.modificationDate, retRes1.messages[i].date, retRes1.messages[i].xmlData,
+                            InsertMessages(server, dbName, dbUser, dbPass, KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, retResIn.localReference,
+                                messageExTypeIn[i].Any.LocalName, count, messageExTypeIn[i].date, retResIn.state, "", reff,
+                                retResIn.submissionDate, retResIn.modificationDate, retResIn.messages[i].date, retResIn.messages[i].xmlData,
                                 KorLiceRBR, username, referenceUuid, DateTime.Now, traderID, system, systemRole, ideNode.InnerText,
-                                theTraderAddress, NamEX17, NamCE17, TotGroMasHEA307, TotNumOfIteHEA305, TotNumOfPacHEA306,
-                                IdeOfMeaOfTraCroHEA85, CouOfArrCodHEA55, RefNumERT1, RefNumEXT1, ID_MetodCall, kasperV, CompNameCr, MacPhysAddrCr);
+                                corIdeMES25, NamEX17, NamCE17, TotGroMasHEA307, TotNumOfIteHEA305, TotNumOfPacHEA306,
+                                IdeOfMeaOfTraCroHEA85, CouOfDisCodHEA55, RefNumERT1, RefNumEXT1, ID_MetodCall, kasperV, CompNameCr, MacPhysAddrCr);
 
                         }
 
@@ -693,8 +693,8 @@ namespace RenveLio
 
                             if (resHead1.Count == 0)
                             {
-                                InsertErrors(server, dbName, dbUser, dbPass, KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, retRes1.localReference,
-                                messageExTypeIn[i].Any.LocalName, count, messageExTypeIn[i].date, retRes1.state, "", reff, retRes1.submissionDate, retRes1.modificationDate,
+                                InsertErrors(server, dbName, dbUser, dbPass, KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, retResIn.localReference,
+                                messageExTypeIn[i].Any.LocalName, count, messageExTypeIn[i].date, retResIn.state, "", reff, retResIn.submissionDate, retResIn.modificationDate,
                                 messageExTypeIn[i].date, "", KorLiceRBR, username, referenceUuid, DateTime.Now, traderID, system, systemRole, MesIdeMES19, CorIdeMES25, DecRejDatHEA159,
                                 ID_MetodCall, kasperV, CompNameCr, MacPhysAddrCr);
                             }
@@ -740,8 +740,8 @@ namespace RenveLio
 
                                 if (resItem1.Count == 0)
                                 {
-                                    InsertErrorItems(server, dbName, dbUser, dbPass, KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, retRes1.localReference,
-                                        messageExTypeIn[i].Any.LocalName, count, messageExTypeIn[i].date, retRes1.state, "", reff, retRes1.submissionDate, retRes1.modificationDate,
+                                    InsertErrorItems(server, dbName, dbUser, dbPass, KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, retResIn.localReference,
+                                        messageExTypeIn[i].Any.LocalName, count, messageExTypeIn[i].date, retResIn.state, "", reff, retResIn.submissionDate, retResIn.modificationDate,
                                         messageExTypeIn[i].date, "", KorLiceRBR, username, referenceUuid, DateTime.Now, traderID, system, systemRole, MesIdeMES19, CorIdeMES25, DecRejDatHEA159,
                                         errType11, errPoiEr12, ErrReaER13, OriAttValER14, ErrdesFUNERRMES, ErrInsDat, errNo, ID_MetodCall, kasperV, CompNameCr, MacPhysAddrCr);
                                 }
@@ -768,11 +768,11 @@ namespace RenveLio
                                     && c.MessagesDate.ToString("yyyy-MM-dd HH:mm:ss") == messageExTypeIn[i].date.ToString("yyyy-MM-dd HH:mm:ss")
                                     ).ToList();
 
-                            string refUUID = string.Empty;
-                            XmlNodeList xmlSUKeyIDList = doc.GetElementsByTagName("CorIdeMES25");
-                            if (xmlSUKeyIDList.Count > 0)
+                            string CorIdeMES25 = string.Empty;
+                            XmlNodeList CorIdeMES25List = doc.GetElementsByTagName("CorIdeMES25");
+                            if (CorIdeMES25List.Count > 0)
                             {
-                                refUUID = xmlSUKeyIDList[0].InnerText;
+                                CorIdeMES25 = CorIdeMES25List[0].InnerText;
                             }
 
                             //Take data for header
@@ -787,9 +787,9 @@ namespace RenveLio
                             Double vat = double.Parse(doc.GetElementsByTagName("GraTotTaxAmoHEA1")[0].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 
                             string mrn = "";
-                            if (retRes1.reference != null)
+                            if (retResIn.reference != null)
                             {
-                                mrn = retRes1.reference;
+                                mrn = retResIn.reference;
                             }
 
                             string SimNamCE17 = doc.GetElementsByTagName("NamCE17")[0].InnerText;
@@ -825,15 +825,15 @@ namespace RenveLio
                             string RefNumIMPCUSOFF = doc.GetElementsByTagName("RefNumIMPCUSOFF")[0].InnerText;
 
 
-                            System.DateTime MessagesDate = System.DateTime.Now;
+                            System.DateTime headTs = System.DateTime.Now;
 
                             if (res65Head1.Count == 0)
                             {
-                                Insert65Head(server, dbName, dbUser, dbPass, KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, retRes1.localReference,
-                                    messageExTypeIn[i].Any.LocalName, count, messageExTypeIn[i].date, retRes1.state, "", mrn, retRes1.submissionDate, retRes1.modificationDate,
-                                    messageExTypeIn[i].date, "", KorLiceRBR, username, referenceUuid, DateTime.Now, traderID, system, systemRole, MesIdeMES19, refUUID, accDate, vat,
+                                Insert65Head(server, dbName, dbUser, dbPass, KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, retResIn.localReference,
+                                    messageExTypeIn[i].Any.LocalName, count, messageExTypeIn[i].date, retResIn.state, "", mrn, retResIn.submissionDate, retResIn.modificationDate,
+                                    messageExTypeIn[i].date, "", KorLiceRBR, username, referenceUuid, DateTime.Now, traderID, system, systemRole, MesIdeMES19, CorIdeMES25, accDate, vat,
                                     SimNamCE17, SimStrAndNumCE122, SimPosCodCE123, SimCitCE124, SimCouCE125, SimNADLNGCE, SimTINCE159,
-                                    SimNamTRE1, SimStrAndNumTRE1, SimPosCodTRE1, SimCitTRE1, SimCouCodTRE1, SimTRAREPLNG, SimTINTRE1, RefNumIMPCUSOFF, MessagesDate,
+                                    SimNamTRE1, SimStrAndNumTRE1, SimPosCodTRE1, SimCitTRE1, SimCouCodTRE1, SimTRAREPLNG, SimTINTRE1, RefNumIMPCUSOFF, headTs,
                                     ID_MetodCall, kasperV, CompNameCr, MacPhysAddrCr);
                             }
 
@@ -847,7 +847,7 @@ namespace RenveLio
                                 int IteNumGDS7 = 0;
                                 Double CusValAmoGDI1 = 0;
 
-                                int counter1 = 0;
+                                int taxNo = 0;
                                 foreach (XmlNode GOOITEGDSnodeItem in ListGOOITEGDSnode)
                                 {
                                     if (GOOITEGDSnodeItem.Name == "IteNumGDS7") { int.TryParse(GOOITEGDSnodeItem.InnerText, out IteNumGDS7); }
@@ -864,7 +864,7 @@ namespace RenveLio
                                             if (TXINFOItem.Name == "TXAmountTax") { float.TryParse(TXINFOItem.InnerText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out TXAmountTax); }
                                         }
 
-                                        counter1++;
+                                        taxNo++;
 
                                         List<DBData.WS_CDEPS_Fakturi_Mess65_Item> res65Item1 = res65Item.Where(
                                            c => c.KorLokID == KorLokId
@@ -872,7 +872,7 @@ namespace RenveLio
                                             && c.KorLokRBR == KorLokRBR
                                             && c.FakturaRB == fakturaRb
                                             && c.MessageType == messageExTypeIn[i].Any.LocalName
-                                            && c.MesIdeMES19 == MesIdeMES19.ToString()
+                                            && c.MesIdeMES19 == MesIdeMES19
                                             && c.DatPresm.ToString("yyyy-MM-dd HH:mm:ss") == datPresm.ToString("yyyy-MM-dd HH:mm:ss")
                                             && c.MessagesDate.ToString("yyyy-MM-dd HH:mm:ss") == messageExTypeIn[i].date.ToString("yyyy-MM-dd HH:mm:ss")
                                             && c.IteNumGDS7 == IteNumGDS7
@@ -880,10 +880,10 @@ namespace RenveLio
 
                                         if (res65Item1.Count == 0)
                                         {
-                                            Insert65Item(server, dbName, dbUser, dbPass, KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, retRes1.localReference,
-                                                messageExTypeIn[i].Any.LocalName, count, messageExTypeIn[i].date, retRes1.state, "", mrn, retRes1.submissionDate, retRes1.modificationDate,
-                                                messageExTypeIn[i].date, "", KorLiceRBR, username, referenceUuid, DateTime.Now, traderID, system, systemRole, MesIdeMES19, refUUID, accDate, vat, IteNumGDS7, CusValAmoGDI1,
-                                                tXtypetax, TXAmountTax, DateTime.Now, ID_MetodCall, counter1, kasperV, CompNameCr, MacPhysAddrCr);
+                                            Insert65Item(server, dbName, dbUser, dbPass, KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, retResIn.localReference,
+                                                messageExTypeIn[i].Any.LocalName, count, messageExTypeIn[i].date, retResIn.state, "", mrn, retResIn.submissionDate, retResIn.modificationDate,
+                                                messageExTypeIn[i].date, "", KorLiceRBR, username, referenceUuid, DateTime.Now, traderID, system, systemRole, MesIdeMES19, CorIdeMES25, accDate, vat, IteNumGDS7, CusValAmoGDI1,
+                                                tXtypetax, TXAmountTax, DateTime.Now, ID_MetodCall, taxNo, kasperV, CompNameCr, MacPhysAddrCr);
                                         }
                                     }
                                 }
@@ -896,31 +896,29 @@ namespace RenveLio
                     }
                 }
 
-                string mrn1 = string.Empty;
-                string localReference1 = string.Empty;
+                string sMRN = string.Empty;
+                string sLRN = string.Empty;
 
                 if (response.retrievalResult.localReference != null)
-                    localReference1 = response.retrievalResult.localReference;
+                    sLRN = response.retrievalResult.localReference;
 
                 if (response.retrievalResult.reference != null)
-                    mrn1 = response.retrievalResult.reference;
+                    sMRN = response.retrievalResult.reference;
                 else
                 {
 
                     if (keyType.Equals("LRN"))
-                        localReference1 = keyValue;
+                        sLRN = keyValue;
                     else if (keyType.Equals("MRN"))
-                        mrn1 = keyValue;
+                        sMRN = keyValue;
                     else
                     {
-                        localReference1 = string.Empty;
-                        mrn1 = string.Empty;
+                        sLRN = string.Empty;
+                        sMRN = string.Empty;
                     }
 
                 }
 
-                string username1 = username;
-                string traderID1 = traderID;
                 X509Certificate2 crt = GetCertificates(serialNumber);
                 string[] issuer = crt.Issuer.Split(',');
                 string certSub = getCNFromCert(crt.Subject);
@@ -929,37 +927,36 @@ namespace RenveLio
                 foreach (string tuple in issuer)
                 {
                     string[] tupleData = tuple.Split('=');
-                    if (tupleData[0].ToString().Trim().Equals("O"))
+                    if (tupleData[0].Trim().Equals("O"))
                     {
-                        certIssuer = tupleData[1].ToString();
+                        certIssuer = tupleData[1];
                         break;
                     }
                 }
-                string typeSender = certSub + " ; " + certIssuer;
+                string signInfo = certSub + " ; " + certIssuer;
                 string thumbprint = crt.Thumbprint;
 
                 InsertResponseInDb(server, dbName, dbUser, dbPass
                 , fakturaRb, datPresm, mrefUuid, response.responseState.code.ToString(), KorLokId, KorRBR, KorLokRBR, "", response.responseState.description,
-                    localReference1, mrn1, KorLiceRBR, username1, traderID1, Elem_LRN, Elem_MRN, Elem_TraderID, system, systemRole, ID_MetodCall, typeSender, thumbprint, kasperV, CompNameCr, MacPhysAddrCr);
+                    sLRN, sMRN, KorLiceRBR, username, traderID, Elem_MessageType, Elem_MesIdeMES19, Elem_CorIdeMES25, system, systemRole, ID_MetodCall, signInfo, thumbprint, kasperV, CompNameCr, MacPhysAddrCr);
 
             }
 
             else
             {
-                var xx = serviceClient.getByKey(request);
-                var ret = xx.retrievalResult;
+                var ret = serviceClient.getByKey(request).retrievalResult;
                 UpdateFakturi(fakturaRb, datPresm, ret.state, "", ret.reference, ret.submissionDate, ret.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
             }
 
 
 
-            if ((isMessTypeIns == 3) && (exitCode == 3))
+            if ((outExitCode == 3) && (exitCode == 3))
             {
                 CallExitCode(3);
             }
             else
             {
-                if ((isMessTypeIns == 6) && (exitCode == 6))
+                if ((outExitCode == 6) && (exitCode == 6))
                 {
                     CallExitCode(6);
                 }
