@@ -167,7 +167,7 @@ namespace DBData
             public string MesIdeMES19;
             public int FUNERRER1_No;
             public int errTypeER11;
-            public string errTypeER12;
+            public string ErrPoiER12;
             public string ErrReaER13;
             public string OriAttValER14;
             public string ErrdesFUNERRMES;

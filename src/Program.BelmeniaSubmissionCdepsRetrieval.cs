@@ -63,9 +63,9 @@ namespace RenveLio
             foreach(string sp in splitCN)
             {
                 string[] splitsp = sp.Split('=');
-                if (splitsp[0].ToString().Trim().Equals("O"))
+                if (splitsp[0].Trim().Equals("O"))
                 {
-                    issuer = splitsp[1].ToString();
+                    issuer = splitsp[1];
                     break;
                 }
             }
@@ -437,9 +437,9 @@ namespace RenveLio
                 foreach (string sp in splitCN)
                 {
                     string[] splitsp = sp.Split('=');
-                    if (splitsp[0].ToString().Trim().Equals("O"))
+                    if (splitsp[0].Trim().Equals("O"))
                     {
-                        issuer = splitsp[1].ToString();
+                        issuer = splitsp[1];
                         break;
                     }
                 }

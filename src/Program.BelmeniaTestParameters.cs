@@ -40,9 +40,9 @@ namespace RenveLio
             foreach (string c in c_Arr)
             {
                 string[] c_arr2 = c.Split('=');
-                if (c_arr2[0].ToString().Trim().Equals("O"))
+                if (c_arr2[0].Trim().Equals("O"))
                 {
-                    Curr_org = c_arr2[1].ToString();
+                    Curr_org = c_arr2[1];
                     break;
                 }
             }
@@ -314,9 +314,9 @@ namespace RenveLio
             foreach (string c in c_Arr)
             {
                 string[] c_arr2 = c.Split('=');
-                if (c_arr2[0].ToString().Trim().Equals("O"))
+                if (c_arr2[0].Trim().Equals("O"))
                 {
-                    Curr_org = c_arr2[1].ToString();
+                    Curr_org = c_arr2[1];
                     break;
                 }
             }
@@ -369,9 +369,9 @@ namespace RenveLio
             foreach (string c in c_Arr)
             {
                 string[] c_arr2 = c.Split('=');
-                if (c_arr2[0].ToString().Trim().Equals("O"))
+                if (c_arr2[0].Trim().Equals("O"))
                 {
-                    Curr_org = c_arr2[1].ToString();
+                    Curr_org = c_arr2[1];
                     break;
                 }
             }
@@ -435,9 +435,9 @@ namespace RenveLio
             foreach (string c in c_Arr)
             {
                 string[] c_arr2 = c.Split('=');
-                if (c_arr2[0].ToString().Trim().Equals("O"))
+                if (c_arr2[0].Trim().Equals("O"))
                 {
-                    Curr_org = c_arr2[1].ToString();
+                    Curr_org = c_arr2[1];
                     break;
                 }
             }
@@ -490,9 +490,9 @@ namespace RenveLio
             foreach (string c in c_Arr)
             {
                 string[] c_arr2 = c.Split('=');
-                if (c_arr2[0].ToString().Trim().Equals("O"))
+                if (c_arr2[0].Trim().Equals("O"))
                 {
-                    Curr_org = c_arr2[1].ToString();
+                    Curr_org = c_arr2[1];
                     break;
                 }
             }
@@ -558,9 +558,9 @@ namespace RenveLio
             foreach (string c in c_Arr)
             {
                 string[] c_arr2 = c.Split('=');
-                if (c_arr2[0].ToString().Trim().Equals("O"))
+                if (c_arr2[0].Trim().Equals("O"))
                 {
-                    Curr_org = c_arr2[1].ToString();
+                    Curr_org = c_arr2[1];
                     break;
                 }
             }
@@ -626,9 +626,9 @@ namespace RenveLio
             foreach (string c in c_Arr)
             {
                 string[] c_arr2 = c.Split('=');
-                if (c_arr2[0].ToString().Trim().Equals("O"))
+                if (c_arr2[0].Trim().Equals("O"))
                 {
-                    Curr_org = c_arr2[1].ToString();
+                    Curr_org = c_arr2[1];
                     break;
                 }
             }
@@ -639,7 +639,7 @@ namespace RenveLio
             DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer myComputer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaTestSubmissionServiceReference.StavSIFRA[] StavkiList = getStavSIF(dbUser, dbPass,dbName, server, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR);
+            BelmeniaTestSubmissionServiceReference.StavSIFRA[] StavkiList = getTestStavSIF(dbUser, dbPass,dbName, server, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR);
             try
             {
                 intSubmit = client.CallTestSubmissionServiceStavSIFBelmenia(StavkiList,
@@ -695,9 +695,9 @@ namespace RenveLio
             foreach (string c in c_Arr)
             {
                 string[] c_arr2 = c.Split('=');
-                if (c_arr2[0].ToString().Trim().Equals("O"))
+                if (c_arr2[0].Trim().Equals("O"))
                 {
-                    Curr_org = c_arr2[1].ToString();
+                    Curr_org = c_arr2[1];
                     break;
                 }
             }
@@ -711,7 +711,7 @@ namespace RenveLio
 
             BelmeniaTestSubmissionServiceReference.CompParametars CompParamList = new BelmeniaTestSubmissionServiceReference.CompParametars();
             CompParamList.companies = getCompanies(1, KorRBR,dbUser, dbPass, dbName, server);
-            CompParamList.locations = geLocations(1, 1, KorRBR, KorLokRBR, dbUser, dbPass, dbName, server);
+            CompParamList.locations = getLocations(1, 1, KorRBR, KorLokRBR, dbUser, dbPass, dbName, server);
             CompParamList.orgUnits = getOrgUnits(1, 1,1, KorLokId, KorRBR, KorLokRBR, dbUser, dbPass, dbName, server);
             try
             {
@@ -761,9 +761,9 @@ namespace RenveLio
             foreach (string c in c_Arr)
             {
                 string[] c_arr2 = c.Split('=');
-                if (c_arr2[0].ToString().Trim().Equals("O"))
+                if (c_arr2[0].Trim().Equals("O"))
                 {
-                    Curr_org = c_arr2[1].ToString();
+                    Curr_org = c_arr2[1];
                     break;
                 }
             }
@@ -824,9 +824,9 @@ namespace RenveLio
             foreach (string c in c_Arr)
             {
                 string[] c_arr2 = c.Split('=');
-                if (c_arr2[0].ToString().Trim().Equals("O"))
+                if (c_arr2[0].Trim().Equals("O"))
                 {
-                    Curr_org = c_arr2[1].ToString();
+                    Curr_org = c_arr2[1];
                     break;
                 }
             }

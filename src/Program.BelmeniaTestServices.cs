@@ -29,17 +29,15 @@ namespace RenveLio
             foreach (var issuer in partsOfIssuer)
             {
                 var ap = issuer.Split('=');
-                if (ap[0].ToString().Trim().Equals("O"))
+                if (ap[0].Trim().Equals("O"))
                 {
-                    valOfO = ap[1].ToString();
+                    valOfO = ap[1];
                     break;
                 }
             }
 
             string IssuerCert = commonName + " ; " + valOfO;
             string ThumbprintCert = cert.Thumbprint;
-            string Requestor = username;
-            string HeaderTraderID = traderID;
             DBData.MyRegister value = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer computer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
@@ -94,17 +92,15 @@ namespace RenveLio
             foreach (var issuer in partsOfIssuer)
             {
                 var ap = issuer.Split('=');
-                if (ap[0].ToString().Trim().Equals("O"))
+                if (ap[0].Trim().Equals("O"))
                 {
-                    valOfO = ap[1].ToString();
+                    valOfO = ap[1];
                     break;
                 }
             }
 
             string IssuerCert = commonName + " ; " + valOfO;
             string ThumbprintCert = cert.Thumbprint;
-            string Requestor = username;
-            string HeaderTraderID = traderID;
             DBData.MyRegister value = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer computer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
@@ -114,7 +110,7 @@ namespace RenveLio
 
             try
             {
-                kod = service.CallTestSubmissionServiceCostsBelmenia(costs, CostsItems, server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, Requestor, HeaderTraderID, system, systemRole, ID_MetodCall, IssuerCert, ThumbprintCert, kasperV, CompNameCr, MacPhysAddrCr, value.Value, computer.MashineName, computer.UserName, computer.IP_Address, exe_version, computer.macAddress, computer.macType, DBVersion, keyValue);
+                kod = service.CallTestSubmissionServiceCostsBelmenia(costs, CostsItems, server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system, systemRole, ID_MetodCall, IssuerCert, ThumbprintCert, kasperV, CompNameCr, MacPhysAddrCr, value.Value, computer.MashineName, computer.UserName, computer.IP_Address, exe_version, computer.macAddress, computer.macType, DBVersion, keyValue);
 
                 if (kod == 1)
                 {
@@ -165,17 +161,15 @@ namespace RenveLio
             foreach (var issuer in partsOfIssuer)
             {
                 var ap = issuer.Split('=');
-                if (ap[0].ToString().Trim().Equals("O"))
+                if (ap[0].Trim().Equals("O"))
                 {
-                    valOfO = ap[1].ToString();
+                    valOfO = ap[1];
                     break;
                 }
             }
 
             string IssuerCert = commonName + " ; " + valOfO;
             string ThumbprintCert = cert.Thumbprint;
-            string Requestor = username;
-            string HeaderTraderID = traderID;
             DBData.MyRegister value = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer computer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
@@ -183,7 +177,7 @@ namespace RenveLio
             CostsHI responseRes = null;
             try
             {
-                responseRes = service.CallTestGetCostsServiceBelmenia(server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, Requestor, HeaderTraderID, system, systemRole, ID_MetodCall, IssuerCert, ThumbprintCert, kasperV, CompNameCr, MacPhysAddrCr, value.Value, computer.MashineName, computer.UserName, computer.IP_Address, exe_version, computer.macAddress, computer.macType, DBVersion, keyValue);
+                responseRes = service.CallTestGetCostsServiceBelmenia(server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system, systemRole, ID_MetodCall, IssuerCert, ThumbprintCert, kasperV, CompNameCr, MacPhysAddrCr, value.Value, computer.MashineName, computer.UserName, computer.IP_Address, exe_version, computer.macAddress, computer.macType, DBVersion, keyValue);
                 if (responseRes.head != null && responseRes.items != null)
                 {
                     bool kod = insertTestTrosociHeadItem(server, dbName, dbUser, dbPass, responseRes);
@@ -237,12 +231,11 @@ namespace RenveLio
 
             X509Certificate2 cert = GetCertificates(serialNumber);
 
-            XmlDocument signXmlDoc = SignXml(xmlDoc, cert);
+            SignXml(xmlDoc, cert);
 
             string newPath = @"C:\CDEPS\OUT\" + words[words.Count() - 1];
             File.WriteAllText(newPath, xmlDoc.InnerXml);
-            string message = xmlDoc.InnerXml;
-            request.xmlContent = message;
+            request.xmlContent = xmlDoc.InnerXml;
             DBData.MyRegister value = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer computer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
@@ -253,9 +246,9 @@ namespace RenveLio
             foreach (var issuer in partsOfIssuer)
             {
                 var ap = issuer.Split('=');
-                if (ap[0].ToString().Trim().Equals("O"))
+                if (ap[0].Trim().Equals("O"))
                 {
-                    valOfO = ap[1].ToString();
+                    valOfO = ap[1];
                     break;
                 }
             }
@@ -303,18 +296,18 @@ namespace RenveLio
             }
 
 
-            string s = string.Empty;
-            if (keyType.Equals("LRN")) s = keyValue;
-            if (xmlDoc.GetElementsByTagName("RefNumHEA4").Count > 0) s = xmlDoc.GetElementsByTagName("RefNumHEA4")[0].InnerText;
+            string lrn = string.Empty;
+            if (keyType.Equals("LRN")) lrn = keyValue;
+            if (xmlDoc.GetElementsByTagName("RefNumHEA4").Count > 0) lrn = xmlDoc.GetElementsByTagName("RefNumHEA4")[0].InnerText;
 
             string docNum = "";
             if (xmlDoc.GetElementsByTagName("DocNumHEA5").Count > 0) docNum = xmlDoc.GetElementsByTagName("DocNumHEA5")[0].InnerText;
             
-            string MRN = string.Empty, MesIdeMES19 = string.Empty, CorIdeMES25 = string.Empty;
+            string resStatus = string.Empty, MesIdeMES19 = string.Empty, CorIdeMES25 = string.Empty;
             string nodeName = xmlDoc.DocumentElement.Name;
-            XmlNodeList correlationIdentifier = xmlDoc.GetElementsByTagName("MesIdeMES19");
+            XmlNodeList nodeListMessageId = xmlDoc.GetElementsByTagName("MesIdeMES19");
             XmlNodeList corIdeMES25 = xmlDoc.GetElementsByTagName("CorIdeMES25");
-            if (correlationIdentifier.Count > 0) MesIdeMES19 = xmlDoc.GetElementsByTagName("MesIdeMES19")[0].InnerText;
+            if (nodeListMessageId.Count > 0) MesIdeMES19 = xmlDoc.GetElementsByTagName("MesIdeMES19")[0].InnerText;
             if (corIdeMES25.Count > 0) CorIdeMES25 = xmlDoc.GetElementsByTagName("CorIdeMES25")[0].InnerText;
 
             string errorText = string.Empty, referenceUuid = string.Empty, responseResponseStateCode = string.Empty;
@@ -327,7 +320,7 @@ namespace RenveLio
             }
 
             InsertResponseInDb(server, dbName, dbUser, dbPass, fakturaRb, datPresm, referenceUuid, responseResponseStateCode, KorLokId, KorRBR,
-                KorLokRBR, MRN, errorText, s, docNum, KorLiceRBR, username, traderID, nodeName, MesIdeMES19, CorIdeMES25, system, systemRole, ID_MetodCall, IssuerCert, ThumbprintCert, kasperV, CompNameCr, MacPhysAddrCr);
+                KorLokRBR, resStatus, errorText, lrn, docNum, KorLiceRBR, username, traderID, nodeName, MesIdeMES19, CorIdeMES25, system, systemRole, ID_MetodCall, IssuerCert, ThumbprintCert, kasperV, CompNameCr, MacPhysAddrCr);
 
             CallExitCode(kod);
         }
@@ -356,9 +349,9 @@ namespace RenveLio
             foreach (var issuer in partsOfIssuer)
             {
                 var ap = issuer.Split('=');
-                if (ap[0].ToString().Trim().Equals("O"))
+                if (ap[0].Trim().Equals("O"))
                 {
-                    valOfO = ap[1].ToString();
+                    valOfO = ap[1];
                     break;
                 }
             }
@@ -463,21 +456,21 @@ namespace RenveLio
                 RetrievalResultType returnRetrievalResult = response[0].retrievalResult;
                 MessageExchangeType[] messageExchangeTypes = response[0].retrievalResult.messages;
                 int indexMessages = 1;
-                string codeStringMessage = string.Empty;
-                string codeStringReferenceMessage = string.Empty;
+                string referenceUuid = string.Empty;
+                string respUUID = string.Empty;
                 if (response[0].referenceUuid != null)
                 {
-                    codeStringMessage = response[0].referenceUuid;
-                    codeStringReferenceMessage = codeStringMessage;
+                    referenceUuid = response[0].referenceUuid;
+                    respUUID = referenceUuid;
                 }
 
-                string message = string.Empty;
+                string messageId = string.Empty;
                 string corIde = string.Empty;
                 string nodeName = string.Empty;
 
                 var listFakturiType = GetAllByLRN(server, dbName, dbUser, dbPass, keyValue);
 
-                DBData.ResponseParametars responseParam = new DBData.ResponseParametars(returnRetrievalResult.state, returnRetrievalResult.submissionDate, returnRetrievalResult.modificationDate, codeStringMessage, returnRetrievalResult.localReference);
+                DBData.ResponseParametars responseParam = new DBData.ResponseParametars(returnRetrievalResult.state, returnRetrievalResult.submissionDate, returnRetrievalResult.modificationDate, referenceUuid, returnRetrievalResult.localReference);
 
                 if (messageExchangeTypes != null)
                 {
@@ -490,14 +483,14 @@ namespace RenveLio
                     {
 
                         xmlDoc.LoadXml(messageExchangeTypes[i].Any.OuterXml);
-                        XmlNodeList correlationIdentifier = xmlDoc.GetElementsByTagName("MesIdeMES19");
+                        XmlNodeList nodeListMessageId = xmlDoc.GetElementsByTagName("MesIdeMES19");
                         XmlNodeList corIdeMES25 = xmlDoc.GetElementsByTagName("CorIdeMES25");
                         if (corIdeMES25.Count > 0) if (i == messageExchangeTypes.Count() - 1) corIde = corIdeMES25[0].InnerText;
 
-                        if (correlationIdentifier.Count > 0)
+                        if (nodeListMessageId.Count > 0)
                         {
-                            if (i == messageExchangeTypes.Count() - 1) message = correlationIdentifier[0].InnerText;
-                            MesIde = correlationIdentifier[0].InnerText;
+                            if (i == messageExchangeTypes.Count() - 1) messageId = nodeListMessageId[0].InnerText;
+                            MesIde = nodeListMessageId[0].InnerText;
                         }
 
                         string MessageTypeCode = messageExchangeTypes[i].Any.LocalName;
@@ -534,11 +527,11 @@ namespace RenveLio
 
                 if (responseDipl.referenceUuid != null)
                 {
-                    codeStringMessage = responseDipl.referenceUuid;
-                    codeStringReferenceMessage += (" ; " + codeStringMessage);
+                    referenceUuid = responseDipl.referenceUuid;
+                    respUUID += (" ; " + referenceUuid);
                 }
 
-                DBData.ResponseParametars responseParamDipl = new DBData.ResponseParametars(returnRetrievalResultDipl.state, returnRetrievalResultDipl.submissionDate, returnRetrievalResultDipl.modificationDate, codeStringMessage, returnRetrievalResultDipl.localReference);
+                DBData.ResponseParametars responseParamDipl = new DBData.ResponseParametars(returnRetrievalResultDipl.state, returnRetrievalResultDipl.submissionDate, returnRetrievalResultDipl.modificationDate, referenceUuid, returnRetrievalResultDipl.localReference);
                 if (messageExchangeTypes != null)
                 {
                     XmlDocument xmlDoc = new XmlDocument();
@@ -549,10 +542,10 @@ namespace RenveLio
                     for (int i = messageExchangeTypes.Count() - 1; i >= 0; i--)
                     {
                         xmlDoc.LoadXml(messageExchangeTypes[i].Any.OuterXml);
-                        XmlNodeList correlationIdentifier = xmlDoc.GetElementsByTagName("MesIdeMES19");
-                        if (correlationIdentifier.Count > 0)
+                        XmlNodeList nodeListMessageId = xmlDoc.GetElementsByTagName("MesIdeMES19");
+                        if (nodeListMessageId.Count > 0)
                         {
-                            MesIde = correlationIdentifier[0].InnerText;
+                            MesIde = nodeListMessageId[0].InnerText;
                         }
 
                         string MessageTypeCode = messageExchangeTypes[i].Any.LocalName;
@@ -566,23 +559,23 @@ namespace RenveLio
                     }
                 }
 
-                string rL = string.Empty, rM = string.Empty;
-                if (response[0].retrievalResult.localReference != null) rL = response[0].retrievalResult.localReference;
-                if (response[0].retrievalResult.reference != null) rM = response[0].retrievalResult.reference;
+                string lrn = string.Empty, mrn = string.Empty;
+                if (response[0].retrievalResult.localReference != null) lrn = response[0].retrievalResult.localReference;
+                if (response[0].retrievalResult.reference != null) mrn = response[0].retrievalResult.reference;
                 else
                 {
-                    if (keyType.Equals("LRN")) rL = keyValue;
-                    else if (keyType.Equals("MRN")) rM = keyValue;
+                    if (keyType.Equals("LRN")) lrn = keyValue;
+                    else if (keyType.Equals("MRN")) mrn = keyValue;
                     else
                     {
-                        rL = string.Empty;
-                        rM = string.Empty;
+                        lrn = string.Empty;
+                        mrn = string.Empty;
                     }
                 }
 
-                string errorTextDipl = string.Empty;
+                string resStatus = string.Empty;
 
-                InsertResponseInDb(dbParam.Server, dbParam.Name, dbParam.User, dbParam.Password, arguments.FakturaRb, arguments.DatPresm, codeStringReferenceMessage, response[0].responseState.code.ToString(), arguments.KorLokId, arguments.KorRBR, arguments.KorLokRBR, errorTextDipl, response[0].responseState.description, rL, rM, arguments.KorLiceRBR, arguments.Username, arguments.TraderID, nodeName, message, corIde, arguments.System, arguments.SystemRole, arguments.IDMetodCall, IssuerCert, ThumbprintCert, arguments.KasperV, arguments.CompNameCr, arguments.MacPhysAddrCr);
+                InsertResponseInDb(dbParam.Server, dbParam.Name, dbParam.User, dbParam.Password, arguments.FakturaRb, arguments.DatPresm, respUUID, response[0].responseState.code.ToString(), arguments.KorLokId, arguments.KorRBR, arguments.KorLokRBR, resStatus, response[0].responseState.description, lrn, mrn, arguments.KorLiceRBR, arguments.Username, arguments.TraderID, nodeName, messageId, corIde, arguments.System, arguments.SystemRole, arguments.IDMetodCall, IssuerCert, ThumbprintCert, arguments.KasperV, arguments.CompNameCr, arguments.MacPhysAddrCr);
             }
             else
             {
@@ -593,9 +586,9 @@ namespace RenveLio
 
                 RetrievalResultType responseResult = responseMessByKey[0].retrievalResult;
 
-                string correlationIdenitifier = string.Empty;
+                string stateDescription = string.Empty;
 
-                UpdateFakturi(fakturaRb, datPresm, responseResult.state, correlationIdenitifier, responseResult.reference, responseResult.submissionDate, responseResult.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
+                UpdateFakturi(fakturaRb, datPresm, responseResult.state, stateDescription, responseResult.reference, responseResult.submissionDate, responseResult.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
             }
             if (kodDipl == 3 && kod == 3)
                 kodTotal = 3;

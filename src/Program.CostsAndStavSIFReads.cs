@@ -24,11 +24,11 @@ namespace RenveLio
                 conString = conString + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
 
-            string conn = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString + "";
+            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString;
             DataSet myDataSet = new DataSet();
             try
             {
-                using (SqlConnection _con = new SqlConnection(conn))
+                using (SqlConnection _con = new SqlConnection(connectionString))
                 {
                     using (SqlCommand cmd = new SqlCommand("spSubmitTrosociItem", _con))
                     {
@@ -55,24 +55,24 @@ namespace RenveLio
             Int32 index = 0;
             foreach (DataRow dr in myDataSet.Tables[0].Rows)
             {
-                var data1 = new CostsItems();
-                data1.TrosokRBr = Convert.ToInt32(dr["TrosokRBr"]);
-                data1.StavRBR = dr["StavRBR"].ToString();
-                data1.StavSIF = dr["StavSIF"].ToString();
-                data1.TrosokVredDEN = (float)Convert.ToDouble(dr["TrosokVredDEN"]);
-                data1.GrSubjBr = Convert.ToChar(dr["GrSubjBr"]);
-                data1.TrosokFirma = dr["TrosokFirma"].ToString();
-                data1.TrosokFirmaDB = dr["TrosokFirmaDB"].ToString();
-                data1.TrosokFirmaNaziv = dr["TrosokFirmaNaziv"].ToString();
-                data1.TrosokDokBr = dr["TrosokDokBr"].ToString();
-                data1.VredValS = dr["VredValS"].ToString();
-                data1.StavNAZ = dr["StavNAZ"].ToString();
-                data1.TrosokDokD = (DateTime)dr["TrosokDokD"];
-                data1.FakturaRB = Convert.ToInt32(dr["FakturaRB"]);
-                data1.DatPresm = (DateTime)dr["Datpresm"];
-                data1.LRN = dr["LRN"].ToString();
+                var item = new CostsItems();
+                item.TrosokRBr = Convert.ToInt32(dr["TrosokRBr"]);
+                item.StavRBR = dr["StavRBR"].ToString();
+                item.StavSIF = dr["StavSIF"].ToString();
+                item.TrosokVredDEN = (float)Convert.ToDouble(dr["TrosokVredDEN"]);
+                item.GrSubjBr = Convert.ToChar(dr["GrSubjBr"]);
+                item.TrosokFirma = dr["TrosokFirma"].ToString();
+                item.TrosokFirmaDB = dr["TrosokFirmaDB"].ToString();
+                item.TrosokFirmaNaziv = dr["TrosokFirmaNaziv"].ToString();
+                item.TrosokDokBr = dr["TrosokDokBr"].ToString();
+                item.VredValS = dr["VredValS"].ToString();
+                item.StavNAZ = dr["StavNAZ"].ToString();
+                item.TrosokDokD = (DateTime)dr["TrosokDokD"];
+                item.FakturaRB = Convert.ToInt32(dr["FakturaRB"]);
+                item.DatPresm = (DateTime)dr["Datpresm"];
+                item.LRN = dr["LRN"].ToString();
 
-                data[index] = data1;
+                data[index] = item;
                 index++;
             }
             return data;
@@ -92,11 +92,11 @@ namespace RenveLio
                 conString = conString + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
 
-            string conn = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString + "";
+            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString;
             DataSet myDataSet = new DataSet();
             try
             {
-                using (SqlConnection _con = new SqlConnection(conn))
+                using (SqlConnection _con = new SqlConnection(connectionString))
                 {
                     using (SqlCommand cmd = new SqlCommand("spSubmitTrosociItem", _con))
                     {
@@ -123,30 +123,30 @@ namespace RenveLio
             Int32 index = 0;
             foreach (DataRow dr in myDataSet.Tables[0].Rows)
             {
-                var data1 = new RenveLio.BelmeniaTestSubmissionServiceReference.CostsItems();
-                data1.TrosokRBr = Convert.ToInt32(dr["TrosokRBr"]);
-                data1.StavRBR = dr["StavRBR"].ToString();
-                data1.StavSIF = dr["StavSIF"].ToString();
-                data1.TrosokVredDEN = (float)Convert.ToDouble(dr["TrosokVredDEN"]);
-                data1.GrSubjBr = Convert.ToChar(dr["GrSubjBr"]);
-                data1.TrosokFirma = dr["TrosokFirma"].ToString();
-                data1.TrosokFirmaDB = dr["TrosokFirmaDB"].ToString();
-                data1.TrosokFirmaNaziv = dr["TrosokFirmaNaziv"].ToString();
-                data1.TrosokDokBr = dr["TrosokDokBr"].ToString();
-                data1.VredValS = dr["VredValS"].ToString();
-                data1.StavNAZ = dr["StavNAZ"].ToString();
-                data1.TrosokDokD = (DateTime)dr["TrosokDokD"];
-                data1.FakturaRB = Convert.ToInt32(dr["FakturaRB"]);
-                data1.DatPresm = (DateTime)dr["Datpresm"];
-                data1.LRN = dr["LRN"].ToString();
+                var item = new RenveLio.BelmeniaTestSubmissionServiceReference.CostsItems();
+                item.TrosokRBr = Convert.ToInt32(dr["TrosokRBr"]);
+                item.StavRBR = dr["StavRBR"].ToString();
+                item.StavSIF = dr["StavSIF"].ToString();
+                item.TrosokVredDEN = (float)Convert.ToDouble(dr["TrosokVredDEN"]);
+                item.GrSubjBr = Convert.ToChar(dr["GrSubjBr"]);
+                item.TrosokFirma = dr["TrosokFirma"].ToString();
+                item.TrosokFirmaDB = dr["TrosokFirmaDB"].ToString();
+                item.TrosokFirmaNaziv = dr["TrosokFirmaNaziv"].ToString();
+                item.TrosokDokBr = dr["TrosokDokBr"].ToString();
+                item.VredValS = dr["VredValS"].ToString();
+                item.StavNAZ = dr["StavNAZ"].ToString();
+                item.TrosokDokD = (DateTime)dr["TrosokDokD"];
+                item.FakturaRB = Convert.ToInt32(dr["FakturaRB"]);
+                item.DatPresm = (DateTime)dr["Datpresm"];
+                item.LRN = dr["LRN"].ToString();
 
-                data[index] = data1;
+                data[index] = item;
                 index++;
             }
             return data;
         }
 
-        private static RenveLio.BelmeniaTestSubmissionServiceReference.StavSIFRA[] getStavSIF(string dbUser, string dbPass, string dbName, string server, Int32 Faktura, DateTime datPresm, Int32 KorLokID, Int32 KorRBR, Int32 KorLokRBR)
+        private static RenveLio.BelmeniaTestSubmissionServiceReference.StavSIFRA[] getTestStavSIF(string dbUser, string dbPass, string dbName, string server, Int32 Faktura, DateTime datPresm, Int32 KorLokID, Int32 KorRBR, Int32 KorLokRBR)
         {
 
             string conString = "Persist Security Info = True;";
@@ -160,11 +160,11 @@ namespace RenveLio
                 conString = conString + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
 
-            string conn = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString + "";
+            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString;
             DataSet myDataSet = new DataSet();
             try
             {
-                using (SqlConnection _con = new SqlConnection(conn))
+                using (SqlConnection _con = new SqlConnection(connectionString))
                 {
                     using (SqlCommand cmd = new SqlCommand("spSubmitTblStavSIF ", _con))
                     {
@@ -189,31 +189,31 @@ namespace RenveLio
             Int32 index = 0;
             foreach (DataRow dr in myDataSet.Tables[0].Rows)
             {
-                var data1 = new RenveLio.BelmeniaTestSubmissionServiceReference.StavSIFRA();
+                var item = new RenveLio.BelmeniaTestSubmissionServiceReference.StavSIFRA();
 
-                data1.KorLokID = Convert.ToInt32(dr["KorLokID"]);
-                data1.KorRBR = Convert.ToInt32(dr["KorRBR"]);
-                data1.KorLokRBR = Convert.ToInt32(dr["KorLokRBR"]);
-                data1.StavRBR = dr["StavRBR"].ToString(); ;
-                data1.StavSIF = dr["StavSIF"].ToString();
-                data1.StafTip = dr["StafTip"].ToString();
-                data1.StavNAZ = dr["StavNAZ"].ToString();
-                data1.StavEdNabCena = (float)Convert.ToDouble(dr["StavEdNabCena"]);
-                data1.StavEdCena = (float)Convert.ToDouble(dr["StavEdCena"]);
-                data1.StavDDV = (float)Convert.ToDouble(dr["StavDDV"]);
-                data1.StavNAZAng = dr["StavNAZAng"].ToString();
-                data1.StavTip2 = dr["StavTip2"].ToString();
-                data1.StavDef = Convert.ToBoolean(dr["StavDef"]);
-                data1.iKodStrMak = Convert.ToInt32(dr["iKodStrMak"]);
-                data1.isActive = Convert.ToBoolean(dr["IsActive"]);
+                item.KorLokID = Convert.ToInt32(dr["KorLokID"]);
+                item.KorRBR = Convert.ToInt32(dr["KorRBR"]);
+                item.KorLokRBR = Convert.ToInt32(dr["KorLokRBR"]);
+                item.StavRBR = dr["StavRBR"].ToString();
+                item.StavSIF = dr["StavSIF"].ToString();
+                item.StafTip = dr["StafTip"].ToString();
+                item.StavNAZ = dr["StavNAZ"].ToString();
+                item.StavEdNabCena = (float)Convert.ToDouble(dr["StavEdNabCena"]);
+                item.StavEdCena = (float)Convert.ToDouble(dr["StavEdCena"]);
+                item.StavDDV = (float)Convert.ToDouble(dr["StavDDV"]);
+                item.StavNAZAng = dr["StavNAZAng"].ToString();
+                item.StavTip2 = dr["StavTip2"].ToString();
+                item.StavDef = Convert.ToBoolean(dr["StavDef"]);
+                item.iKodStrMak = Convert.ToInt32(dr["iKodStrMak"]);
+                item.isActive = Convert.ToBoolean(dr["IsActive"]);
 
-                data[index] = data1;
+                data[index] = item;
                 index++;
             }
             return data;
         }
 
-        private static StavSIFRA[] getProductionStavSIF(string dbUser, string dbPass, string dbName, string server, Int32 Faktura, DateTime datPresm, Int32 KorLokID, Int32 KorRBR, Int32 KorLokRBR)
+        private static StavSIFRA[] getStavSIF(string dbUser, string dbPass, string dbName, string server, Int32 Faktura, DateTime datPresm, Int32 KorLokID, Int32 KorRBR, Int32 KorLokRBR)
         {
 
             string conString = "Persist Security Info = True;";
@@ -227,11 +227,11 @@ namespace RenveLio
                 conString = conString + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
 
-            string conn = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString + "";
+            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString;
             DataSet myDataSet = new DataSet();
             try
             {
-                using (SqlConnection _con = new SqlConnection(conn))
+                using (SqlConnection _con = new SqlConnection(connectionString))
                 {
                     using (SqlCommand cmd = new SqlCommand("spSubmitTblStavSIF ", _con))
                     {
@@ -256,25 +256,25 @@ namespace RenveLio
             Int32 index = 0;
             foreach (DataRow dr in myDataSet.Tables[0].Rows)
             {
-                var data1 = new StavSIFRA();
+                var item = new StavSIFRA();
 
-                data1.KorLokID = Convert.ToInt32(dr["KorLokID"]);
-                data1.KorRBR = Convert.ToInt32(dr["KorRBR"]);
-                data1.KorLokRBR = Convert.ToInt32(dr["KorLokRBR"]);
-                data1.StavRBR = dr["StavRBR"].ToString();
-                data1.StavSIF = dr["StavSIF"].ToString();
-                data1.StafTip = dr["StafTip"].ToString();
-                data1.StavNAZ = dr["StavNAZ"].ToString();
-                data1.StavEdNabCena = (float)Convert.ToDouble(dr["StavEdNabCena"]);
-                data1.StavEdCena = (float)Convert.ToDouble(dr["StavEdCena"]);
-                data1.StavDDV = (float)Convert.ToDouble(dr["StavDDV"]);
-                data1.StavNAZAng = dr["StavNAZAng"].ToString();
-                data1.StavTip2 = dr["StavTip2"].ToString();
-                data1.StavDef = Convert.ToBoolean(dr["StavDef"]);
-                data1.iKodStrMak = Convert.ToInt32(dr["iKodStrMak"]);
-                data1.isActive = Convert.ToBoolean(dr["IsActive"]);
+                item.KorLokID = Convert.ToInt32(dr["KorLokID"]);
+                item.KorRBR = Convert.ToInt32(dr["KorRBR"]);
+                item.KorLokRBR = Convert.ToInt32(dr["KorLokRBR"]);
+                item.StavRBR = dr["StavRBR"].ToString();
+                item.StavSIF = dr["StavSIF"].ToString();
+                item.StafTip = dr["StafTip"].ToString();
+                item.StavNAZ = dr["StavNAZ"].ToString();
+                item.StavEdNabCena = (float)Convert.ToDouble(dr["StavEdNabCena"]);
+                item.StavEdCena = (float)Convert.ToDouble(dr["StavEdCena"]);
+                item.StavDDV = (float)Convert.ToDouble(dr["StavDDV"]);
+                item.StavNAZAng = dr["StavNAZAng"].ToString();
+                item.StavTip2 = dr["StavTip2"].ToString();
+                item.StavDef = Convert.ToBoolean(dr["StavDef"]);
+                item.iKodStrMak = Convert.ToInt32(dr["iKodStrMak"]);
+                item.isActive = Convert.ToBoolean(dr["IsActive"]);
 
-                data[index] = data1;
+                data[index] = item;
                 index++;
             }
             return data;
@@ -294,11 +294,11 @@ namespace RenveLio
                 conString = conString + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
 
-            string conn = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString + "";
+            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString;
             DataSet myDataSet = new DataSet();
             try
             {
-                using (SqlConnection _con = new SqlConnection(conn))
+                using (SqlConnection _con = new SqlConnection(connectionString))
                 {
                     using (SqlCommand cmd = new SqlCommand("spSubmitTrosociHead ", _con))
                     {
@@ -325,84 +325,84 @@ namespace RenveLio
             Int32 index = 0;
             foreach (DataRow dr in myDataSet.Tables[0].Rows)
             {
-                var data1 = new RenveLio.BelmeniaSubmissionServiceReference.Costs();
+                var item = new RenveLio.BelmeniaSubmissionServiceReference.Costs();
 
-                data1.FakturaRb = Convert.ToInt32(dr["FakturaRb"]);
-                data1.DatPresm = (DateTime)dr["DatPresm"];
-                data1.LRN = dr["LRN"].ToString();
-                data1.MRN = dr["MRN"].ToString();
-                data1.RefBr = dr["RefBr"].ToString();
-                data1.Dekla1 = dr["Dekla1"].ToString();
-                data1.Dekla2 = dr["Dekla2"].ToString();
-                data1.Dekla3 = dr["Dekla3"].ToString();
-                data1.KomRB = dr["KomRB"].ToString();
-                data1.Komintent = dr["Komintent"].ToString();
-                data1.KomintentAdr = dr["KomintentAdr"].ToString();
-                data1.KomintentMesto = dr["KomintentMesto"].ToString();
-                data1.Komintent4Red = dr["Komintent4Red"].ToString();
-                data1.KomintentDB = dr["KomintentDB"].ToString();
-                data1.StrFirmaRBr = Convert.ToInt32(dr["StrFirmaRBr"]);
-                data1.IsprIzvSN = dr["IsprIzvSN"].ToString();
-                data1.IsprIzvAdr = dr["IsprIzvAdr"].ToString();
-                data1.IsprIzv3Red = dr["IsprIzv3Red"].ToString();
-                data1.IsprIzv4Red = dr["IsprIzv4Red"].ToString();
-                data1.PrijCarS = dr["PrijCarS"].ToString();
-                data1.CarOESN_PrijCarS = dr["CarOESN_PrijCarS"].ToString();
-                data1.IzlCarS = dr["IzlCarS"].ToString();
-                data1.CarOESN_IzlCarS = dr["CarOESN_IzlCarS"].ToString();
-                data1.PretDokAWB = dr["PretDokAWB"].ToString(); ;
-                data1.Naimenovanie = dr["Naimenovanie"].ToString();
-                data1.FinBanZak = Convert.ToInt32(dr["FinBanZak"]);
-                data1.FinBanZakD = (DateTime)dr["FinBanZakD"];
-                data1.TranspGS = dr["TranspGS"].ToString();
-                data1.PsredN = dr["PsredN"].ToString();
-                data1.PrevSredRegP = dr["PrevSredRegP"].ToString();
-                data1.PrevSredZemjaP = dr["PrevSredZemjaP"].ToString();
-                data1.ParitetS = dr["ParitetS"].ToString();
-                data1.ParitetN = dr["ParitetN"].ToString();
-                data1.ParitetMesto = dr["ParitetMesto"].ToString();
-                data1.ParitetMestoS = dr["ParitetMestoS"].ToString();
-                data1.VredValS = dr["VredValS"].ToString();
-                data1.ValutaNaziv = dr["ValutaNaziv"].ToString();
-                data1.VaziZa = Convert.ToInt32(dr["VaziZa"]);
-                data1.KursVal = (float)Convert.ToDouble(dr["KursVal"]);
-                data1.NetoVk = (float)Convert.ToDouble(dr["NetoVk"]);
-                data1.TrosFakVk = (float)Convert.ToDouble(dr["TrosFakVk"]);
-                data1.FaktVredVK = (float)Convert.ToDouble(dr["FaktVredVK"]);
-                data1.KoletiBr = Convert.ToInt32(dr["KoletiBr"]);
-                data1.BrutoTezVk = (float)Convert.ToDouble(dr["BrutoTezVk"]);
-                data1.VkNaimen = Convert.ToInt32(dr["VkNaimen"]);
-                data1.NTRS = dr["NTRS"].ToString();
-                data1.NPlakNTPN = dr["NPlakNTPN"].ToString();
-                data1.ZemjaNamS = dr["ZemjaNamS"].ToString();
-                data1.ZemjaIzvS = dr["ZemjaIzvS"].ToString();
-                data1.ZemjaPotN = dr["ZemjaPotN"].ToString();
-                data1.ZemjaNapS = dr["ZemjaNapS"].ToString();
-                data1.ZemjaTrgS = dr["ZemjaTrgS"].ToString();
-                data1.RegBrS = dr["RegBrS"].ToString();
-                data1.RegBr = dr["RegBr"].ToString();
-                data1.RegBrD = (DateTime)dr["RegBrD"];
-                data1.UtvBrS = dr["UtvBrS"].ToString();
-                data1.UtvBr = dr["UtvBr"].ToString();
-                data1.UtvBrD = (DateTime)dr["UtvBrD"];
-                data1.ResBr1 = dr["ResBr1"].ToString();
-                data1.ResBr1D = (DateTime)dr["ResBr1D"];
-                data1.ResBr1N = dr["ResBr1N"].ToString();
-                data1.ResBr2 = dr["ResBr2"].ToString();
-                data1.ResBr2D = (DateTime)dr["ResBr2D"];
-                data1.ResBr2N = dr["ResBr2N"].ToString();
-                data1.ResBr3 = dr["ResBr3"].ToString();
-                data1.ResBr3D = (DateTime)dr["ResBr3D"];
-                data1.ResBr3N = dr["ResBr3N"].ToString();
-                data1.Utvrdeno = (Boolean)dr["Utvrdeno"];
-                data1.PominalaGranica = (Boolean)dr["PominalaGranica"];
-                data1.KontBr = dr["KontBr"].ToString();
-                data1.KontBrD = (DateTime)dr["KontBrD"];
-                data1.Zakluceno = (Boolean)dr["Zakluceno"];
-                data1.Zastapuvanje = dr["Zastapuvanje"].ToString();
-                data1.ZastapuvanjeSped = dr["ZastapuvanjeSped"].ToString();
+                item.FakturaRb = Convert.ToInt32(dr["FakturaRb"]);
+                item.DatPresm = (DateTime)dr["DatPresm"];
+                item.LRN = dr["LRN"].ToString();
+                item.MRN = dr["MRN"].ToString();
+                item.RefBr = dr["RefBr"].ToString();
+                item.Dekla1 = dr["Dekla1"].ToString();
+                item.Dekla2 = dr["Dekla2"].ToString();
+                item.Dekla3 = dr["Dekla3"].ToString();
+                item.KomRB = dr["KomRB"].ToString();
+                item.Komintent = dr["Komintent"].ToString();
+                item.KomintentAdr = dr["KomintentAdr"].ToString();
+                item.KomintentMesto = dr["KomintentMesto"].ToString();
+                item.Komintent4Red = dr["Komintent4Red"].ToString();
+                item.KomintentDB = dr["KomintentDB"].ToString();
+                item.StrFirmaRBr = Convert.ToInt32(dr["StrFirmaRBr"]);
+                item.IsprIzvSN = dr["IsprIzvSN"].ToString();
+                item.IsprIzvAdr = dr["IsprIzvAdr"].ToString();
+                item.IsprIzv3Red = dr["IsprIzv3Red"].ToString();
+                item.IsprIzv4Red = dr["IsprIzv4Red"].ToString();
+                item.PrijCarS = dr["PrijCarS"].ToString();
+                item.CarOESN_PrijCarS = dr["CarOESN_PrijCarS"].ToString();
+                item.IzlCarS = dr["IzlCarS"].ToString();
+                item.CarOESN_IzlCarS = dr["CarOESN_IzlCarS"].ToString();
+                item.PretDokAWB = dr["PretDokAWB"].ToString();
+                item.Naimenovanie = dr["Naimenovanie"].ToString();
+                item.FinBanZak = Convert.ToInt32(dr["FinBanZak"]);
+                item.FinBanZakD = (DateTime)dr["FinBanZakD"];
+                item.TranspGS = dr["TranspGS"].ToString();
+                item.PsredN = dr["PsredN"].ToString();
+                item.PrevSredRegP = dr["PrevSredRegP"].ToString();
+                item.PrevSredZemjaP = dr["PrevSredZemjaP"].ToString();
+                item.ParitetS = dr["ParitetS"].ToString();
+                item.ParitetN = dr["ParitetN"].ToString();
+                item.ParitetMesto = dr["ParitetMesto"].ToString();
+                item.ParitetMestoS = dr["ParitetMestoS"].ToString();
+                item.VredValS = dr["VredValS"].ToString();
+                item.ValutaNaziv = dr["ValutaNaziv"].ToString();
+                item.VaziZa = Convert.ToInt32(dr["VaziZa"]);
+                item.KursVal = (float)Convert.ToDouble(dr["KursVal"]);
+                item.NetoVk = (float)Convert.ToDouble(dr["NetoVk"]);
+                item.TrosFakVk = (float)Convert.ToDouble(dr["TrosFakVk"]);
+                item.FaktVredVK = (float)Convert.ToDouble(dr["FaktVredVK"]);
+                item.KoletiBr = Convert.ToInt32(dr["KoletiBr"]);
+                item.BrutoTezVk = (float)Convert.ToDouble(dr["BrutoTezVk"]);
+                item.VkNaimen = Convert.ToInt32(dr["VkNaimen"]);
+                item.NTRS = dr["NTRS"].ToString();
+                item.NPlakNTPN = dr["NPlakNTPN"].ToString();
+                item.ZemjaNamS = dr["ZemjaNamS"].ToString();
+                item.ZemjaIzvS = dr["ZemjaIzvS"].ToString();
+                item.ZemjaPotN = dr["ZemjaPotN"].ToString();
+                item.ZemjaNapS = dr["ZemjaNapS"].ToString();
+                item.ZemjaTrgS = dr["ZemjaTrgS"].ToString();
+                item.RegBrS = dr["RegBrS"].ToString();
+                item.RegBr = dr["RegBr"].ToString();
+                item.RegBrD = (DateTime)dr["RegBrD"];
+                item.UtvBrS = dr["UtvBrS"].ToString();
+                item.UtvBr = dr["UtvBr"].ToString();
+                item.UtvBrD = (DateTime)dr["UtvBrD"];
+                item.ResBr1 = dr["ResBr1"].ToString();
+                item.ResBr1D = (DateTime)dr["ResBr1D"];
+                item.ResBr1N = dr["ResBr1N"].ToString();
+                item.ResBr2 = dr["ResBr2"].ToString();
+                item.ResBr2D = (DateTime)dr["ResBr2D"];
+                item.ResBr2N = dr["ResBr2N"].ToString();
+                item.ResBr3 = dr["ResBr3"].ToString();
+                item.ResBr3D = (DateTime)dr["ResBr3D"];
+                item.ResBr3N = dr["ResBr3N"].ToString();
+                item.Utvrdeno = (Boolean)dr["Utvrdeno"];
+                item.PominalaGranica = (Boolean)dr["PominalaGranica"];
+                item.KontBr = dr["KontBr"].ToString();
+                item.KontBrD = (DateTime)dr["KontBrD"];
+                item.Zakluceno = (Boolean)dr["Zakluceno"];
+                item.Zastapuvanje = dr["Zastapuvanje"].ToString();
+                item.ZastapuvanjeSped = dr["ZastapuvanjeSped"].ToString();
 
-                data[index] = data1;
+                data[index] = item;
                 index++;
             }
             return data;
@@ -422,11 +422,11 @@ namespace RenveLio
                 conString = conString + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
 
-            string conn = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString + "";
+            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString;
             DataSet myDataSet = new DataSet();
             try
             {
-                using (SqlConnection _con = new SqlConnection(conn))
+                using (SqlConnection _con = new SqlConnection(connectionString))
                 {
                     using (SqlCommand cmd = new SqlCommand("spSubmitTrosociHead ", _con))
                     {
@@ -453,84 +453,84 @@ namespace RenveLio
             Int32 index = 0;
             foreach (DataRow dr in myDataSet.Tables[0].Rows)
             {
-                var data1 = new RenveLio.BelmeniaTestSubmissionServiceReference.Costs();
+                var item = new RenveLio.BelmeniaTestSubmissionServiceReference.Costs();
 
-                data1.FakturaRb = Convert.ToInt32(dr["FakturaRb"]);
-                data1.DatPresm = (DateTime)dr["DatPresm"];
-                data1.LRN = dr["LRN"].ToString();
-                data1.MRN = dr["MRN"].ToString();
-                data1.RefBr = dr["RefBr"].ToString();
-                data1.Dekla1 = dr["Dekla1"].ToString();
-                data1.Dekla2 = dr["Dekla2"].ToString();
-                data1.Dekla3 = dr["Dekla3"].ToString();
-                data1.KomRB = dr["KomRB"].ToString();
-                data1.Komintent = dr["Komintent"].ToString();
-                data1.KomintentAdr = dr["KomintentAdr"].ToString();
-                data1.KomintentMesto = dr["KomintentMesto"].ToString();
-                data1.Komintent4Red = dr["Komintent4Red"].ToString();
-                data1.KomintentDB = dr["KomintentDB"].ToString();
-                data1.StrFirmaRBr = Convert.ToInt32(dr["StrFirmaRBr"]);
-                data1.IsprIzvSN = dr["IsprIzvSN"].ToString();
-                data1.IsprIzvAdr = dr["IsprIzvAdr"].ToString();
-                data1.IsprIzv3Red = dr["IsprIzv3Red"].ToString();
-                data1.IsprIzv4Red = dr["IsprIzv4Red"].ToString();
-                data1.PrijCarS = dr["PrijCarS"].ToString();
-                data1.CarOESN_PrijCarS = dr["CarOESN_PrijCarS"].ToString();
-                data1.IzlCarS = dr["IzlCarS"].ToString();
-                data1.CarOESN_IzlCarS = dr["CarOESN_IzlCarS"].ToString();
-                data1.PretDokAWB = dr["PretDokAWB"].ToString(); ;
-                data1.Naimenovanie = dr["Naimenovanie"].ToString();
-                data1.FinBanZak = Convert.ToInt32(dr["FinBanZak"]);
-                data1.FinBanZakD = DateTime.Now;
-                data1.TranspGS = dr["TranspGS"].ToString();
-                data1.PsredN = dr["PsredN"].ToString();
-                data1.PrevSredRegP = dr["PrevSredRegP"].ToString();
-                data1.PrevSredZemjaP = dr["PrevSredZemjaP"].ToString();
-                data1.ParitetS = dr["ParitetS"].ToString();
-                data1.ParitetN = dr["ParitetN"].ToString();
-                data1.ParitetMesto = dr["ParitetMesto"].ToString();
-                data1.ParitetMestoS = dr["ParitetMestoS"].ToString();
-                data1.VredValS = dr["VredValS"].ToString();
-                data1.ValutaNaziv = dr["ValutaNaziv"].ToString();
-                data1.VaziZa = Convert.ToInt32(dr["VaziZa"]);
-                data1.KursVal = (float)Convert.ToDouble(dr["KursVal"]);
-                data1.NetoVk = (float)Convert.ToDouble(dr["NetoVk"]);
-                data1.TrosFakVk = (float)Convert.ToDouble(dr["TrosFakVk"]);
-                data1.FaktVredVK = (float)Convert.ToDouble(dr["FaktVredVK"]);
-                data1.KoletiBr = Convert.ToInt32(dr["KoletiBr"]);
-                data1.BrutoTezVk = (float)Convert.ToDouble(dr["BrutoTezVk"]);
-                data1.VkNaimen = Convert.ToInt32(dr["VkNaimen"]);
-                data1.NTRS = dr["NTRS"].ToString();
-                data1.NPlakNTPN = dr["NPlakNTPN"].ToString();
-                data1.ZemjaNamS = dr["ZemjaNamS"].ToString();
-                data1.ZemjaIzvS = dr["ZemjaIzvS"].ToString();
-                data1.ZemjaPotN = dr["ZemjaPotN"].ToString();
-                data1.ZemjaNapS = dr["ZemjaNapS"].ToString();
-                data1.ZemjaTrgS = dr["ZemjaTrgS"].ToString();
-                data1.RegBrS = dr["RegBrS"].ToString();
-                data1.RegBr = dr["RegBr"].ToString();
-                data1.RegBrD = DateTime.Now;
-                data1.UtvBrS = dr["UtvBrS"].ToString();
-                data1.UtvBr = dr["UtvBr"].ToString();
-                data1.UtvBrD = DateTime.Now;
-                data1.ResBr1 = dr["ResBr1"].ToString();
-                data1.ResBr1D = (DateTime)dr["ResBr1D"];
-                data1.ResBr1N = dr["ResBr1N"].ToString();
-                data1.ResBr2 = dr["ResBr2"].ToString();
-                data1.ResBr2D = (DateTime)dr["ResBr2D"];
-                data1.ResBr2N = dr["ResBr2N"].ToString();
-                data1.ResBr3 = dr["ResBr3"].ToString();
-                data1.ResBr3D = (DateTime)dr["ResBr3D"];
-                data1.ResBr3N = dr["ResBr3N"].ToString();
-                data1.Utvrdeno = (Boolean)dr["Utvrdeno"];
-                data1.PominalaGranica = (Boolean)dr["PominalaGranica"];
-                data1.KontBr = dr["KontBr"].ToString();
-                data1.KontBrD = (DateTime)dr["KontBrD"];
-                data1.Zakluceno = (Boolean)dr["Zakluceno"];
-                data1.Zastapuvanje = dr["Zastapuvanje"].ToString();
-                data1.ZastapuvanjeSped = dr["ZastapuvanjeSped"].ToString();
+                item.FakturaRb = Convert.ToInt32(dr["FakturaRb"]);
+                item.DatPresm = (DateTime)dr["DatPresm"];
+                item.LRN = dr["LRN"].ToString();
+                item.MRN = dr["MRN"].ToString();
+                item.RefBr = dr["RefBr"].ToString();
+                item.Dekla1 = dr["Dekla1"].ToString();
+                item.Dekla2 = dr["Dekla2"].ToString();
+                item.Dekla3 = dr["Dekla3"].ToString();
+                item.KomRB = dr["KomRB"].ToString();
+                item.Komintent = dr["Komintent"].ToString();
+                item.KomintentAdr = dr["KomintentAdr"].ToString();
+                item.KomintentMesto = dr["KomintentMesto"].ToString();
+                item.Komintent4Red = dr["Komintent4Red"].ToString();
+                item.KomintentDB = dr["KomintentDB"].ToString();
+                item.StrFirmaRBr = Convert.ToInt32(dr["StrFirmaRBr"]);
+                item.IsprIzvSN = dr["IsprIzvSN"].ToString();
+                item.IsprIzvAdr = dr["IsprIzvAdr"].ToString();
+                item.IsprIzv3Red = dr["IsprIzv3Red"].ToString();
+                item.IsprIzv4Red = dr["IsprIzv4Red"].ToString();
+                item.PrijCarS = dr["PrijCarS"].ToString();
+                item.CarOESN_PrijCarS = dr["CarOESN_PrijCarS"].ToString();
+                item.IzlCarS = dr["IzlCarS"].ToString();
+                item.CarOESN_IzlCarS = dr["CarOESN_IzlCarS"].ToString();
+                item.PretDokAWB = dr["PretDokAWB"].ToString();
+                item.Naimenovanie = dr["Naimenovanie"].ToString();
+                item.FinBanZak = Convert.ToInt32(dr["FinBanZak"]);
+                item.FinBanZakD = DateTime.Now;
+                item.TranspGS = dr["TranspGS"].ToString();
+                item.PsredN = dr["PsredN"].ToString();
+                item.PrevSredRegP = dr["PrevSredRegP"].ToString();
+                item.PrevSredZemjaP = dr["PrevSredZemjaP"].ToString();
+                item.ParitetS = dr["ParitetS"].ToString();
+                item.ParitetN = dr["ParitetN"].ToString();
+                item.ParitetMesto = dr["ParitetMesto"].ToString();
+                item.ParitetMestoS = dr["ParitetMestoS"].ToString();
+                item.VredValS = dr["VredValS"].ToString();
+                item.ValutaNaziv = dr["ValutaNaziv"].ToString();
+                item.VaziZa = Convert.ToInt32(dr["VaziZa"]);
+                item.KursVal = (float)Convert.ToDouble(dr["KursVal"]);
+                item.NetoVk = (float)Convert.ToDouble(dr["NetoVk"]);
+                item.TrosFakVk = (float)Convert.ToDouble(dr["TrosFakVk"]);
+                item.FaktVredVK = (float)Convert.ToDouble(dr["FaktVredVK"]);
+                item.KoletiBr = Convert.ToInt32(dr["KoletiBr"]);
+                item.BrutoTezVk = (float)Convert.ToDouble(dr["BrutoTezVk"]);
+                item.VkNaimen = Convert.ToInt32(dr["VkNaimen"]);
+                item.NTRS = dr["NTRS"].ToString();
+                item.NPlakNTPN = dr["NPlakNTPN"].ToString();
+                item.ZemjaNamS = dr["ZemjaNamS"].ToString();
+                item.ZemjaIzvS = dr["ZemjaIzvS"].ToString();
+                item.ZemjaPotN = dr["ZemjaPotN"].ToString();
+                item.ZemjaNapS = dr["ZemjaNapS"].ToString();
+                item.ZemjaTrgS = dr["ZemjaTrgS"].ToString();
+                item.RegBrS = dr["RegBrS"].ToString();
+                item.RegBr = dr["RegBr"].ToString();
+                item.RegBrD = DateTime.Now;
+                item.UtvBrS = dr["UtvBrS"].ToString();
+                item.UtvBr = dr["UtvBr"].ToString();
+                item.UtvBrD = DateTime.Now;
+                item.ResBr1 = dr["ResBr1"].ToString();
+                item.ResBr1D = (DateTime)dr["ResBr1D"];
+                item.ResBr1N = dr["ResBr1N"].ToString();
+                item.ResBr2 = dr["ResBr2"].ToString();
+                item.ResBr2D = (DateTime)dr["ResBr2D"];
+                item.ResBr2N = dr["ResBr2N"].ToString();
+                item.ResBr3 = dr["ResBr3"].ToString();
+                item.ResBr3D = (DateTime)dr["ResBr3D"];
+                item.ResBr3N = dr["ResBr3N"].ToString();
+                item.Utvrdeno = (Boolean)dr["Utvrdeno"];
+                item.PominalaGranica = (Boolean)dr["PominalaGranica"];
+                item.KontBr = dr["KontBr"].ToString();
+                item.KontBrD = (DateTime)dr["KontBrD"];
+                item.Zakluceno = (Boolean)dr["Zakluceno"];
+                item.Zastapuvanje = dr["Zastapuvanje"].ToString();
+                item.ZastapuvanjeSped = dr["ZastapuvanjeSped"].ToString();
 
-                data[index] = data1;
+                data[index] = item;
                 index++;
             }
             return data;

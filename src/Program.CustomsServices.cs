@@ -178,9 +178,9 @@ namespace RenveLio
             foreach (string item in ArrayIssuer)
             {
                 string[] Array = item.Split('=');
-                if (Array[0].ToString().Trim().Equals("O"))
+                if (Array[0].Trim().Equals("O"))
                 {
-                    CompanyName = Array[1].ToString();
+                    CompanyName = Array[1];
                     break;
                 }
             }
@@ -511,9 +511,9 @@ namespace RenveLio
                 foreach (string item in ArrayIssuer)
                 {
                     string[] Array = item.Split('=');
-                    if (Array[0].ToString().Trim().Equals("O"))
+                    if (Array[0].Trim().Equals("O"))
                     {
-                        CompanyName = Array[1].ToString();
+                        CompanyName = Array[1];
                         break;
                     }
                 }
@@ -632,9 +632,9 @@ namespace RenveLio
             foreach (string item in ArrayIssuer)
             {
                 string[] Array = item.Split('=');
-                if (Array[0].ToString().Trim().Equals("O"))
+                if (Array[0].Trim().Equals("O"))
                 {
-                    CompanyName = Array[1].ToString();
+                    CompanyName = Array[1];
                     break;
                 }
             }

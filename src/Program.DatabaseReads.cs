@@ -95,7 +95,7 @@ namespace RenveLio
             }
             return OrgUnits;
         }
-        private static stpGetLocationsResult[] geLocations(int ID, int CompaniesID, int KorRBR, int KorLokRBR, string dbUser, string dbPass, string dbName, string server)
+        private static stpGetLocationsResult[] getLocations(int ID, int CompaniesID, int KorRBR, int KorLokRBR, string dbUser, string dbPass, string dbName, string server)
         {
             var propType = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
@@ -619,18 +619,18 @@ namespace RenveLio
 
             foreach (DataRow r in ds.Tables[0].Rows)
             {
-                WS_CDEPS_Fakturi_MessageType rowMesssageTypeItem = new WS_CDEPS_Fakturi_MessageType();
-                rowMesssageTypeItem.LRN = r["LRN"].ToString();
-                rowMesssageTypeItem.MessagesDate = DateTime.Parse(r["MessagesDate"].ToString());
-                rowMesssageTypeItem.DatPresm = DateTime.Parse(r["DatPresm"].ToString());
-                rowMesssageTypeItem.KorLokID = int.Parse(r["KorLokID"].ToString());
-                rowMesssageTypeItem.KorRBR = int.Parse(r["KorRBR"].ToString());
-                rowMesssageTypeItem.MessageTypeNo = int.Parse(r["MessageTypeNo"].ToString());
-                rowMesssageTypeItem.KorLokRBR = int.Parse(r["KorLokRBR"].ToString());
-                rowMesssageTypeItem.FakturaRB = int.Parse(r["FakturaRB"].ToString());
-                rowMesssageTypeItem.MessageType = r["MessageType"].ToString();
-                rowMesssageTypeItem.MesIdeMES19 = r["MesIdeMES19"].ToString();
-                rowListMessagesType.Add(rowMesssageTypeItem);
+                WS_CDEPS_Fakturi_MessageType rowMessageTypeItem = new WS_CDEPS_Fakturi_MessageType();
+                rowMessageTypeItem.LRN = r["LRN"].ToString();
+                rowMessageTypeItem.MessagesDate = DateTime.Parse(r["MessagesDate"].ToString());
+                rowMessageTypeItem.DatPresm = DateTime.Parse(r["DatPresm"].ToString());
+                rowMessageTypeItem.KorLokID = int.Parse(r["KorLokID"].ToString());
+                rowMessageTypeItem.KorRBR = int.Parse(r["KorRBR"].ToString());
+                rowMessageTypeItem.MessageTypeNo = int.Parse(r["MessageTypeNo"].ToString());
+                rowMessageTypeItem.KorLokRBR = int.Parse(r["KorLokRBR"].ToString());
+                rowMessageTypeItem.FakturaRB = int.Parse(r["FakturaRB"].ToString());
+                rowMessageTypeItem.MessageType = r["MessageType"].ToString();
+                rowMessageTypeItem.MesIdeMES19 = r["MesIdeMES19"].ToString();
+                rowListMessagesType.Add(rowMessageTypeItem);
             }
 
             return rowListMessagesType;
@@ -726,7 +726,7 @@ namespace RenveLio
                 rowMess16Item.LRN = r["LRN"].ToString();
                 rowMess16Item.MessagesDate = DateTime.Parse(r["MessagesDate"].ToString());
                 rowMess16Item.MessageType = r["MessageType"].ToString();
-                rowMess16Item.errTypeER12 = r["ErrPoiER12"].ToString();
+                rowMess16Item.ErrPoiER12 = r["ErrPoiER12"].ToString();
                 rowMess16Item.ErrReaER13 = r["ErrReaER13"].ToString();
                 rowMess16Item.OriAttValER14 = r["OriAttValER14"].ToString();
                 rowMess16Item.MesIdeMES19 = r["MesIdeMES19"].ToString();
@@ -864,12 +864,12 @@ namespace RenveLio
             string val = string.Empty;
 
             userRoot = userRoot + KorisnikID.ToString();
-            using (Microsoft.Win32.RegistryKey security = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(userRoot))
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(userRoot))
             {
-                if (security != null)
+                if (key != null)
                 {
-                    val = security.GetValue(subkey).ToString();
-                    security.Close();
+                    val = key.GetValue(subkey).ToString();
+                    key.Close();
                 }
             }
 
@@ -952,8 +952,6 @@ namespace RenveLio
             string macType = string.Empty;
 
             MyComputer comp = new MyComputer();
-            string compName = System.Environment.MachineName;
-            string userName = System.Environment.UserName;
 
             WebRequest request = WebRequest.Create("http://icanhazip.com/");
             request.Credentials = CredentialCache.DefaultCredentials;
@@ -962,8 +960,7 @@ namespace RenveLio
             {
                 Stream dataStream = response.GetResponseStream();
                 StreamReader reader = new StreamReader(dataStream);
-                string responseFromServer = reader.ReadToEnd();
-                ipAdress = responseFromServer.Trim();
+                ipAdress = reader.ReadToEnd().Trim();
 
                 reader.Close();
                 dataStream.Close();
@@ -979,7 +976,7 @@ namespace RenveLio
                 if (nic.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up)
                 {
                     macAddresses[nic.GetPhysicalAddress().ToString()] = nic.GetIPv4Statistics().BytesSent + nic.GetIPv4Statistics().BytesReceived;
-                    macIdAddresses[nic.GetPhysicalAddress().ToString()] = nic.Id.ToString();
+                    macIdAddresses[nic.GetPhysicalAddress().ToString()] = nic.Id;
 
                 }
 
@@ -991,7 +988,7 @@ namespace RenveLio
                 if (pair.Value > maxValue)
                 {
                     mac = pair.Key;
-                    macType = macIdAddresses[pair.Key].ToString();
+                    macType = macIdAddresses[pair.Key];
                     maxValue = pair.Value;
                 }
             }

@@ -731,7 +731,7 @@ namespace RenveLio
                                          && c.ErrdesFUNERRMES == ErrdesFUNERRMES
                                          && c.FUNERRER1_No == errNo
                                          && c.MessageType == messageExTypeIn[i].Any.LocalName
-                                         && c.errTypeER12 == errPoiEr12
+                                         && c.ErrPoiER12 == errPoiEr12
                                          && c.OriAttValER14 == OriAttValER14
                                          && c.ErrReaER13 == ErrReaER13
                                          && c.MessagesDate.ToString("yyyy-MM-dd HH:mm:ss") == messageExTypeIn[i].date.ToString("yyyy-MM-dd HH:mm:ss")

@@ -22,7 +22,7 @@ namespace RenveLio
         #region call_ws
         private static void CallZZIRetrievalGetByKey(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
-            ZZIRetrievalServiceReference.RetrievalDelegateClient insTracking = new ZZIRetrievalServiceReference.RetrievalDelegateClient();
+            ZZIRetrievalServiceReference.RetrievalDelegateClient service = new ZZIRetrievalServiceReference.RetrievalDelegateClient();
             ZZIRetrievalServiceReference.GetByKeyRequestType req_Tracking = new ZZIRetrievalServiceReference.GetByKeyRequestType
             {
                 credentials = new ZZIRetrievalServiceReference.CredentialsType
@@ -33,7 +33,7 @@ namespace RenveLio
             };
             ///Структури за съхранение на параметрите за ДБ, аргументите и крайния статус на заявката
             DBData.Arguments DBArgs = new DBData.Arguments(keyValue, KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, system, systemRole, username, KorLiceRBR, traderID, (short)ID_MetodCall, kasperV, CompNameCr, MacPhysAddrCr);
-            int end_status = 0, end_status1 = 0, end_status2 = 0;
+            int end_status = 0, incomingStatus = 0, outgoingStatus = 0;
             DBData.DBParametars DBParams = new DBData.DBParametars(server, dbName, dbUser, dbPass);
 
             ///============= Сглобяване на заявката
@@ -108,18 +108,18 @@ namespace RenveLio
                 ///Извиква се заявката към системата и се обработва резултатът
                 try
                 {
-                    rsp_Tracking = insTracking.getByKey(req_Tracking);
+                    rsp_Tracking = service.getByKey(req_Tracking);
                     if (rsp_Tracking.responseState.code.ToString() != "OK")
                     {
-                        end_status2 = 6;
+                        outgoingStatus = 6;
                     }
                     else if (rsp_Tracking.retrievalResult.localReference == null && rsp_Tracking.responseState.code.ToString() == "OK")
                     {
-                        end_status2 = 3;
+                        outgoingStatus = 3;
                     }
                     else if (rsp_Tracking.retrievalResult.localReference != null && rsp_Tracking.responseState.code.ToString() == "OK")
                     {
-                        end_status2 = 5;
+                        outgoingStatus = 5;
                     }
                 }
                 catch (System.ServiceModel.CommunicationException)
@@ -131,7 +131,7 @@ namespace RenveLio
                     CallExitCode(2);
                 }
 
-                ZZIRetrievalServiceReference.RetrievalResultType req_Tracking_Result = rsp_Tracking.retrievalResult;
+                ZZIRetrievalServiceReference.RetrievalResultType rsp_Tracking_Result = rsp_Tracking.retrievalResult;
                 ZZIRetrievalServiceReference.MessageExchangeType[] nMessageArr = rsp_Tracking.retrievalResult.messages;
                 ///Заявката беше уведомление до МФ, което е първо съобщение в системата (изходящо)
                 int messageorder = 1;
@@ -144,7 +144,7 @@ namespace RenveLio
                 }
                 string messageId = string.Empty, responseMessageId = string.Empty, messageType_Returned = string.Empty;
                 List<DBData.WS_CDEPS_Fakturi_MessageType> WS_CDEPS_Fakturi_MessageType_Inst = GetAllByLRN(server, dbName, dbUser, dbPass, keyValue);
-                DBData.ResponseParametars RespParams = new DBData.ResponseParametars(req_Tracking_Result.state, req_Tracking_Result.submissionDate, req_Tracking_Result.modificationDate, UUID_returned, req_Tracking_Result.localReference);
+                DBData.ResponseParametars RespParams = new DBData.ResponseParametars(rsp_Tracking_Result.state, rsp_Tracking_Result.submissionDate, rsp_Tracking_Result.modificationDate, UUID_returned, rsp_Tracking_Result.localReference);
 
                 ///Ако са върнати съобщения, те се обхождат в обратна хронологична последователност
                 if (nMessageArr != null)
@@ -153,18 +153,18 @@ namespace RenveLio
                     XmlDocument xDoc_messages = new XmlDocument();
                     string message = string.Empty;
                     string mrn = string.Empty;
-                    if (req_Tracking_Result.reference != null)
-                        mrn = req_Tracking_Result.reference;
+                    if (rsp_Tracking_Result.reference != null)
+                        mrn = rsp_Tracking_Result.reference;
                     RespParams.MRN = mrn;
                     for (int i = nMessageArr.Count() - 1; i >= 0; i--)
                     {
                         xDoc_messages.LoadXml(nMessageArr[i].Any.OuterXml);
                         XmlNodeList nodeListMessageId = xDoc_messages.GetElementsByTagName("MesIdeMES19");
-                        XmlNodeList nodeListReceiverId = xDoc_messages.GetElementsByTagName("CorIdeMES25");
-                        if (nodeListReceiverId.Count > 0)
+                        XmlNodeList nodeListCorrelationId = xDoc_messages.GetElementsByTagName("CorIdeMES25");
+                        if (nodeListCorrelationId.Count > 0)
                             ///Ако са върнати няколко съобщения, то отговорът е за най-скорошното
                             if (i == nMessageArr.Count() - 1)
-                                responseMessageId = nodeListReceiverId[0].InnerText;
+                                responseMessageId = nodeListCorrelationId[0].InnerText;
                         if (nodeListMessageId.Count > 0)
                         {
                             ///Ако са върнати няколко съобщения, то входен (case 2) е за най-скорошното
@@ -172,14 +172,14 @@ namespace RenveLio
                                 messageId = nodeListMessageId[0].InnerText;
                             message = nodeListMessageId[0].InnerText;
                         }
-                        string sDataType = nMessageArr[i].Any.LocalName;
+                        string messageTypeCode = nMessageArr[i].Any.LocalName;
                         messageType_Returned = nMessageArr[i].Any.LocalName;
                         DateTime date = nMessageArr[i].date;
                         string sXmlData = string.Empty;
                         if (nMessageArr[i].xmlData != null)
                             sXmlData = nMessageArr[i].xmlData;
                         
-                        MessageParsingAndUpdate(DBArgs, DBParams, RespParams, xDoc_messages, WS_CDEPS_Fakturi_MessageType_Inst, message, sDataType, date, sXmlData, messageorder, false);
+                        MessageParsingAndUpdate(DBArgs, DBParams, RespParams, xDoc_messages, WS_CDEPS_Fakturi_MessageType_Inst, message, messageTypeCode, date, sXmlData, messageorder, false);
                         messageorder += 1;
                     }
                 }
@@ -191,18 +191,18 @@ namespace RenveLio
                 ZZIRetrievalServiceReference.GetByKeyResponseType rspIn_Tracking = null;
                 try
                 {
-                    rspIn_Tracking = insTracking.getByKey(req_Tracking);
+                    rspIn_Tracking = service.getByKey(req_Tracking);
                     if (rspIn_Tracking.responseState.code.ToString() != "OK")
                     {
-                        end_status1 = 6;
+                        incomingStatus = 6;
                     }
                     else if (rspIn_Tracking.retrievalResult.localReference == null && rspIn_Tracking.responseState.code.ToString() == "OK")
                     {
-                        end_status1 = 3;
+                        incomingStatus = 3;
                     }
                     else if (rspIn_Tracking.retrievalResult.localReference != null && rspIn_Tracking.responseState.code.ToString() == "OK")
                     {
-                        end_status1 = 5;
+                        incomingStatus = 5;
                     }
                 }
                 catch (System.Net.WebException ex)
@@ -246,19 +246,19 @@ namespace RenveLio
                         {
                             message = nodeListMessageId[0].InnerText;
                         }
-                        string sDataType = nMessageIn_Arr[i].Any.LocalName;
+                        string messageTypeCode = nMessageIn_Arr[i].Any.LocalName;
                         DateTime date = nMessageIn_Arr[i].date;
                         string sXmlData = string.Empty;
                         if (nMessageIn_Arr[i].xmlData != null)
                             sXmlData = nMessageIn_Arr[i].xmlData;
 
-                        MessageParsingAndUpdate(DBArgs, DBParams, RespParams, xDoc_messages, WS_CDEPS_Fakturi_MessageType_Inst, message, sDataType, date, sXmlData, messageorder, true);
+                        MessageParsingAndUpdate(DBArgs, DBParams, RespParams, xDoc_messages, WS_CDEPS_Fakturi_MessageType_Inst, message, messageTypeCode, date, sXmlData, messageorder, true);
                         messageorder += 1;
                     }
                 }
 
                 ///Извършва се insert в таблицата се tracking history информация за горните заявки.
-                string sLRN = string.Empty, sMRN = string.Empty, Acc_Doc_Type_Sender = string.Empty;
+                string sLRN = string.Empty, sMRN = string.Empty, resStatus = string.Empty;
                 if (rsp_Tracking.retrievalResult.localReference != null)
                     sLRN = rsp_Tracking.retrievalResult.localReference;
                 if (rsp_Tracking.retrievalResult.reference != null)
@@ -277,35 +277,35 @@ namespace RenveLio
                 }
 
                 ///========== Get the issuer name
-                X509Certificate2 certPool = GetCertificates(serialNumber);
-                string[] strArr = certPool.Issuer.Split(new char[] { ',' });
-                string cn = getCNFromCert(certPool.Subject);
+                X509Certificate2 cert = GetCertificates(serialNumber);
+                string[] strArr = cert.Issuer.Split(new char[] { ',' });
+                string cn = getCNFromCert(cert.Subject);
                 var searchedValue = string.Empty;
                 foreach (var str in strArr)
                 {
                     var strSplitted = str.Split(new char[] { '=' });
-                    if (strSplitted[0].ToString().Trim().Equals("O"))
+                    if (strSplitted[0].Trim().Equals("O"))
                     {
-                        searchedValue = strSplitted[1].ToString();
+                        searchedValue = strSplitted[1];
                         break;
                     }
                 }
                 var signInfo = cn + " ; " + searchedValue;
-                var certThumb = certPool.Thumbprint;
+                var certThumb = cert.Thumbprint;
                 InsertResponseInDb(DBParams.Server, DBParams.Name, DBParams.User, DBParams.Password, DBArgs.FakturaRb, DBArgs.DatPresm, UUID_returned_print, rsp_Tracking.responseState.code.ToString(), DBArgs.KorLokId,
-                    DBArgs.KorRBR, DBArgs.KorLokRBR, Acc_Doc_Type_Sender, rsp_Tracking.responseState.description, sLRN, sMRN, DBArgs.KorLiceRBR, DBArgs.Username, DBArgs.TraderID, messageType_Returned, messageId, responseMessageId, DBArgs.System, DBArgs.SystemRole, DBArgs.IDMetodCall, signInfo, certThumb, DBArgs.KasperV, DBArgs.CompNameCr, DBArgs.MacPhysAddrCr);
+                    DBArgs.KorRBR, DBArgs.KorLokRBR, resStatus, rsp_Tracking.responseState.description, sLRN, sMRN, DBArgs.KorLiceRBR, DBArgs.Username, DBArgs.TraderID, messageType_Returned, messageId, responseMessageId, DBArgs.System, DBArgs.SystemRole, DBArgs.IDMetodCall, signInfo, certThumb, DBArgs.KasperV, DBArgs.CompNameCr, DBArgs.MacPhysAddrCr);
             }
             else
             {
-                ZZIRetrievalServiceReference.GetByKeyResponseType rsp_Tracking = insTracking.getByKey(req_Tracking);
-                ZZIRetrievalServiceReference.RetrievalResultType req_Tracking_Result = rsp_Tracking.retrievalResult;
-                string Acc_Doc_Type_Sender = string.Empty;
-                UpdateFakturi(fakturaRb, datPresm, req_Tracking_Result.state, Acc_Doc_Type_Sender, req_Tracking_Result.reference, req_Tracking_Result.submissionDate, req_Tracking_Result.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
+                ZZIRetrievalServiceReference.GetByKeyResponseType rsp_Tracking = service.getByKey(req_Tracking);
+                ZZIRetrievalServiceReference.RetrievalResultType rsp_Tracking_Result = rsp_Tracking.retrievalResult;
+                string stateDescription = string.Empty;
+                UpdateFakturi(fakturaRb, datPresm, rsp_Tracking_Result.state, stateDescription, rsp_Tracking_Result.reference, rsp_Tracking_Result.submissionDate, rsp_Tracking_Result.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
             }
             ///=============================== Връща код за изход към вика
-            if (end_status2 == 3 && end_status1 == 3)
+            if (outgoingStatus == 3 && incomingStatus == 3)
                 end_status = 3;     ///<= Има го в системата, но не е получено съобщение обработено от митническата администрация. код 3
-            else if (end_status2 == 6 && end_status1 == 6)
+            else if (outgoingStatus == 6 && incomingStatus == 6)
                 end_status = 6;     ///<= Няма го в системата. код 6
             else
                 end_status = 5;     ///<= Мога да го открия в системата.
@@ -314,27 +314,27 @@ namespace RenveLio
         }
         private static void CallBelmeniaGetUserParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
-            BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient insUsers = new BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient();
+            BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient service = new BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient();
 
             System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
             {
                 return err == SslPolicyErrors.None;
             };
 
-            X509Certificate2 certPool = GetCertificates(serialNumber);
+            X509Certificate2 cert = GetCertificates(serialNumber);
 
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            DBData.MyComputer computer = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaRetrievalServiceReference.stpGetUsersResult[] req_Result = null;
+            BelmeniaRetrievalServiceReference.stpGetUsersResult[] response = null;
 
             try
             {
-                req_Result = insUsers.CallGetUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR);
+                response = service.CallGetUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR);
 
-                if (req_Result != null)
+                if (response != null)
                 {
-                    insertUpdateUsers(server, dbName, dbUser, dbPass, req_Result);
+                    insertUpdateUsers(server, dbName, dbUser, dbPass, response);
                     CallExitCode(10);
                 }
                 else
@@ -354,27 +354,27 @@ namespace RenveLio
         }
         private static void CallBelmeniaGetCertParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
-            BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient insCert = new BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient();
+            BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient service = new BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient();
 
             System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
             {
                 return err == SslPolicyErrors.None;
             };
 
-            X509Certificate2 certPool = GetCertificates(serialNumber);
+            X509Certificate2 cert = GetCertificates(serialNumber);
 
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            DBData.MyComputer computer = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaRetrievalServiceReference.stpGetCertificatesResult[] req_Result = null;
+            BelmeniaRetrievalServiceReference.stpGetCertificatesResult[] response = null;
 
             try
             {
-                req_Result = insCert.CallGetCertificates(KorRBR);
+                response = service.CallGetCertificates(KorRBR);
 
-                if (req_Result != null)
+                if (response != null)
                 {
-                    insertUpdateCertificates(server, dbName, dbUser, dbPass, req_Result);
+                    insertUpdateCertificates(server, dbName, dbUser, dbPass, response);
                     CallExitCode(10);
                 }
                 else
@@ -394,7 +394,7 @@ namespace RenveLio
         }
         private static void CallBelmeniaSubmitCertParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
-            BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient insCert = new BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient();
+            BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient service = new BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient();
 
             System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
             {
@@ -402,17 +402,17 @@ namespace RenveLio
             };
             int status = 0;
 
-            X509Certificate2 certPool = GetCertificates(serialNumber);
+            X509Certificate2 cert = GetCertificates(serialNumber);
 
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            DBData.MyComputer computer = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
             BelmeniaSubmissionServiceReference.stpGetCertificatesResult[] WS_Certs = getCertificates(KorRBR, dbUser, dbPass, dbName, server);
             try
             {
                 foreach (var certificate in WS_Certs)
                 {
-                    status = insCert.CallSubmitCertificate(certificate);
+                    status = service.CallSubmitCertificate(certificate);
                     if (status != 1)
                         break;
                 }
@@ -440,28 +440,28 @@ namespace RenveLio
         }
         private static void CallBelmeniaGetDeviceParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
-            BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient insDev = new BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient();
+            BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient service = new BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient();
 
             System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
             {
                 return err == SslPolicyErrors.None;
             };
 
-            X509Certificate2 certPool = GetCertificates(serialNumber);
+            X509Certificate2 cert = GetCertificates(serialNumber);
 
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            DBData.MyComputer computer = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaRetrievalServiceReference.DevicesConfiguration req_Result = null;
+            BelmeniaRetrievalServiceReference.DevicesConfiguration response = null;
 
             try
             {
-                req_Result = insDev.CallGetDeviceParam(KorRBR, KorLokRBR, KorLokId, username);
+                response = service.CallGetDeviceParam(KorRBR, KorLokRBR, KorLokId, username);
 
-                if (req_Result != null)
+                if (response != null)
                 {
-                    insertUpdateDevices(server, dbName, dbUser, dbPass, req_Result.devices);
-                    insertUpdateMacAddress(server, dbName, dbUser, dbPass, req_Result.macAddress);
+                    insertUpdateDevices(server, dbName, dbUser, dbPass, response.devices);
+                    insertUpdateMacAddress(server, dbName, dbUser, dbPass, response.macAddress);
                     CallExitCode(10);
                 }
                 else
@@ -481,7 +481,7 @@ namespace RenveLio
         }
         private static void CallBelmeniaSubmitUserParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
-            BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient insUsers = new BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient();
+            BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient service = new BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient();
 
             System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
             {
@@ -489,17 +489,17 @@ namespace RenveLio
             };
             int status = 0;
 
-            X509Certificate2 certPool = GetCertificates(serialNumber);
+            X509Certificate2 cert = GetCertificates(serialNumber);
 
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            DBData.MyComputer computer = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
             BelmeniaSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult[] WS_Users = getUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR, dbUser, dbPass, dbName, server);
             try
             {
                 foreach (var user in WS_Users)
                 {
-                    status = insUsers.CallSubmitUsersCertificate(user);
+                    status = service.CallSubmitUsersCertificate(user);
                     if (status != 1)
                         break;
                 }
@@ -527,43 +527,43 @@ namespace RenveLio
         }
         private static void CallBelmeniaGetStavSIF(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
-            BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient insStav = new BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient();
+            BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient service = new BelmeniaRetrievalServiceReference.RetrievalServiceSoapClient();
 
             System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
             {
                 return err == SslPolicyErrors.None;
             };
 
-            X509Certificate2 certPool = GetCertificates(serialNumber);
-            string[] certDetails = certPool.Issuer.Split(new char[] { ',' });
-            string cn = getCNFromCert(certPool.Subject);
-            string issuerMail = string.Empty;
+            X509Certificate2 cert = GetCertificates(serialNumber);
+            string[] certDetails = cert.Issuer.Split(new char[] { ',' });
+            string cn = getCNFromCert(cert.Subject);
+            string issuerOrganization = string.Empty;
             foreach (string cd in certDetails)
             {
                 var Part = cd.Split(new char[] { '=' });
-                if (Part[0].ToString().Trim().Equals("O"))
+                if (Part[0].Trim().Equals("O"))
                 {
-                    issuerMail = Part[1].ToString();
+                    issuerOrganization = Part[1];
                     break;
                 }
             }
-            string signInfo = cn + " ; " + issuerMail;
-            string certThumb = certPool.Thumbprint;
+            string signInfo = cn + " ; " + issuerOrganization;
+            string certThumb = cert.Thumbprint;
 
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            DBData.MyComputer computer = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaRetrievalServiceReference.stpGetTblStavSIFResult[] req_Result = null;
+            BelmeniaRetrievalServiceReference.stpGetTblStavSIFResult[] response = null;
 
             try
             {
-                req_Result = insStav.CallGetStavSIFServiceBelmenia(server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system, systemRole,
-                                                       ID_MetodCall, signInfo, certThumb, kasperV, CompNameCr, MacPhysAddrCr, KeyLicUser.Value, KasperCompInfo.MashineName, KasperCompInfo.UserName, KasperCompInfo.IP_Address, exe_version,
-                                                       KasperCompInfo.macAddress, KasperCompInfo.macType, sDBVersion, keyValue);
+                response = service.CallGetStavSIFServiceBelmenia(server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system, systemRole,
+                                                       ID_MetodCall, signInfo, certThumb, kasperV, CompNameCr, MacPhysAddrCr, KeyLicUser.Value, computer.MashineName, computer.UserName, computer.IP_Address, exe_version,
+                                                       computer.macAddress, computer.macType, sDBVersion, keyValue);
 
-                if (req_Result != null)
+                if (response != null)
                 {
-                    insertUpdateStavki(server, dbName, dbUser, dbPass, req_Result);
+                    insertUpdateStavki(server, dbName, dbUser, dbPass, response);
                     CallExitCode(10);
                 }
                 else
@@ -583,7 +583,7 @@ namespace RenveLio
         }
         private static void CallBelmeniaSubmitStavSIF(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
-            BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient insStav = new BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient();
+            BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient service = new BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient();
 
             System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
             {
@@ -591,31 +591,31 @@ namespace RenveLio
             };
             int status = 0;
 
-            X509Certificate2 certPool = GetCertificates(serialNumber);
-            string[] certDetails = certPool.Issuer.Split(new char[] { ',' });
-            string cn = getCNFromCert(certPool.Subject);
-            string issuerMail = string.Empty;
+            X509Certificate2 cert = GetCertificates(serialNumber);
+            string[] certDetails = cert.Issuer.Split(new char[] { ',' });
+            string cn = getCNFromCert(cert.Subject);
+            string issuerOrganization = string.Empty;
             foreach (string cd in certDetails)
             {
                 var Part = cd.Split(new char[] { '=' });
-                if (Part[0].ToString().Trim().Equals("O"))
+                if (Part[0].Trim().Equals("O"))
                 {
-                    issuerMail = Part[1].ToString();
+                    issuerOrganization = Part[1];
                     break;
                 }
             }
-            string signInfo = cn + " ; " + issuerMail;
-            string certThumb = certPool.Thumbprint;
+            string signInfo = cn + " ; " + issuerOrganization;
+            string certThumb = cert.Thumbprint;
 
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            DBData.MyComputer computer = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaSubmissionServiceReference.StavSIFRA[] WS_Stavki = getProductionStavSIF(dbUser, dbPass, dbName, server, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR);
+            BelmeniaSubmissionServiceReference.StavSIFRA[] WS_Stavki = getStavSIF(dbUser, dbPass, dbName, server, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR);
             try
             {
-                status = insStav.CallSubmissionServiceStavSIFBelmenia(WS_Stavki, server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system, systemRole,
-                                                       ID_MetodCall, signInfo, certThumb, kasperV, CompNameCr, MacPhysAddrCr, KeyLicUser.Value, KasperCompInfo.MashineName, KasperCompInfo.UserName, KasperCompInfo.IP_Address, exe_version,
-                                                       KasperCompInfo.macAddress, KasperCompInfo.macType, sDBVersion, keyValue);
+                status = service.CallSubmissionServiceStavSIFBelmenia(WS_Stavki, server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system, systemRole,
+                                                       ID_MetodCall, signInfo, certThumb, kasperV, CompNameCr, MacPhysAddrCr, KeyLicUser.Value, computer.MashineName, computer.UserName, computer.IP_Address, exe_version,
+                                                       computer.macAddress, computer.macType, sDBVersion, keyValue);
 
                 if (status == 1)
                     CallExitCode(10);
@@ -638,7 +638,7 @@ namespace RenveLio
         }
         private static void CallBelmeniaSubmitDeviceParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
-            BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient insDev = new BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient();
+            BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient service = new BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient();
 
             System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
             {
@@ -646,17 +646,17 @@ namespace RenveLio
             };
             int status = 0;
 
-            X509Certificate2 certPool = GetCertificates(serialNumber);
+            X509Certificate2 cert = GetCertificates(serialNumber);
 
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            DBData.MyComputer computer = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
             BelmeniaSubmissionServiceReference.DevicesConfiguration req_Devs = new BelmeniaSubmissionServiceReference.DevicesConfiguration();
             req_Devs.devices = getDevices(dbUser, dbPass, dbName, server);
             req_Devs.macAddress = getMacAddress(dbUser, dbPass, dbName, server);
             try
             {
-                status = insDev.CallSubmitDeviceParam(req_Devs, KorRBR, KorLokRBR, KorLokId, username);
+                status = service.CallSubmitDeviceParam(req_Devs, KorRBR, KorLokRBR, KorLokId, username);
 
                 if (status == 1)
                     CallExitCode(10);
@@ -682,7 +682,7 @@ namespace RenveLio
         private static void CallBelmeniaGetCompanieParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
             ///Инициализира се web service client и request instance
-            BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient insComp = new BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient();
+            BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient service = new BelmeniaTestRetrievalServiceReference.TestRetrievalServiceSoapClient();
             BelmeniaTestRetrievalServiceReference.GetByKeyRequestType req_Comp = new BelmeniaTestRetrievalServiceReference.GetByKeyRequestType();
             
             System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
@@ -692,34 +692,32 @@ namespace RenveLio
             };
 
             ///Взима се сертификат от Certificate Store
-            X509Certificate2 certPool = GetCertificates(serialNumber);
-            string[] certDetails = certPool.Issuer.Split(new char[] { ',' });
-            string cn = getCNFromCert(certPool.Subject);
-            string issuerMail = string.Empty;
+            X509Certificate2 cert = GetCertificates(serialNumber);
+            string[] certDetails = cert.Issuer.Split(new char[] { ',' });
+            string cn = getCNFromCert(cert.Subject);
+            string issuerOrganization = string.Empty;
             foreach (string cd in certDetails)
             {
                 var Part = cd.Split(new char[] { '=' });
-                if (Part[0].ToString().Trim().Equals("O"))
+                if (Part[0].Trim().Equals("O"))
                 {
-                    issuerMail = Part[1].ToString();
+                    issuerOrganization = Part[1];
                     break;
                 }
             }
-            string signInfo = cn + " ; " + issuerMail;
-            string certThumb = certPool.Thumbprint;
+            string signInfo = cn + " ; " + issuerOrganization;
+            string certThumb = cert.Thumbprint;
 
             ///Извличат се суроватите за заявката
-            string username3 = username;
-            string traderID2 = traderID;
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            DBData.MyComputer computer = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
 
             BelmeniaTestRetrievalServiceReference.CompParametars VariotraCompanieInfo = null;
 
             try
             {
-                VariotraCompanieInfo = insComp.CallGetCompanieParam(KorLokId, KorRBR, KorLokRBR);
+                VariotraCompanieInfo = service.CallGetCompanieParam(KorLokId, KorRBR, KorLokRBR);
                 if (VariotraCompanieInfo != null)
                 {
                     insertUpdateComp(server, dbName, dbUser, dbPass, VariotraCompanieInfo.companies);
@@ -746,7 +744,7 @@ namespace RenveLio
         private static void CallBelmeniaSubmitCompanieParam(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
             ///Инициализира се web service client и request instance
-            BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient insComp = new BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient();
+            BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient service = new BelmeniaTestSubmissionServiceReference.TestSubmissionWebServiceSoapClient();
             BelmeniaTestSubmissionServiceReference.SubmitRequestType req_Comp = new BelmeniaTestSubmissionServiceReference.SubmitRequestType();
 
             System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
@@ -757,35 +755,33 @@ namespace RenveLio
 
             int status = 0;
             ///Взима се сертификат от Certificate Store
-            X509Certificate2 certPool = GetCertificates(serialNumber);
-            string[] certDetails = certPool.Issuer.Split(new char[] { ',' });
-            string cn = getCNFromCert(certPool.Subject);
-            string issuerMail = string.Empty;
+            X509Certificate2 cert = GetCertificates(serialNumber);
+            string[] certDetails = cert.Issuer.Split(new char[] { ',' });
+            string cn = getCNFromCert(cert.Subject);
+            string issuerOrganization = string.Empty;
             foreach (string cd in certDetails)
             {
                 var Part = cd.Split(new char[] { '=' });
-                if (Part[0].ToString().Trim().Equals("O"))
+                if (Part[0].Trim().Equals("O"))
                 {
-                    issuerMail = Part[1].ToString();
+                    issuerOrganization = Part[1];
                     break;
                 }
             }
-            string signInfo = cn + " ; " + issuerMail;
-            string certThumb = certPool.Thumbprint;
+            string signInfo = cn + " ; " + issuerOrganization;
+            string certThumb = cert.Thumbprint;
 
             ///Извличат се суроватите за заявката
-            string username3 = username;
-            string traderID2 = traderID;
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            DBData.MyComputer computer = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
             BelmeniaTestSubmissionServiceReference.CompParametars req_Comps = new BelmeniaTestSubmissionServiceReference.CompParametars();
             req_Comps.companies = getCompanies(1, KorRBR, dbUser, dbPass, dbName, server);
-            req_Comps.locations = geLocations(1, 1, KorRBR, KorLokRBR, dbUser, dbPass, dbName, server);
+            req_Comps.locations = getLocations(1, 1, KorRBR, KorLokRBR, dbUser, dbPass, dbName, server);
             req_Comps.orgUnits = getOrgUnits(1, 1, 1, KorLokId, KorRBR, KorLokRBR, dbUser, dbPass, dbName, server);
             try
             {
-                status = insComp.CallSubmitCompanieParam(req_Comps);
+                status = service.CallSubmitCompanieParam(req_Comps);
                 if (status == 1)  ///Всичко е успешно
                     CallExitCode(10);
                 else if (status == 2)  ///Неуспешна заявка
@@ -808,7 +804,7 @@ namespace RenveLio
         private static void CallBelmeniaSubmitCosts(string username, string password, string traderID, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string keyValue, int KorLokId, int KorRBR, int KorLokRBR, string keyType, string messageDirection, string messageType, string system, string systemRole, int KorLiceRBR, int ID_MetodCall, string kasperV, string serialNumber, string CompNameCr, string MacPhysAddrCr)
         {
             ///Инициализира се web service client и request instance
-            BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient ins = new BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient();
+            BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient service = new BelmeniaSubmissionServiceReference.SubmissionWebServiceSoapClient();
             BelmeniaSubmissionServiceReference.SubmitRequestType req = new BelmeniaSubmissionServiceReference.SubmitRequestType();
 
             System.Net.ServicePointManager.ServerCertificateValidationCallback += delegate (Object c, X509Certificate e, X509Chain i, SslPolicyErrors err)
@@ -818,35 +814,33 @@ namespace RenveLio
             };
             int status = 0;
             ///Взима се сертификат от Certificate Store
-            X509Certificate2 certPool = GetCertificates(serialNumber);
-            string[] certDetails = certPool.Issuer.Split(new char[] { ',' });
-            string cn = getCNFromCert(certPool.Subject);
-            string issuerMail = string.Empty;
+            X509Certificate2 cert = GetCertificates(serialNumber);
+            string[] certDetails = cert.Issuer.Split(new char[] { ',' });
+            string cn = getCNFromCert(cert.Subject);
+            string issuerOrganization = string.Empty;
             foreach (string cd in certDetails)
             {
                 var Part = cd.Split(new char[] { '=' });
-                if (Part[0].ToString().Trim().Equals("O"))
+                if (Part[0].Trim().Equals("O"))
                 {
-                    issuerMail = Part[1].ToString();
+                    issuerOrganization = Part[1];
                     break;
                 }
             }
-            string signInfo = cn + " ; " + issuerMail;
-            string certThumb = certPool.Thumbprint;
+            string signInfo = cn + " ; " + issuerOrganization;
+            string certThumb = cert.Thumbprint;
 
             ///Извличат се суроватите за заявката
-            string username3 = username;
-            string traderID2 = traderID;
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            DBData.MyComputer computer = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
             BelmeniaSubmissionServiceReference.Costs[] WS_Costs = getCosts(dbUser, dbPass, dbName, server, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR);
             BelmeniaSubmissionServiceReference.CostsItems[] WS_CostsIt = getCostsItems(dbUser, dbPass, dbName, server, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR);
             try
             {
-                status = ins.CallSubmissionServiceCostsBelmenia(WS_Costs, WS_CostsIt, server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system, systemRole,
-                                                       ID_MetodCall, signInfo, certThumb, kasperV, CompNameCr, MacPhysAddrCr, KeyLicUser.Value, KasperCompInfo.MashineName, KasperCompInfo.UserName, KasperCompInfo.IP_Address, exe_version,
-                                                       KasperCompInfo.macAddress, KasperCompInfo.macType, sDBVersion, keyValue);
+                status = service.CallSubmissionServiceCostsBelmenia(WS_Costs, WS_CostsIt, server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system, systemRole,
+                                                       ID_MetodCall, signInfo, certThumb, kasperV, CompNameCr, MacPhysAddrCr, KeyLicUser.Value, computer.MashineName, computer.UserName, computer.IP_Address, exe_version,
+                                                       computer.macAddress, computer.macType, sDBVersion, keyValue);
 
                 if (status == 1)  ///Всичко е успешно
                     CallExitCode(10);
@@ -882,40 +876,38 @@ namespace RenveLio
             };
 
             ///Взима се сертификат от Certificate Store
-            X509Certificate2 certPool = GetCertificates(serialNumber);
-            string[] certDetails = certPool.Issuer.Split(new char[] { ',' });
-            string cn = getCNFromCert(certPool.Subject);
-            string issuerMail = string.Empty;
+            X509Certificate2 cert = GetCertificates(serialNumber);
+            string[] certDetails = cert.Issuer.Split(new char[] { ',' });
+            string cn = getCNFromCert(cert.Subject);
+            string issuerOrganization = string.Empty;
             foreach (string cd in certDetails)
             {
                 var Part = cd.Split(new char[] { '=' });
-                if (Part[0].ToString().Trim().Equals("O"))
+                if (Part[0].Trim().Equals("O"))
                 {
-                    issuerMail = Part[1].ToString();
+                    issuerOrganization = Part[1];
                     break;
                 }
             }
-            string signInfo = cn + " ; " + issuerMail;
-            string certThumb = certPool.Thumbprint;
+            string signInfo = cn + " ; " + issuerOrganization;
+            string certThumb = cert.Thumbprint;
 
             ///Извличат се суроватите за заявката
-            string username3 = username;
-            string traderID2 = traderID;
             DBData.MyRegister KeyLicUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
-            DBData.MyComputer KasperCompInfo = GetComputerValues();
+            DBData.MyComputer computer = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaRetrievalServiceReference.CostsHI req_costs = null;
+            BelmeniaRetrievalServiceReference.CostsHI response = null;
 
             ///Обработват се подадената заявка и резултата й.
             try
             {
-                req_costs = costsService.CallGetCostsServiceBelmenia(server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system, systemRole,
-                                                      ID_MetodCall, signInfo, certThumb, kasperV, CompNameCr, MacPhysAddrCr, KeyLicUser.Value, KasperCompInfo.MashineName, KasperCompInfo.UserName, KasperCompInfo.IP_Address, exe_version,
-                                                      KasperCompInfo.macAddress, KasperCompInfo.macType, sDBVersion, keyValue); //keyValue е mrn номер за заявка
+                response = costsService.CallGetCostsServiceBelmenia(server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system, systemRole,
+                                                      ID_MetodCall, signInfo, certThumb, kasperV, CompNameCr, MacPhysAddrCr, KeyLicUser.Value, computer.MashineName, computer.UserName, computer.IP_Address, exe_version,
+                                                      computer.macAddress, computer.macType, sDBVersion, keyValue); //keyValue е mrn номер за заявка
 
-                if (req_costs.head != null && req_costs.items != null)
+                if (response.head != null && response.items != null)
                 {
-                    bool success = insertTrosociHeadItem(server, dbName, dbUser, dbPass, req_costs);
+                    bool success = insertTrosociHeadItem(server, dbName, dbUser, dbPass, response);
                     ///Успех
                     if (success)
                         CallExitCode(10);

@@ -611,9 +611,9 @@ namespace RenveLio
             foreach (var item in issuers)
             {
                 string[] s = item.Split(new Char[] { '=' });
-                if (s[0].ToString().Trim().Equals("O"))
+                if (s[0].Trim().Equals("O"))
                 {
-                    issuerName = s[1].ToString();
+                    issuerName = s[1];
                     break;
                 }
             }
