@@ -19,10 +19,8 @@ namespace RenveLio
     {
         private static string getCNFromCert(string Subject)
         {
-            string[] subjectNames = new string[] { };
             string[] separateSubject = Subject.Split(',');
             string CN = string.Empty;
-            string OU = string.Empty;
             foreach (string item in separateSubject)
             {
                 string[] parameter = item.Split('=');
@@ -47,7 +45,7 @@ namespace RenveLio
             _request.credentials = new RenveLio.SubmissionServiceReference.CredentialsType();
             _request.credentials.password = "<password>";
             _request.credentials.username = "testuser";
-            RenveLio.SubmissionServiceReference.GetUuidsResponseType GetUuidsResponseType = oProxy.getUuids(_request);
+            oProxy.getUuids(_request);
         }
 
         private static void CallSubmissionServiceGetByUuid(string refUuid, string userName, string password, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, int KorLokId, int KorRBR, int KorLokRBR)
@@ -60,14 +58,13 @@ namespace RenveLio
             _request.isXmlString = true;
             _request.referenceUuid = refUuid;
 
-            RenveLio.SubmissionServiceReference.GetByUuidResponseType GetByUuidResponseType = oProxy.getByUuid(_request);
+            oProxy.getByUuid(_request);
         }
 
         private static string CallTimeService()
         {
             TimeServiceImplClient _proxy = new TimeServiceImplClient();
-            string dat = _proxy.getTimeStamp();
-            return dat;
+            return _proxy.getTimeStamp();
         }
 
         private static void CallRefDataService()
@@ -94,10 +91,10 @@ namespace RenveLio
             _request.system = RenveLio.RetrievalServiceReference.SystemsEnum.Export;
             _request.systemRole = RenveLio.RetrievalServiceReference.SystemsRolesEnum.Dispatch;
             _request.traderID = "MK0000000000001";
-            RenveLio.RetrievalServiceReference.GetByDateResponseType GetByDateResponseType = oProxy.getByDate(_request);
+            RenveLio.RetrievalServiceReference.GetByDateResponseType response = oProxy.getByDate(_request);
 
-            int retrieteResultCount = GetByDateResponseType.retrievalResults.Count();
-            int messageCount = GetByDateResponseType.messages.Count();
+            int retrievalResultCount = response.retrievalResults.Count();
+            int messageCount = response.messages.Count();
         }
 
         private static void CallTestSubmissionServiceSubmit(string username, string password, string traderID, string filePath, string server, string dbName, string dbUser, string dbPass, int fakturaRb, DateTime datPresm, string serialNumber, int KorLokId, int KorRBR, int KorLokRBR, int KorLiceRBR, string system, string systemRole, int ID_MetodCall, string kasperV, string CompNameCr, string MacPhysAddrCr, string keyType, string keyValue)
@@ -113,19 +110,17 @@ namespace RenveLio
             _request.traderID = traderID;
 
             StreamReader sr = new StreamReader(filePath);
-            string line = sr.ReadToEnd();
+            string xmlData = sr.ReadToEnd();
             sr.Close();
             XmlDocument xml = new XmlDocument();
-            xml.LoadXml(line);
+            xml.LoadXml(xmlData);
             String[] ArrayFullPath = filePath.Split('\\');
-            X509Certificate2 certForSinging = GetCertificates(serialNumber);
+            X509Certificate2 certForSigning = GetCertificates(serialNumber);
 
-            XmlDocument SignedXmlDoc = SignXml(xml, certForSinging);
+            SignXml(xml, certForSigning);
             string path = @"C:\CDEPS\OUT\" + ArrayFullPath[ArrayFullPath.Count() - 1];
             System.IO.File.WriteAllText(path, xml.InnerXml);
-            string strXmlToSend = xml.InnerXml;
-
-            _request.xmlContent = strXmlToSend;
+            _request.xmlContent = xml.InnerXml;
 
             ServicePointManager.ServerCertificateValidationCallback += (object s, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors) => { return sslPolicyErrors == SslPolicyErrors.None; };
             RenveLio.TestSubmissionServiceReference.SubmitResponseType response = null;
@@ -166,27 +161,27 @@ namespace RenveLio
             if (xml.GetElementsByTagName("RefNumHEA4").Count > 0)
                 LRNCDeps = xml.GetElementsByTagName("RefNumHEA4")[0].InnerText;
 
-            string xmlVersion = "";
+            string docNum = "";
             if (xml.GetElementsByTagName("DocNumHEA5").Count > 0)
-                xmlVersion = xml.GetElementsByTagName("DocNumHEA5")[0].InnerText;
+                docNum = xml.GetElementsByTagName("DocNumHEA5")[0].InnerText;
 
-            String[] ArrayIssuer = certForSinging.Issuer.Split(',');
-            string CNCert = getCNFromCert(certForSinging.Subject);
+            String[] ArrayIssuer = certForSigning.Issuer.Split(',');
+            string CNCert = getCNFromCert(certForSigning.Subject);
 
             string CompanyName = string.Empty;
 
             foreach (string item in ArrayIssuer)
             {
-                string[] Array = item.Split('=');
-                if (Array[0].Trim().Equals("O"))
+                string[] nameValue = item.Split('=');
+                if (nameValue[0].Trim().Equals("O"))
                 {
-                    CompanyName = Array[1];
+                    CompanyName = nameValue[1];
                     break;
                 }
             }
-            string IssueCert = CNCert + " ; " + CompanyName;
-            string locationCert = certForSinging.Thumbprint;
-            string configurationResults = string.Empty;
+            string IssuerCert = CNCert + " ; " + CompanyName;
+            string ThumbprintCert = certForSigning.Thumbprint;
+            string resStatus = string.Empty;
             string messageReferenceForDB = "";
             string xmlFirstNode = xml.DocumentElement.Name;
             XmlNodeList MesIdeMES19 = xml.GetElementsByTagName("MesIdeMES19");
@@ -199,21 +194,21 @@ namespace RenveLio
             if (CorIdeMES25.Count > 0)
                 messageReferenceForDB = xml.GetElementsByTagName("CorIdeMES25")[0].InnerText;
 
-            string MessageCorIdeMES25 = string.Empty;
+            string referenceUuid = string.Empty;
             string stateResult = string.Empty;
             string stateDescription = string.Empty;
             if (response.responseReference.referenceUuid != null)
-                MessageCorIdeMES25 = response.responseReference.referenceUuid;
+                referenceUuid = response.responseReference.referenceUuid;
             if (response.responseState != null)
             {
                 stateResult = response.responseState.code.ToString();
                 stateDescription = response.responseState.description;
             }
 
-            InsertResponseInDb(server, dbName, dbUser, dbPass, fakturaRb, datPresm, MessageCorIdeMES25, stateResult,
-                KorLokId, KorRBR, KorLokRBR, configurationResults, stateDescription, LRNCDeps, xmlVersion, KorLiceRBR, username,
+            InsertResponseInDb(server, dbName, dbUser, dbPass, fakturaRb, datPresm, referenceUuid, stateResult,
+                KorLokId, KorRBR, KorLokRBR, resStatus, stateDescription, LRNCDeps, docNum, KorLiceRBR, username,
                 traderID, xmlFirstNode, LocalMessageReference, messageReferenceForDB, system, systemRole, ID_MetodCall,
-                IssueCert, locationCert, kasperV, CompNameCr, MacPhysAddrCr);
+                IssuerCert, ThumbprintCert, kasperV, CompNameCr, MacPhysAddrCr);
 
             CallExitCode(exitCode);
         }
@@ -231,8 +226,8 @@ namespace RenveLio
 
             DBData.Arguments arguments = new DBData.Arguments(keyValue, KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, system, systemRole, username,
                 KorLiceRBR, traderID, (short)ID_MetodCall, kasperV, CompNameCr, MacPhysAddrCr);
-            int exitCodeFiCheck = 0;
-            int exitCodeIc = 0;
+            int exitCodeOutgoing = 0;
+            int exitCodeIncoming = 0;
             int exitCode = 0;
 
             DBData.DBParametars DBParametars = new DBData.DBParametars(server, dbName, dbUser, dbPass);
@@ -305,18 +300,18 @@ namespace RenveLio
                     response = oProxy.getByKey(_request);
                     if (response.responseState.code.ToString() != "OK")
                     {
-                        exitCodeFiCheck = 6;
+                        exitCodeOutgoing = 6;
                     }
 
                     else
                     {
                         if (response.retrievalResult.localReference == null && (response.responseState.code.ToString() == "OK"))
                         {
-                            exitCodeFiCheck = 3;
+                            exitCodeOutgoing = 3;
                         }
                         else if (response.retrievalResult.localReference != null && (response.responseState.code.ToString() == "OK"))
                         {
-                            exitCodeFiCheck = 5;
+                            exitCodeOutgoing = 5;
                         }
                     }
                 }
@@ -337,12 +332,12 @@ namespace RenveLio
                 //PrviEvent:
                 int MesIndex = 1;
 
-                string MessageCorIdeMES25 = string.Empty;
-                string MessageCorIdeMES25Copy = string.Empty;
+                string referenceUuid = string.Empty;
+                string referenceUuids = string.Empty;
                 if (response.referenceUuid != null)
                 {
-                    MessageCorIdeMES25 = response.referenceUuid;
-                    MessageCorIdeMES25Copy = MessageCorIdeMES25;
+                    referenceUuid = response.referenceUuid;
+                    referenceUuids = referenceUuid;
                 }
                 string MessageRef = string.Empty;
                 string MesIdeForSearch = string.Empty;
@@ -352,7 +347,7 @@ namespace RenveLio
 
 
                 DBData.ResponseParametars responseParametars = new DBData.ResponseParametars(RetrievalResult.state, RetrievalResult.submissionDate,
-                    RetrievalResult.modificationDate, MessageCorIdeMES25, RetrievalResult.localReference);
+                    RetrievalResult.modificationDate, referenceUuid, RetrievalResult.localReference);
                 if (Messages != null)
                 {
                     XmlDocument xml = new XmlDocument();
@@ -394,24 +389,24 @@ namespace RenveLio
                 //DrugiEvent:
                 _request.messageDirection = RenveLio.TestRetrievalServiceReference.MessageDirection.InComing;
 
-                RenveLio.TestRetrievalServiceReference.GetByKeyResponseType response2 = null;
+                RenveLio.TestRetrievalServiceReference.GetByKeyResponseType incomingResponse = null;
                 try
                 {
-                    response2 = oProxy.getByKey(_request);
-                    if (response2.responseState.code.ToString() != "OK")
+                    incomingResponse = oProxy.getByKey(_request);
+                    if (incomingResponse.responseState.code.ToString() != "OK")
                     {
-                        exitCodeIc = 6;
+                        exitCodeIncoming = 6;
                     }
 
                     else
                     {
-                        if (response2.retrievalResult.localReference == null && (response2.responseState.code.ToString() == "OK"))
+                        if (incomingResponse.retrievalResult.localReference == null && (incomingResponse.responseState.code.ToString() == "OK"))
                         {
-                            exitCodeIc = 3;
+                            exitCodeIncoming = 3;
                         }
-                        else if (response2.retrievalResult.localReference != null && (response2.responseState.code.ToString() == "OK"))
+                        else if (incomingResponse.retrievalResult.localReference != null && (incomingResponse.responseState.code.ToString() == "OK"))
                         {
-                            exitCodeIc = 5;
+                            exitCodeIncoming = 5;
                         }
                     }
                 }
@@ -438,42 +433,42 @@ namespace RenveLio
                 }
 
 
-                RenveLio.TestRetrievalServiceReference.RetrievalResultType RetrievalResult2 = response2.retrievalResult;
-                RenveLio.TestRetrievalServiceReference.MessageExchangeType[] Messages2 = response2.retrievalResult.messages;
+                RenveLio.TestRetrievalServiceReference.RetrievalResultType incomingRetrievalResult = incomingResponse.retrievalResult;
+                RenveLio.TestRetrievalServiceReference.MessageExchangeType[] incomingMessages = incomingResponse.retrievalResult.messages;
 
 
-                if (response2.referenceUuid != null)
+                if (incomingResponse.referenceUuid != null)
                 {
-                    MessageCorIdeMES25 = response2.referenceUuid;
-                    MessageCorIdeMES25Copy = MessageCorIdeMES25Copy + " ; " + MessageCorIdeMES25;
+                    referenceUuid = incomingResponse.referenceUuid;
+                    referenceUuids = referenceUuids + " ; " + referenceUuid;
                 }
 
-                DBData.ResponseParametars responseParametars2 = new DBData.ResponseParametars(RetrievalResult2.state, RetrievalResult2.submissionDate,
-                     RetrievalResult2.modificationDate, MessageCorIdeMES25, RetrievalResult2.localReference);
-                if (Messages2 != null)
+                DBData.ResponseParametars incomingResponseParametars = new DBData.ResponseParametars(incomingRetrievalResult.state, incomingRetrievalResult.submissionDate,
+                     incomingRetrievalResult.modificationDate, referenceUuid, incomingRetrievalResult.localReference);
+                if (incomingMessages != null)
                 {
                     XmlDocument xml = new XmlDocument();
                     string MesIde = string.Empty;
 
                     string MRN = string.Empty;
-                    if (RetrievalResult2.reference != null)
-                        MRN = RetrievalResult2.reference;
-                    responseParametars2.MRN = MRN;
-                    for (int i = Messages2.Count() - 1; i >= 0; i--)
+                    if (incomingRetrievalResult.reference != null)
+                        MRN = incomingRetrievalResult.reference;
+                    incomingResponseParametars.MRN = MRN;
+                    for (int i = incomingMessages.Count() - 1; i >= 0; i--)
                     {
-                        xml.LoadXml(Messages2[i].Any.OuterXml);
+                        xml.LoadXml(incomingMessages[i].Any.OuterXml);
                         XmlNodeList MesIdeMES19 = xml.GetElementsByTagName("MesIdeMES19");
                         if (MesIdeMES19.Count > 0)
                         {
                             MesIde = MesIdeMES19[0].InnerText;
                         }
-                        string xmlFirstNode = Messages2[i].Any.LocalName;
-                        DateTime date = Messages2[i].date;
+                        string xmlFirstNode = incomingMessages[i].Any.LocalName;
+                        DateTime date = incomingMessages[i].date;
                         string XmlData = string.Empty;
-                        if (Messages2[i].xmlData != null)
-                            XmlData = Messages2[i].xmlData;
+                        if (incomingMessages[i].xmlData != null)
+                            XmlData = incomingMessages[i].xmlData;
 
-                        MessageParsingAndUpdate(arguments, DBParametars, responseParametars2, xml, allByLRNMessages, MesIde, xmlFirstNode, date, XmlData, MesIndex, true);
+                        MessageParsingAndUpdate(arguments, DBParametars, incomingResponseParametars, xml, allByLRNMessages, MesIde, xmlFirstNode, date, XmlData, MesIndex, true);
 
                         MesIndex++;
                     }
@@ -483,62 +478,62 @@ namespace RenveLio
 
                 //Konecna procedura:             
                 string localReference = string.Empty;
-                string referenceUuid = string.Empty;
-                string messageReferenceForDB = string.Empty;
+                string mrn = string.Empty;
+                string resStatus = string.Empty;
 
                 if (response.retrievalResult.localReference != null)
                     localReference = response.retrievalResult.localReference;
                 if (response.retrievalResult.reference != null)
-                    referenceUuid = response.retrievalResult.reference;
+                    mrn = response.retrievalResult.reference;
                 else
                 {
                     if (keyType.Equals("LRN"))
                         localReference = keyValue;
                     else if (keyType.Equals("MRN"))
-                        referenceUuid = keyValue;
+                        mrn = keyValue;
                     else
                     {
                         localReference = string.Empty;
-                        referenceUuid = string.Empty;
+                        mrn = string.Empty;
                     }
                 }
-                X509Certificate2 certForSinging = GetCertificates(serialNumber);
-                String[] ArrayIssuer = certForSinging.Issuer.Split(',');
-                string CNCert = getCNFromCert(certForSinging.Subject);
+                X509Certificate2 certForSigning = GetCertificates(serialNumber);
+                String[] ArrayIssuer = certForSigning.Issuer.Split(',');
+                string CNCert = getCNFromCert(certForSigning.Subject);
 
                 string CompanyName = string.Empty;
 
                 foreach (string item in ArrayIssuer)
                 {
-                    string[] Array = item.Split('=');
-                    if (Array[0].Trim().Equals("O"))
+                    string[] nameValue = item.Split('=');
+                    if (nameValue[0].Trim().Equals("O"))
                     {
-                        CompanyName = Array[1];
+                        CompanyName = nameValue[1];
                         break;
                     }
                 }
-                string IssueCert = CNCert + " ; " + CompanyName;
-                string locationCert = certForSinging.Thumbprint;
+                string IssuerCert = CNCert + " ; " + CompanyName;
+                string ThumbprintCert = certForSigning.Thumbprint;
 
-                InsertResponseInDb(DBParametars.Server, DBParametars.Name, DBParametars.User, DBParametars.Password, arguments.FakturaRb, arguments.DatPresm, MessageCorIdeMES25Copy, response.responseState.code.ToString(), arguments.KorLokId, arguments.KorRBR,
-                    arguments.KorLokRBR, messageReferenceForDB, response.responseState.description, localReference,
-                     referenceUuid, arguments.KorLiceRBR, arguments.Username, arguments.TraderID, xmlType, MesIdeForSearch, MessageRef, arguments.System,
-                     arguments.SystemRole, arguments.IDMetodCall, IssueCert, locationCert, arguments.KasperV, arguments.CompNameCr, arguments.MacPhysAddrCr);
+                InsertResponseInDb(DBParametars.Server, DBParametars.Name, DBParametars.User, DBParametars.Password, arguments.FakturaRb, arguments.DatPresm, referenceUuids, response.responseState.code.ToString(), arguments.KorLokId, arguments.KorRBR,
+                    arguments.KorLokRBR, resStatus, response.responseState.description, localReference,
+                     mrn, arguments.KorLiceRBR, arguments.Username, arguments.TraderID, xmlType, MesIdeForSearch, MessageRef, arguments.System,
+                     arguments.SystemRole, arguments.IDMetodCall, IssuerCert, ThumbprintCert, arguments.KasperV, arguments.CompNameCr, arguments.MacPhysAddrCr);
             }
             else
             {
                 RenveLio.TestRetrievalServiceReference.GetByKeyResponseType response = oProxy.getByKey(_request);
                 RenveLio.TestRetrievalServiceReference.RetrievalResultType RetrievalResult = response.retrievalResult;
 
-                string Message = string.Empty;
+                string stateDescription = string.Empty;
 
-                UpdateFakturi(fakturaRb, datPresm, RetrievalResult.state, Message, RetrievalResult.reference, RetrievalResult.submissionDate,
+                UpdateFakturi(fakturaRb, datPresm, RetrievalResult.state, stateDescription, RetrievalResult.reference, RetrievalResult.submissionDate,
                     RetrievalResult.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
             }
 
-            if (exitCodeIc == 3 && exitCodeFiCheck == 3)
+            if (exitCodeIncoming == 3 && exitCodeOutgoing == 3)
                 exitCode = 3;
-            else if (exitCodeIc == 6 && exitCodeFiCheck == 6)
+            else if (exitCodeIncoming == 6 && exitCodeOutgoing == 6)
                 exitCode = 6;
             else
                 exitCode = 5;
@@ -561,22 +556,20 @@ namespace RenveLio
             _request.traderID = traderID;
 
             StreamReader sr = new StreamReader(filePath);
-            string line = sr.ReadToEnd();
+            string xmlData = sr.ReadToEnd();
             sr.Close();
             XmlDocument xml = new XmlDocument();
-            xml.LoadXml(line);
+            xml.LoadXml(xmlData);
             String[] ArrayFullPath = filePath.Split('\\');
-            X509Certificate2 certForSinging = GetCertificates(serialNumber);
+            X509Certificate2 certForSigning = GetCertificates(serialNumber);
 
-            XmlDocument SignedXmlDoc = SignXml(xml, certForSinging);
+            SignXml(xml, certForSigning);
 
             string path = @"C:\CDEPS\OUT\" + ArrayFullPath[ArrayFullPath.Count() - 1];
             System.IO.File.WriteAllText(path, xml.InnerXml);
 
 
-            string strXmlToSend = xml.InnerXml;
-
-            _request.xmlContent = strXmlToSend;
+            _request.xmlContent = xml.InnerXml;
 
             ServicePointManager.ServerCertificateValidationCallback += (object s, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors) => { return sslPolicyErrors == SslPolicyErrors.None; };
             RenveLio.ZZISubmissionServiceReference.SubmitResponseType response = null;
@@ -620,27 +613,27 @@ namespace RenveLio
             if (xml.GetElementsByTagName("RefNumHEA4").Count > 0)
                 LRNCDeps = xml.GetElementsByTagName("RefNumHEA4")[0].InnerText;
 
-            string xmlVersion = "";
+            string docNum = "";
             if (xml.GetElementsByTagName("DocNumHEA5").Count > 0)
-                xmlVersion = xml.GetElementsByTagName("DocNumHEA5")[0].InnerText;
+                docNum = xml.GetElementsByTagName("DocNumHEA5")[0].InnerText;
 
-            String[] ArrayIssuer = certForSinging.Issuer.Split(',');
-            string CNCert = getCNFromCert(certForSinging.Subject);
+            String[] ArrayIssuer = certForSigning.Issuer.Split(',');
+            string CNCert = getCNFromCert(certForSigning.Subject);
 
             string CompanyName = string.Empty;
 
             foreach (string item in ArrayIssuer)
             {
-                string[] Array = item.Split('=');
-                if (Array[0].Trim().Equals("O"))
+                string[] nameValue = item.Split('=');
+                if (nameValue[0].Trim().Equals("O"))
                 {
-                    CompanyName = Array[1];
+                    CompanyName = nameValue[1];
                     break;
                 }
             }
-            string IssueCert = CNCert + " ; " + CompanyName;
-            string locationCert = certForSinging.Thumbprint;
-            string configurationResults = string.Empty;
+            string IssuerCert = CNCert + " ; " + CompanyName;
+            string ThumbprintCert = certForSigning.Thumbprint;
+            string resStatus = string.Empty;
             string messageReferenceForDB = "";
             string xmlFirstNode = xml.DocumentElement.Name;
             XmlNodeList MesIdeMES19 = xml.GetElementsByTagName("MesIdeMES19");
@@ -653,21 +646,21 @@ namespace RenveLio
             if (CorIdeMES25.Count > 0)
                 messageReferenceForDB = xml.GetElementsByTagName("CorIdeMES25")[0].InnerText;
 
-            string MessageCorIdeMES25 = string.Empty;
+            string referenceUuid = string.Empty;
             string stateResult = string.Empty;
             string stateDescription = string.Empty;
             if (response.responseReference.referenceUuid != null)
-                MessageCorIdeMES25 = response.responseReference.referenceUuid;
+                referenceUuid = response.responseReference.referenceUuid;
             if (response.responseState != null)
             {
                 stateResult = response.responseState.code.ToString();
                 stateDescription = response.responseState.description;
             }
 
-            InsertResponseInDb(server, dbName, dbUser, dbPass, fakturaRb, datPresm, MessageCorIdeMES25, stateResult,
-                KorLokId, KorRBR, KorLokRBR, configurationResults, stateDescription, LRNCDeps, xmlVersion, KorLiceRBR, username,
+            InsertResponseInDb(server, dbName, dbUser, dbPass, fakturaRb, datPresm, referenceUuid, stateResult,
+                KorLokId, KorRBR, KorLokRBR, resStatus, stateDescription, LRNCDeps, docNum, KorLiceRBR, username,
                 traderID, xmlFirstNode, LocalMessageReference, messageReferenceForDB, system, systemRole, ID_MetodCall,
-                IssueCert, locationCert, kasperV, CompNameCr, MacPhysAddrCr);
+                IssuerCert, ThumbprintCert, kasperV, CompNameCr, MacPhysAddrCr);
             CallExitCode(exitCode);
 
         }

@@ -14,19 +14,19 @@ namespace RenveLio
 {
     partial class Program
     {
-        public static void CreateITORequest(string filePath, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int KorLiceRBR, string server, string dbName, string dbUser, string dbPass, string metdhodID)
+        public static void CreateITORequest(string filePath, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int KorLiceRBR, string server, string dbName, string dbUser, string dbPass, string ID_MetodCall)
         {
 
             //Pronalazenje ITO URL u tabeli za dar URL
-            string canWsUrl = getITOURL(server, dbName, dbUser, dbPass, metdhodID);
+            string itoUrl = getITOURL(server, dbName, dbUser, dbPass, ID_MetodCall);
 
-            int fileNametmp= 15;
+            int exitCode= 15;
             //Učitavamo izvornu datoteku
             StreamReader reader = new StreamReader(filePath);
             string xmlStrIn = reader.ReadToEnd();
             reader.Close();
-            XmlDocument xmlDocdoc = new XmlDocument();
-            xmlDocdoc.LoadXml(xmlStrIn);
+            XmlDocument inputXmlDoc = new XmlDocument();
+            inputXmlDoc.LoadXml(xmlStrIn);
 
             string extraDbString = "Persist Security Info = True;";
 
@@ -45,7 +45,7 @@ namespace RenveLio
             {
 
 
-                WebRequest request = WebRequest.Create(canWsUrl);
+                WebRequest request = WebRequest.Create(itoUrl);
 
 
                 //****CITANJE CALC SERVICE PARAMETARA IZ DB*****
@@ -112,9 +112,9 @@ namespace RenveLio
                 // Read the content.
 
 
-                using (StreamReader reader1 = new StreamReader(responseStream, System.Text.Encoding.UTF8))
+                using (StreamReader responseReader = new StreamReader(responseStream, System.Text.Encoding.UTF8))
                 {
-                     responseFromServer = reader1.ReadToEnd();
+                     responseFromServer = responseReader.ReadToEnd();
                 }
                 //Obrada povratnih naziva XML-a
                 XmlDocument xmlDoc = new XmlDocument();
@@ -122,13 +122,6 @@ namespace RenveLio
 
                 XmlNodeList nodeList = xmlDoc.GetElementsByTagName("calculateReturn");
 
-                string outerNode = string.Empty;
-                if (nodeList.Count > 0)
-                {
-
-                    outerNode = nodeList[0].OuterXml;
-
-                }
 
                 //**********UPIS U BAZU ITE*************
                 // Poziva se SP za brisanje zapisa ITE tabela
@@ -152,10 +145,8 @@ namespace RenveLio
                 XmlDocument outerXmlDoc = new XmlDocument();
                 outerXmlDoc.LoadXml(nodeList[0].InnerText);
 
-                XmlNodeList nodeListTARIC_Response = outerXmlDoc.GetElementsByTagName("TARIC_answer");
                 XmlNodeList nodeQNFList = outerXmlDoc.GetElementsByTagName("QINF");
 
-                PELVIVELDataSetTableAdapters.WS_ITE_CALCXML_QNFTableAdapter taITEQnf = new PELVIVELDataSetTableAdapters.WS_ITE_CALCXML_QNFTableAdapter();
 
                 int naiRBR = 1;
 
@@ -192,7 +183,6 @@ namespace RenveLio
                         }
                     }
 
-                    string combList = "KorLokID=" + KorLokID.ToString() + "; KorRBR=" + KorRBR.ToString() + " ;KorLokRBR=" + KorLokRBR.ToString() + "; FakturaRB=" + FakturaRB.ToString() + "; DatPresm=" + DatPresm.ToString() + "; NaiRB=" + naiRBR.ToString() + "; KorLiceRBR=" + KorLiceRBR.ToString() + ";transaction_Id=" + transac_id + "; transaction_val=" + transac_val + ";language_Id=" + language_id + "; language=" + language_value + ";currency_Id=" + currency_id + ";currency=" + currency_value;
 
 
                  
@@ -203,9 +193,6 @@ namespace RenveLio
                     naiRBR += 1;
                  }
 
-                PELVIVELDataSetTableAdapters.WS_ITE_CALCXML_SAD_ITM_MEATableAdapter taITEItmMEA = new PELVIVELDataSetTableAdapters.WS_ITE_CALCXML_SAD_ITM_MEATableAdapter();
-                PELVIVELDataSetTableAdapters.WS_ITE_CALCXML_SAD_ITM_MEA_FNTTableAdapter taITEItmMeaFNT = new PELVIVELDataSetTableAdapters.WS_ITE_CALCXML_SAD_ITM_MEA_FNTTableAdapter();
-                PELVIVELDataSetTableAdapters.WS_ITE_CALCXML_SAD_ITM_MEA_TAXTableAdapter taITEItmMeaTax = new PELVIVELDataSetTableAdapters.WS_ITE_CALCXML_SAD_ITM_MEA_TAXTableAdapter();
 
                 //ovde pocinje petlja koja prolazi kroz sve nodove SAD - v2.5
                 XmlNodeList nodeListSAD = outerXmlDoc.GetElementsByTagName("SAD");
@@ -218,15 +205,15 @@ namespace RenveLio
 
                     Double fullAmountDuties = 0.0;
 
-                                  string prArbArtisana="";
+                                  string itmIsExport="";
                                    string gdsNbr="";
                                    string gdsDescr="";
                                    string geoAreaID="";
                                    string geoAreaDescr="";
 
-                                   int intDummy = 1;
-                                   int intDummyAlert = 1;
-                                   int intDummyCert = 1;
+                                   int misCertNo = 1;
+                                   int unnCerNo = 1;
+                                   int missErrCertNo = 1;
                     
                     
                     //Prolazed kroz decu SAD noda: ALRT, GDS, GEO
@@ -236,11 +223,11 @@ namespace RenveLio
                         //atributi SAD noda
                         i = int.Parse(nodeSadChild.Attributes["id"].Value);
                         int intItmID = i;
-                        intDummy = 1;
-                        intDummyAlert = 1;
-                        intDummyCert = 1;
+                        misCertNo = 1;
+                        unnCerNo = 1;
+                        missErrCertNo = 1;
 
-                        prArbArtisana = nodeSadChild.Attributes["isExport"].Value;
+                        itmIsExport = nodeSadChild.Attributes["isExport"].Value;
 
 
                         XmlNodeList nodeListGDS = nodeSadChild.ChildNodes;
@@ -290,11 +277,11 @@ namespace RenveLio
                                 string alrt_text = string.Empty;
 
                                 XmlNodeList nodeGDSChilds = nodeGDS.ChildNodes;
-                                fileNametmp = 16;
+                                exitCode = 16;
 
                                 foreach (XmlNode nodeGDSChild in nodeGDSChilds)
                                 {
-                                    alrt_Id = int.Parse(nodeGDS.Attributes["id"].Value.ToString());
+                                    alrt_Id = int.Parse(nodeGDS.Attributes["id"].Value);
 
                                     if (nodeGDSChild.Name == "alrt_level")
                                     {
@@ -333,8 +320,8 @@ namespace RenveLio
                                     }
                                 }
                                 missCert= missCert.Substring(0, missCert.Length - 3);
-                                InserIteItmMissErrCertDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, intDummyCert, missCert);
-                                intDummyCert = intDummyCert + 1;
+                                InserIteItmMissErrCertDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, missErrCertNo, missCert);
+                                missErrCertNo = missErrCertNo + 1;
                             }
                             else if (nodeGDS.Name == "missCerts")
                             {
@@ -349,8 +336,8 @@ namespace RenveLio
                                     }
                                 }
                                 missCert = missCert.Substring(0, missCert.Length - 3);
-                                InserIteItmMissCertDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, intDummy, missCert);
-                                intDummy = intDummy + 1;
+                                InserIteItmMissCertDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, misCertNo, missCert);
+                                misCertNo = misCertNo + 1;
 
                             }
 
@@ -367,8 +354,8 @@ namespace RenveLio
                                     }
                                 }
                                 unnCer = unnCer.Substring(0, unnCer.Length - 3);
-                                InserIteItUnnCertDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, intDummyAlert, unnCer);
-                                intDummyAlert = intDummyAlert + 1;
+                                InserIteItUnnCertDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, unnCerNo, unnCer);
+                                unnCerNo = unnCerNo + 1;
                             }
                             else if (nodeGDS.Name == "MEA")
                             {
@@ -379,8 +366,6 @@ namespace RenveLio
                                 string meaCode = string.Empty;
                                 string meaShortDesc = string.Empty;
                                 string meaHidden = string.Empty;
-                                string meaFNT = string.Empty;
-                                string meaTAX = string.Empty;
 
                                 meaId=int.Parse(nodeGDS.Attributes["id"].Value);
                                 order = int.Parse(nodeGDS.Attributes["dispId"].Value);
@@ -405,8 +390,7 @@ namespace RenveLio
 
                                 string feeCode = string.Empty;
 
-                                XmlNodeList taxIdNodeListChilds = nodeGDSChilds;
-                                foreach (XmlNode taxIdNodeChild in taxIdNodeListChilds)
+                                foreach (XmlNode taxIdNodeChild in nodeGDSChilds)
                                 {
 
                                     if (taxIdNodeChild.Name == "mea_id")
@@ -504,7 +488,7 @@ namespace RenveLio
                         }
                                
                         //Pozivanje SP za upis u tabelu ITM
-                        InserIteItmInDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, KorLiceRBR, i, prArbArtisana, gdsNbr, gdsDescr, gdsInd, geoAreaID, geoAreaDescr, fullAmountDuties);
+                        InserIteItmInDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, KorLiceRBR, i, itmIsExport, gdsNbr, gdsDescr, gdsInd, geoAreaID, geoAreaDescr, fullAmountDuties);
                         
                     }
                 }
@@ -530,7 +514,7 @@ namespace RenveLio
             {
                 CallExitCode(999);
             }
-            CallExitCode(fileNametmp);
+            CallExitCode(exitCode);
         }
 
         public static XmlDocument SignXml(XmlDocument xmlDoc, X509Certificate2 cert)
@@ -558,8 +542,7 @@ namespace RenveLio
                 foreach (X509ChainElement element in chain.ChainElements)
                 {
                     var keyInfoData = new KeyInfoX509Data(element.Certificate);
-                    string nodeVal = element.Certificate.SubjectName.Name;
-                    keyInfoData.AddSubjectName(nodeVal);
+                    keyInfoData.AddSubjectName(element.Certificate.SubjectName.Name);
                     
                     signedXml.KeyInfo.AddClause(keyInfoData);
                 }
@@ -597,8 +580,7 @@ namespace RenveLio
 
             foreach(X509Certificate2 c1 in store.Certificates)
             {
-                string tempSerialNumber = c1.SerialNumber;
-                if(tempSerialNumber==serialNumber)
+                if(c1.SerialNumber==serialNumber)
                 {
                     cert = c1;
                     break;

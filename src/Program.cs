@@ -18,6 +18,7 @@ using System.Security.Principal;
 using System.Security.AccessControl;
 using Microsoft.Win32;
 using System.IO.Compression;
+using System.Globalization;
 
 namespace RenveLio
 {
@@ -29,8 +30,8 @@ namespace RenveLio
 
         static void Main(string[] args)
         {
-            global::System.Globalization.CultureInfo culture = new global::System.Globalization.CultureInfo("mk-MK");
-            global::System.Globalization.CultureInfo.DefaultThreadCurrentCulture = culture;
+            CultureInfo culture = new CultureInfo("mk-MK");
+            CultureInfo.DefaultThreadCurrentCulture = culture;
 
             string fakturaRb = args[0];
             string mssTimestamp = args[1];
@@ -551,18 +552,17 @@ namespace RenveLio
             sr.Close();
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xmlData);
-            string[] TempPath = filePath.Split(new Char[] { '\\' });
+            string[] pathParts = filePath.Split(new Char[] { '\\' });
 
             X509Certificate2 cert = GetCertificates(serialNumber);
 
-            XmlDocument signedXml = SignXml(doc, cert);
+            SignXml(doc, cert);
 
-            string OutFilePath = "C:\\CDEPS\\OUT\\" + TempPath[TempPath.Count() - 1];
+            string OutFilePath = "C:\\CDEPS\\OUT\\" + pathParts[pathParts.Count() - 1];
             File.WriteAllText(OutFilePath, doc.InnerXml);
             //***********Save all outs xmls to location "C:\CDEPS"**************
 
-            string xmlString = doc.InnerXml;
-            request.xmlContent = xmlString;
+            request.xmlContent = doc.InnerXml;
 
             ServicePointManager.ServerCertificateValidationCallback += (sender, certificate, chain, sslPolicyErrors) => { return sslPolicyErrors == SslPolicyErrors.None; };
             SubmitResponseType response = null;
@@ -618,25 +618,25 @@ namespace RenveLio
                 }
             }
 
-            string infoNot = subjectCN + " ; " + issuerName;
-            string delo = cert.Thumbprint;
+            string IssuerCert = subjectCN + " ; " + issuerName;
+            string ThumbprintCert = cert.Thumbprint;
 
-            string sendMessage = string.Empty;
+            string resStatus = string.Empty;
             string strRefMes = string.Empty;
             string strRefCor = string.Empty;
             string messType = doc.DocumentElement.Name;
-            XmlNodeList nl_mesType = doc.GetElementsByTagName("MesIdeMES19");
-            XmlNodeList nl_corType = doc.GetElementsByTagName("CorIdeMES25");
-            if (nl_mesType.Count > 0)
+            XmlNodeList nl_mesIde = doc.GetElementsByTagName("MesIdeMES19");
+            XmlNodeList nl_corIde = doc.GetElementsByTagName("CorIdeMES25");
+            if (nl_mesIde.Count > 0)
                 strRefMes = doc.GetElementsByTagName("MesIdeMES19")[0].InnerText;
-            if (nl_corType.Count > 0)
+            if (nl_corIde.Count > 0)
                 strRefCor = doc.GetElementsByTagName("CorIdeMES25")[0].InnerText;
 
             string responseText = string.Empty;
-            string strCorIde = string.Empty;
+            string referenceUuid = string.Empty;
             string responseStatusCode = string.Empty;
             if (response.responseReference.referenceUuid != null)
-                strCorIde = response.responseReference.referenceUuid;
+                referenceUuid = response.responseReference.referenceUuid;
 
             if (response.responseState != null)
             {
@@ -645,8 +645,8 @@ namespace RenveLio
             }
 
             //************WRITE SUBMISSION RESPONSE TO DATABASE********** 
-            InsertResponseInDb(server, dbName, dbUser, dbPass, fakturaRb, datPresm, strCorIde,
-                responseStatusCode, KorLokId, KorRBR, KorLokRBR, sendMessage, responseText, refEntry, refDecl, KorLiceRBR, username, traderID, messType, strRefMes, strRefCor, system, systemRole, ID_MetodCall, infoNot, delo, kasperV, CompNameCr, MacPhysAddrCr);
+            InsertResponseInDb(server, dbName, dbUser, dbPass, fakturaRb, datPresm, referenceUuid,
+                responseStatusCode, KorLokId, KorRBR, KorLokRBR, resStatus, responseText, refEntry, refDecl, KorLiceRBR, username, traderID, messType, strRefMes, strRefCor, system, systemRole, ID_MetodCall, IssuerCert, ThumbprintCert, kasperV, CompNameCr, MacPhysAddrCr);
             CallExitCode(cExitCode);
         }
         
