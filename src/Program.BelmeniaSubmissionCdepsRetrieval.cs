@@ -43,13 +43,12 @@ namespace RenveLio
             string[] splitfilepath = filePath.Split('\\');
 
             X509Certificate2 certificate = GetCertificates(serialNumber);
-            XmlDocument signedXml = SignXml(messageXml, certificate);
+            SignXml(messageXml, certificate);
 
             string outfile = @"C:\CDEPS\OUT\" + splitfilepath[splitfilepath.Count() - 1];
             File.WriteAllText(outfile, messageXml.InnerXml);
 
-            string message = messageXml.InnerXml;
-            submitRequest.xmlContent = message;
+            submitRequest.xmlContent = messageXml.InnerXml;
 
             MyRegister username_registry = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
 
@@ -111,29 +110,29 @@ namespace RenveLio
                 CallExitCode(999);
             }
 
-            string referene = string.Empty;
+            string localReference = string.Empty;
 
             if (keyType.Equals("LRN"))
-                referene = keyValue;
+                localReference = keyValue;
 
             if (messageXml.GetElementsByTagName("RefNumHEA4").Count > 0)
-                referene = messageXml.GetElementsByTagName("RefNumHEA4")[0].InnerText;
+                localReference = messageXml.GetElementsByTagName("RefNumHEA4")[0].InnerText;
 
-            string chapno = "";
+            string mrn = "";
             if (messageXml.GetElementsByTagName("DocNumHEA5").Count > 0)
-                chapno = messageXml.GetElementsByTagName("DocNumHEA5")[0].InnerText;
+                mrn = messageXml.GetElementsByTagName("DocNumHEA5")[0].InnerText;
 
-            string mesIdeMes19 = string.Empty;
             string corIdeMes25 = string.Empty;
+            string mesIdeMes19 = string.Empty;
 
             //Zemanje na IDE od porakata
             string XMLname = messageXml.DocumentElement.Name;
             XmlNodeList nodeListMesIdeMes19 = messageXml.GetElementsByTagName("MesIdeMES19");
             XmlNodeList nodeListCorIdeMes25 = messageXml.GetElementsByTagName("CorIdeMES25");
             if (nodeListMesIdeMes19.Count > 0)
-                corIdeMes25 = messageXml.GetElementsByTagName("MesIdeMES19")[0].InnerText;
+                mesIdeMes19 = messageXml.GetElementsByTagName("MesIdeMES19")[0].InnerText;
             if (nodeListCorIdeMes25.Count > 0)
-                mesIdeMes19 = messageXml.GetElementsByTagName("CorIdeMES25")[0].InnerText;
+                corIdeMes25 = messageXml.GetElementsByTagName("CorIdeMES25")[0].InnerText;
 
             string err_description = string.Empty;
             string response_reference = string.Empty; //key_value
@@ -146,8 +145,8 @@ namespace RenveLio
                 err_description = result.responseState.description;
             }
 
-            InsertResponseInDb(server, dbName, dbUser, dbPass, fakturaRb, datPresm, response_reference, response_code, KorLokId, KorRBR, KorLokRBR, string.Empty, err_description, referene, chapno, KorLiceRBR, username, 
-                traderID, XMLname, corIdeMes25, mesIdeMes19, system, systemRole, ID_MetodCall, comp_name_ret, thumbprint, kasperV, CompNameCr, MacPhysAddrCr);
+            InsertResponseInDb(server, dbName, dbUser, dbPass, fakturaRb, datPresm, response_reference, response_code, KorLokId, KorRBR, KorLokRBR, string.Empty, err_description, localReference, mrn, KorLiceRBR, username, 
+                traderID, XMLname, mesIdeMes19, corIdeMes25, system, systemRole, ID_MetodCall, comp_name_ret, thumbprint, kasperV, CompNameCr, MacPhysAddrCr);
 
             CallExitCode(exitCode);
         }
@@ -163,8 +162,8 @@ namespace RenveLio
             getByKeyRequest.credentials.username = username;
 
             Arguments arg = new Arguments(keyValue, KorLokId, KorRBR,  KorLokRBR,  fakturaRb,  datPresm,  system,  systemRole,  username, KorLiceRBR,  traderID,  (Int16)ID_MetodCall, kasperV, CompNameCr, MacPhysAddrCr);
-            int exitcode = 0;
-            int exitcode2 = 0;
+            int incomingExitCode = 0;
+            int outgoingExitCode = 0;
             int exitcode_final = 0;
 
             DBParametars dbParametars = new DBParametars(server, dbName, dbUser, dbPass);
@@ -234,15 +233,15 @@ namespace RenveLio
                     getByKeyResponse = retrievalSrv.getByKey(getByKeyRequest);
                     if (getByKeyResponse.responseState.code.ToString() != "OK")
                     {
-                        exitcode2 = 6; //'getByKey' - response code != 'OK'
+                        outgoingExitCode = 6; //'getByKey' - response code != 'OK'
                     }
                     else if (getByKeyResponse.retrievalResult.localReference == null && getByKeyResponse.responseState.code.ToString() == "OK")
                     {
-                        exitcode2 = 3;
+                        outgoingExitCode = 3;
                     }
                     else if (getByKeyResponse.retrievalResult.localReference != null && getByKeyResponse.responseState.code.ToString() == "OK")
                     {
-                        exitcode2 = 5;
+                        outgoingExitCode = 5;
                     }
                 }
                 catch (CommunicationException c)
@@ -269,8 +268,8 @@ namespace RenveLio
                     response_reference_all = response_reference;
                 }
 
-                string corIdeMes25 = string.Empty;
                 string mesIdeMes19 = string.Empty;
+                string corIdeMes25 = string.Empty;
                 string xmlName = string.Empty;
 
 
@@ -278,18 +277,18 @@ namespace RenveLio
                 //zemanje na sp za lokalna logika
                 List<WS_CDEPS_Fakturi_MessageType> listMessages = GetAllByLRN(server, dbName, dbUser, dbPass, keyValue);
 
-                ResponseParametars request_params = new ResponseParametars(result.state,
+                ResponseParametars responseParametars = new ResponseParametars(result.state,
                         result.submissionDate, result.modificationDate, response_reference, result.localReference);
 
                 if(messageResponse != null)
                 {
                     var doc = new XmlDocument();
-                    string XmlTypeStr = string.Empty;
+                    string messageMesIdeMES19 = string.Empty;
                     string mrn = string.Empty;
                     if (result.reference != null)
                         mrn = result.reference;
 
-                    request_params.MRN = mrn;
+                    responseParametars.MRN = mrn;
                     for (int i = messageResponse.Count() - 1; i >= 0; i--)
                     {
                         doc.LoadXml(messageResponse[i].Any.OuterXml);
@@ -299,14 +298,14 @@ namespace RenveLio
 
                         if(nodeListCorIdeMes25.Count > 0)
                             if(i == messageResponse.Count() - 1)
-                                mesIdeMes19 = nodeListCorIdeMes25[0].InnerText;
+                                corIdeMes25 = nodeListCorIdeMes25[0].InnerText;
 
                         if (nodeListMesIdeMes19.Count > 0)
                         {
                             if (i == messageResponse.Count() - 1)
-                                corIdeMes25 = nodeListMesIdeMes19[0].InnerText;
+                                mesIdeMes19 = nodeListMesIdeMes19[0].InnerText;
 
-                            XmlTypeStr = nodeListMesIdeMes19[0].InnerText;
+                            messageMesIdeMES19 = nodeListMesIdeMes19[0].InnerText;
                         }
 
                         string XmlName = messageResponse[i].Any.LocalName;
@@ -318,7 +317,7 @@ namespace RenveLio
                         if (messageResponse[i].xmlData != null)
                             message_xml = messageResponse[i].xmlData;
 
-                        MessageParsingAndUpdate(arg, dbParametars, request_params, doc, listMessages, XmlTypeStr, XmlName, message_date, message_xml, rb_pp, false);
+                        MessageParsingAndUpdate(arg, dbParametars, responseParametars, doc, listMessages, messageMesIdeMES19, XmlName, message_date, message_xml, rb_pp, false);
 
                         rb_pp++;
                     }
@@ -326,23 +325,23 @@ namespace RenveLio
 
                 getByKeyRequest.messageDirection = MessageDirection.InComing;
 
-                GetByKeyResponseType getByKeyResponse2 = null;
+                GetByKeyResponseType incomingGetByKeyResponse = null;
 
                 try
                 {
-                    getByKeyResponse2 = retrievalSrv.getByKey(getByKeyRequest);
+                    incomingGetByKeyResponse = retrievalSrv.getByKey(getByKeyRequest);
 
-                    if (getByKeyResponse2.responseState.code.ToString() != "OK")
+                    if (incomingGetByKeyResponse.responseState.code.ToString() != "OK")
                     {
-                        exitcode = 6; //'getByKey' - response code != 'OK'
+                        incomingExitCode = 6; //'getByKey' - response code != 'OK'
                     }
-                    else if (getByKeyResponse2.retrievalResult.localReference == null && getByKeyResponse2.responseState.code.ToString() == "OK")
+                    else if (incomingGetByKeyResponse.retrievalResult.localReference == null && incomingGetByKeyResponse.responseState.code.ToString() == "OK")
                     {
-                        exitcode = 3;
+                        incomingExitCode = 3;
                     }
-                    else if (getByKeyResponse2.retrievalResult.localReference != null && getByKeyResponse2.responseState.code.ToString() == "OK")
+                    else if (incomingGetByKeyResponse.retrievalResult.localReference != null && incomingGetByKeyResponse.responseState.code.ToString() == "OK")
                     {
-                        exitcode = 5;
+                        incomingExitCode = 5;
                     }
                 }
                 catch (WebException w)
@@ -361,46 +360,46 @@ namespace RenveLio
                     CallExitCode(999);
                 }
 
-                result = getByKeyResponse2.retrievalResult;
+                result = incomingGetByKeyResponse.retrievalResult;
 
-                var messageResponse2 = getByKeyResponse2.retrievalResult.messages;
+                var incomingMessageResponse = incomingGetByKeyResponse.retrievalResult.messages;
 
-                if (getByKeyResponse2.referenceUuid != null)
+                if (incomingGetByKeyResponse.referenceUuid != null)
                 {
-                    response_reference = getByKeyResponse2.referenceUuid;
+                    response_reference = incomingGetByKeyResponse.referenceUuid;
                     response_reference_all = response_reference_all + " ; " + response_reference;
                 }
 
-                ResponseParametars request_params_second = new ResponseParametars(result.state,
+                ResponseParametars incomingResponseParametars = new ResponseParametars(result.state,
                         result.submissionDate, result.modificationDate, response_reference, result.localReference);
 
-                if (messageResponse2 != null)
+                if (incomingMessageResponse != null)
                 {
                     var doc2 = new XmlDocument();
-                    string XmlTypeStr = string.Empty;
+                    string messageMesIdeMES19 = string.Empty;
                     string mrn = string.Empty;
                     if (result.reference != null)
                         mrn = result.reference;
 
-                    request_params_second.MRN = mrn;
-                    for (int i = messageResponse2.Count() - 1; i >= 0; i--)
+                    incomingResponseParametars.MRN = mrn;
+                    for (int i = incomingMessageResponse.Count() - 1; i >= 0; i--)
                     {
-                        doc2.LoadXml(messageResponse2[i].Any.OuterXml);
+                        doc2.LoadXml(incomingMessageResponse[i].Any.OuterXml);
 
                         XmlNodeList nodeListMesIdeMes19 = doc2.GetElementsByTagName("MesIdeMES19");
 
                         if (nodeListMesIdeMes19.Count > 0)
                         {
-                            XmlTypeStr = nodeListMesIdeMes19[0].InnerText;
+                            messageMesIdeMES19 = nodeListMesIdeMes19[0].InnerText;
                         }
 
-                        string XmlName = messageResponse2[i].Any.LocalName;
-                        DateTime message_date = messageResponse2[i].date;
+                        string XmlName = incomingMessageResponse[i].Any.LocalName;
+                        DateTime message_date = incomingMessageResponse[i].date;
                         string message_xml = string.Empty;
-                        if (messageResponse2[i].xmlData != null)
-                            message_xml = messageResponse2[i].xmlData;
+                        if (incomingMessageResponse[i].xmlData != null)
+                            message_xml = incomingMessageResponse[i].xmlData;
 
-                        MessageParsingAndUpdate(arg, dbParametars, request_params_second, doc2, listMessages, XmlTypeStr, XmlName, message_date, message_xml, rb_pp, true);
+                        MessageParsingAndUpdate(arg, dbParametars, incomingResponseParametars, doc2, listMessages, messageMesIdeMES19, XmlName, message_date, message_xml, rb_pp, true);
 
                         rb_pp++;
                     }
@@ -446,22 +445,22 @@ namespace RenveLio
 
                 string thumbprint = certificate.Thumbprint;
                 string comp_name_ret = cn + " ; " + issuer;
-                string ref_num = string.Empty;
+                string resStatus = string.Empty;
 
                 InsertResponseInDb(dbParametars.Server, dbParametars.Name, dbParametars.User, dbParametars.Password, arg.FakturaRb, arg.DatPresm, response_reference_all, getByKeyResponse.responseState.code.ToString(), arg.KorLokId, arg.KorRBR, arg.KorLokRBR, 
-                    ref_num, getByKeyResponse.responseState.description, localReference, response_reference, arg.KorLiceRBR, arg.Username, arg.TraderID, xmlName, corIdeMes25, mesIdeMes19, arg.System, arg.SystemRole, arg.IDMetodCall, comp_name_ret, thumbprint, arg.KasperV, arg.CompNameCr, arg.MacPhysAddrCr);
+                    resStatus, getByKeyResponse.responseState.description, localReference, response_reference, arg.KorLiceRBR, arg.Username, arg.TraderID, xmlName, mesIdeMes19, corIdeMes25, arg.System, arg.SystemRole, arg.IDMetodCall, comp_name_ret, thumbprint, arg.KasperV, arg.CompNameCr, arg.MacPhysAddrCr);
             }
             else
             {
                 var getByKeyResponse = retrievalSrv.getByKey(getByKeyRequest);
                 var result = getByKeyResponse.retrievalResult;
-                string x_P10_00014 = string.Empty;
-                UpdateFakturi(fakturaRb, datPresm, result.state, x_P10_00014, result.reference, result.submissionDate, result.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
+                string stateDescription = string.Empty;
+                UpdateFakturi(fakturaRb, datPresm, result.state, stateDescription, result.reference, result.submissionDate, result.modificationDate, dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
             }
 
-            if (exitcode == 3 && exitcode2 == 3)
+            if (incomingExitCode == 3 && outgoingExitCode == 3)
                 exitcode_final = 3;
-            else if (exitcode == 6 && exitcode2 == 6)
+            else if (incomingExitCode == 6 && outgoingExitCode == 6)
                 exitcode_final = 6;
             else
                 exitcode_final = 5;

@@ -29,8 +29,8 @@ namespace RenveLio
                 (short)ID_MetodCall, kasperV, CompNameCr, MacPhysAddrCr);
 
             int ExitCode = 0;
-            int Exit_MessageDirection_Incoming = 0;
-            int Exit = 0;
+            int outgoingExitCode = 0;
+            int incomingExitCode = 0;
             DBData.DBParametars dbParametars = new DBData.DBParametars(server, dbName, dbUser, dbPass);
 
             X509Certificate2 CurrentCert = GetCertificates(serialNumber);
@@ -47,7 +47,7 @@ namespace RenveLio
                 }
             }
             string CN_ORG = CN_OF_CERT + " ; " + Curr_org;
-            string Curr_uuid = CurrentCert.Thumbprint;
+            string thumbprint = CurrentCert.Thumbprint;
             DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name,KorLokId);
             string DBVersion = getDBVersion(dbParametars.User, dbParametars.Password, dbParametars.Server, dbParametars.Name);
 
@@ -112,7 +112,7 @@ namespace RenveLio
                     collection = client.CallRetrievalGetByKey(request, server,
                            dbName, dbUser, fakturaRb, datPresm, KorLokId,
                     KorRBR, KorLokRBR, KorLiceRBR,username, traderID, system,
-                    systemRole, ID_MetodCall, CN_ORG, Curr_uuid, kasperV, CompNameCr, MacPhysAddrCr, TRegCurrentUser.Value, myComputer.MashineName,
+                    systemRole, ID_MetodCall, CN_ORG, thumbprint, kasperV, CompNameCr, MacPhysAddrCr, TRegCurrentUser.Value, myComputer.MashineName,
                     myComputer.UserName, myComputer.IP_Address, exe_version, myComputer.macAddress, myComputer.macType, DBVersion);
                     if (!Enumerable.Any(collection))
                     {
@@ -120,15 +120,15 @@ namespace RenveLio
                     }
                     if (collection[0].responseState.code.ToString() != "OK")
                     {
-                        Exit_MessageDirection_Incoming = 6;
+                        outgoingExitCode = 6;
                     }
                     else if (collection[0].retrievalResult.localReference == null && collection[0].responseState.code.ToString() == "OK")
                     {
-                        Exit_MessageDirection_Incoming = 3;
+                        outgoingExitCode = 3;
                     }
                     else if (collection[0].retrievalResult.localReference != null && collection[0].responseState.code.ToString() == "OK")
                     {
-                        Exit_MessageDirection_Incoming = 5;
+                        outgoingExitCode = 5;
                     }
                 }
                 catch (CommunicationException ex)
@@ -145,15 +145,15 @@ namespace RenveLio
                 MessageExchangeType[] MessagesList = collection[0].retrievalResult.messages;
                 int PoradRbr = 1;
                 string Reference = string.Empty;
-                string Corr_MessRefIde = string.Empty;
+                string respUUID = string.Empty;
                 if (collection[0].referenceUuid != null)
                 {
                     Reference = collection[0].referenceUuid;
-                    Corr_MessRefIde = Reference;
+                    respUUID = Reference;
                 }
                 string MessRefERNS39 = string.Empty;
                 string CorMessRefERNS09 = string.Empty;
-                string Direction = string.Empty;
+                string xmlName = string.Empty;
 
                 List<DBData.WS_CDEPS_Fakturi_MessageType> Sve_PorukiTypeList = GetAllByLRN(server, dbName, dbUser, dbPass, keyValue);
                 DBData.ResponseParametars responseParametars = new DBData.ResponseParametars(retrievalResult.state
@@ -184,7 +184,7 @@ namespace RenveLio
 
                         }
                         string messageTypePara = MessagesList[m].Any.LocalName;
-                        Direction = MessagesList[m].Any.LocalName;
+                        xmlName = MessagesList[m].Any.LocalName;
                         DateTime messagedate = MessagesList[m].date;
                         string messagedataPara = string.Empty;
                         if (MessagesList[m].xmlData != null)
@@ -194,52 +194,52 @@ namespace RenveLio
                     }
                 }
                 request.messageDirection = MessageDirection.InComing;
-                GetByKeyResponseType responceIC = collection[1];
-                if (responceIC.responseState.code.ToString() != "OK")
+                GetByKeyResponseType incomingResponse = collection[1];
+                if (incomingResponse.responseState.code.ToString() != "OK")
                 {
-                    Exit = 6;
+                    incomingExitCode = 6;
                 }
-                else if (responceIC.retrievalResult.localReference == null && responceIC.responseState.code.ToString() == "OK")
+                else if (incomingResponse.retrievalResult.localReference == null && incomingResponse.responseState.code.ToString() == "OK")
                 {
-                    Exit = 3;
+                    incomingExitCode = 3;
                 }
-                else if (responceIC.retrievalResult.localReference != null && responceIC.responseState.code.ToString() == "OK")
+                else if (incomingResponse.retrievalResult.localReference != null && incomingResponse.responseState.code.ToString() == "OK")
                 {
-                    Exit = 5;
+                    incomingExitCode = 5;
                 }
 
-                RetrievalResultType retrievalResult1 = collection[1].retrievalResult;
-                MessageExchangeType[] MessagesList1 = responceIC.retrievalResult.messages;
-                if (responceIC.referenceUuid != null)
+                RetrievalResultType incomingRetrievalResult = collection[1].retrievalResult;
+                MessageExchangeType[] incomingMessagesList = incomingResponse.retrievalResult.messages;
+                if (incomingResponse.referenceUuid != null)
                 {
-                    Reference = responceIC.referenceUuid;
-                    Corr_MessRefIde = Corr_MessRefIde + " ; " + Reference;
+                    Reference = incomingResponse.referenceUuid;
+                    respUUID = respUUID + " ; " + Reference;
                 }
-                DBData.ResponseParametars responseParametars1 = new DBData.ResponseParametars(retrievalResult1.state,
-                                            retrievalResult1.submissionDate, retrievalResult1.modificationDate, Reference,
-                                            retrievalResult1.localReference);
-                if (MessagesList1 != null)
+                DBData.ResponseParametars incomingResponseParametars = new DBData.ResponseParametars(incomingRetrievalResult.state,
+                                            incomingRetrievalResult.submissionDate, incomingRetrievalResult.modificationDate, Reference,
+                                            incomingRetrievalResult.localReference);
+                if (incomingMessagesList != null)
                 {
                     XmlDocument doc = new XmlDocument();
                     string MesIdeMES19 = string.Empty;
                     string MRN = string.Empty;
-                    if (retrievalResult1.reference != null)
-                        MRN = retrievalResult1.reference;
-                    responseParametars1.MRN = MRN;
-                    for (int m = MessagesList1.Count() - 1; m >= 0; m--)
+                    if (incomingRetrievalResult.reference != null)
+                        MRN = incomingRetrievalResult.reference;
+                    incomingResponseParametars.MRN = MRN;
+                    for (int m = incomingMessagesList.Count() - 1; m >= 0; m--)
                     {
-                        doc.LoadXml(MessagesList1[m].Any.OuterXml);
+                        doc.LoadXml(incomingMessagesList[m].Any.OuterXml);
                         XmlNodeList MesIdeMES19_List = doc.GetElementsByTagName("MesIdeMES19");
                         if (MesIdeMES19_List.Count > 0)
                         {
                             MesIdeMES19 = MesIdeMES19_List[0].InnerText;
                         }
-                        string LocalName = MessagesList1[m].Any.LocalName;
-                        DateTime Datum = MessagesList1[m].date;
+                        string LocalName = incomingMessagesList[m].Any.LocalName;
+                        DateTime Datum = incomingMessagesList[m].date;
                         string XmlData = string.Empty;
-                        if (MessagesList1[m].xmlData != null)
-                            XmlData = MessagesList1[m].xmlData;
-                        MessageParsingAndUpdate(arguments, dbParametars, responseParametars1, doc, Sve_PorukiTypeList, MesIdeMES19, LocalName, Datum, XmlData, PoradRbr, true);
+                        if (incomingMessagesList[m].xmlData != null)
+                            XmlData = incomingMessagesList[m].xmlData;
+                        MessageParsingAndUpdate(arguments, dbParametars, incomingResponseParametars, doc, Sve_PorukiTypeList, MesIdeMES19, LocalName, Datum, XmlData, PoradRbr, true);
                         PoradRbr++;
                     }
                 }
@@ -266,31 +266,31 @@ namespace RenveLio
                         keyValueMRN = string.Empty;
                     }
                 }
-                string ExtMRN = string.Empty;
+                string resStatus = string.Empty;
                 InsertResponseInDb(dbParametars.Server, dbParametars.Name, dbParametars.User, dbParametars.Password, arguments.FakturaRb, arguments.DatPresm
-                    , Corr_MessRefIde, collection[0].responseState.code.ToString(), arguments.KorLokId, arguments.KorRBR, arguments.KorLokRBR , ExtMRN, collection[0].responseState.description
-                , keyValueLRN, keyValueMRN, arguments.KorLiceRBR, arguments.Username, arguments.TraderID, Direction, MessRefERNS39, CorMessRefERNS09,
+                    , respUUID, collection[0].responseState.code.ToString(), arguments.KorLokId, arguments.KorRBR, arguments.KorLokRBR , resStatus, collection[0].responseState.description
+                , keyValueLRN, keyValueMRN, arguments.KorLiceRBR, arguments.Username, arguments.TraderID, xmlName, MessRefERNS39, CorMessRefERNS09,
                  arguments.System, arguments.SystemRole, arguments.IDMetodCall,
-                CN_ORG, Curr_uuid, arguments.KasperV, arguments.CompNameCr, arguments.MacPhysAddrCr);
+                CN_ORG, thumbprint, arguments.KasperV, arguments.CompNameCr, arguments.MacPhysAddrCr);
             }
             else
             {
                 GetByKeyResponseType[] collection = client.CallRetrievalGetByKey(request, server,
                    dbName, dbUser, fakturaRb, datPresm, KorLokId,
                     KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system,
-                   systemRole, ID_MetodCall, CN_ORG, Curr_uuid, kasperV, CompNameCr, MacPhysAddrCr, TRegCurrentUser.Value, myComputer.MashineName,
+                   systemRole, ID_MetodCall, CN_ORG, thumbprint, kasperV, CompNameCr, MacPhysAddrCr, TRegCurrentUser.Value, myComputer.MashineName,
                  myComputer.UserName, myComputer.IP_Address, exe_version, myComputer.macAddress, myComputer.macType, DBVersion);
 
                 RetrievalResultType retrievalResult = collection[0].retrievalResult;
-                string LiceUuid = string.Empty;
+                string stateDescription = string.Empty;
 
-                UpdateFakturi(fakturaRb, datPresm, retrievalResult.state, LiceUuid, retrievalResult.reference, retrievalResult.submissionDate, retrievalResult.modificationDate,
+                UpdateFakturi(fakturaRb, datPresm, retrievalResult.state, stateDescription, retrievalResult.reference, retrievalResult.submissionDate, retrievalResult.modificationDate,
                    dbUser, dbPass, server, dbName, KorLokId, KorRBR, KorLokRBR);
 
             }
-            if (Exit == 3 && Exit_MessageDirection_Incoming == 3)
+            if (incomingExitCode == 3 && outgoingExitCode == 3)
                 ExitCode = 3;
-            else if (Exit == 6 && Exit_MessageDirection_Incoming == 6)
+            else if (incomingExitCode == 6 && outgoingExitCode == 6)
                 ExitCode = 6;
             else
                 ExitCode = 5;
@@ -321,17 +321,17 @@ namespace RenveLio
                 }
             }
             string CN_ORG = CN_OF_CERT + " ; " + Curr_org;
-            string Curr_uuid = CurrentCert.Thumbprint;
+            string thumbprint = CurrentCert.Thumbprint;
             DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer myComputer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaTestRetrievalServiceReference.stpGetCertificatesResult[] stPayResult = null;
+            BelmeniaTestRetrievalServiceReference.stpGetCertificatesResult[] certificates = null;
             try
             {
-                stPayResult = client.CallGetCertificates(KorRBR);
-                if (stPayResult != null)
+                certificates = client.CallGetCertificates(KorRBR);
+                if (certificates != null)
                 {
-                    insertUpdateCertificates(server, dbName, dbUser, dbPass, stPayResult);
+                    insertUpdateCertificates(server, dbName, dbUser, dbPass, certificates);
                     CallExitCode(10);
                 }
                 else
@@ -376,7 +376,7 @@ namespace RenveLio
                 }
             }
             string CN_ORG = CN_OF_CERT + " ; " + Curr_org;
-            string Curr_uuid = CurrentCert.Thumbprint;
+            string thumbprint = CurrentCert.Thumbprint;
             DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer myComputer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
@@ -442,17 +442,17 @@ namespace RenveLio
                 }
             }
             string CN_ORG = CN_OF_CERT + " ; " + Curr_org;
-            string Curr_uuid = CurrentCert.Thumbprint;
+            string thumbprint = CurrentCert.Thumbprint;
             DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer myComputer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaTestRetrievalServiceReference.stpGetUsersResult[] stPayResult = null;
+            BelmeniaTestRetrievalServiceReference.stpGetUsersResult[] users = null;
             try
             {
-                stPayResult = client.CallGetUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR);
-                if (stPayResult != null)
+                users = client.CallGetUsers(KorLokId, KorRBR, KorLokRBR, KorLiceRBR);
+                if (users != null)
                 {
-                    insertUpdateUsers(server, dbName, dbUser, dbPass, stPayResult);
+                    insertUpdateUsers(server, dbName, dbUser, dbPass, users);
                     CallExitCode(10);
                 }
                 else
@@ -497,7 +497,7 @@ namespace RenveLio
                 }
             }
             string CN_ORG = CN_OF_CERT + " ; " + Curr_org;
-            string Curr_uuid = CurrentCert.Thumbprint;
+            string thumbprint = CurrentCert.Thumbprint;
             DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer myComputer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
@@ -565,24 +565,22 @@ namespace RenveLio
                 }
             }
             string CN_ORG = CN_OF_CERT + " ; " + Curr_org;
-            string Curr_uuid = CurrentCert.Thumbprint;
-            string USERNAME = username;
-            string TRADERID = traderID;
+            string thumbprint = CurrentCert.Thumbprint;
             DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer myComputer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaTestRetrievalServiceReference.stpGetTblStavSIFResult[] stPayResult = null;
+            BelmeniaTestRetrievalServiceReference.stpGetTblStavSIFResult[] stavki = null;
             try
             {
-                    stPayResult =client.CallTestGetStavSIFServiceBelmenia(server,
+                    stavki =client.CallTestGetStavSIFServiceBelmenia(server,
                     dbName,dbUser,fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR,
                      username, traderID, system,
-                   systemRole, ID_MetodCall, CN_ORG, Curr_uuid, kasperV, CompNameCr, MacPhysAddrCr, TRegCurrentUser.Value, myComputer.MashineName,
+                   systemRole, ID_MetodCall, CN_ORG, thumbprint, kasperV, CompNameCr, MacPhysAddrCr, TRegCurrentUser.Value, myComputer.MashineName,
                  myComputer.UserName, myComputer.IP_Address, exe_version, myComputer.macAddress, myComputer.macType, DBVersion,keyValue);
 
-                if (stPayResult != null)
+                if (stavki != null)
                 {
-                    bool Exit = insertUpdateStavki(server, dbName, dbUser, dbPass, stPayResult);
+                    bool Exit = insertUpdateStavki(server, dbName, dbUser, dbPass, stavki);
                     if (Exit)
                         CallExitCode(10);
 
@@ -633,9 +631,7 @@ namespace RenveLio
                 }
             }
             string CN_ORG = CN_OF_CERT + " ; " + Curr_org;
-            string Curr_uuid = CurrentCert.Thumbprint;
-            string USERNAME = username;
-            string TRADERID = traderID;
+            string thumbprint = CurrentCert.Thumbprint;
             DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer myComputer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
@@ -645,7 +641,7 @@ namespace RenveLio
                 intSubmit = client.CallTestSubmissionServiceStavSIFBelmenia(StavkiList,
                        server, dbName, dbUser, fakturaRb, datPresm, KorLokId,
                    KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system,
-                    systemRole, ID_MetodCall, CN_ORG, Curr_uuid, kasperV, CompNameCr, MacPhysAddrCr, TRegCurrentUser.Value, myComputer.MashineName,
+                    systemRole, ID_MetodCall, CN_ORG, thumbprint, kasperV, CompNameCr, MacPhysAddrCr, TRegCurrentUser.Value, myComputer.MashineName,
                      myComputer.UserName, myComputer.IP_Address, exe_version, myComputer.macAddress, myComputer.macType, DBVersion, keyValue);
 
                 if (intSubmit == 1)
@@ -702,20 +698,18 @@ namespace RenveLio
                 }
             }
             string CN_ORG = CN_OF_CERT + " ; " + Curr_org;
-            string Curr_uuid = CurrentCert.Thumbprint;
-            string USERNAME = username;
-            string TRADERID = traderID;
+            string thumbprint = CurrentCert.Thumbprint;
             DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer myComputer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
 
-            BelmeniaTestSubmissionServiceReference.CompParametars CompParamList = new BelmeniaTestSubmissionServiceReference.CompParametars();
-            CompParamList.companies = getCompanies(1, KorRBR,dbUser, dbPass, dbName, server);
-            CompParamList.locations = getLocations(1, 1, KorRBR, KorLokRBR, dbUser, dbPass, dbName, server);
-            CompParamList.orgUnits = getOrgUnits(1, 1,1, KorLokId, KorRBR, KorLokRBR, dbUser, dbPass, dbName, server);
+            BelmeniaTestSubmissionServiceReference.CompParametars compParams = new BelmeniaTestSubmissionServiceReference.CompParametars();
+            compParams.companies = getCompanies(1, KorRBR,dbUser, dbPass, dbName, server);
+            compParams.locations = getLocations(1, 1, KorRBR, KorLokRBR, dbUser, dbPass, dbName, server);
+            compParams.orgUnits = getOrgUnits(1, 1,1, KorLokId, KorRBR, KorLokRBR, dbUser, dbPass, dbName, server);
             try
             {
-                intSubmit = client.CallSubmitCompanieParam(CompParamList);
+                intSubmit = client.CallSubmitCompanieParam(compParams);
                 if (intSubmit == 1)
                 {
                     CallExitCode(10);
@@ -768,21 +762,19 @@ namespace RenveLio
                 }
             }
             string CN_ORG = CN_OF_CERT + " ; " + Curr_org;
-            string Curr_uuid = CurrentCert.Thumbprint;
-            string USERNAME = username;
-            string TRADERID = traderID;
+            string thumbprint = CurrentCert.Thumbprint;
             DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer myComputer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);
-            BelmeniaTestRetrievalServiceReference.CompParametars stPayResult = null;
+            BelmeniaTestRetrievalServiceReference.CompParametars compParams = null;
             try
             {
-                stPayResult = client.CallGetCompanieParam(KorLokId, KorRBR, KorLokRBR);
-                if (stPayResult != null)
+                compParams = client.CallGetCompanieParam(KorLokId, KorRBR, KorLokRBR);
+                if (compParams != null)
                 {
-                    insertUpdateComp(server, dbName, dbUser, dbPass, stPayResult.companies);
-                    insertUpdateLoc(server, dbName, dbUser, dbPass, stPayResult.locations);
-                    insertUpdateOU(server, dbName, dbUser, dbPass, stPayResult.orgUnits);
+                    insertUpdateComp(server, dbName, dbUser, dbPass, compParams.companies);
+                    insertUpdateLoc(server, dbName, dbUser, dbPass, compParams.locations);
+                    insertUpdateOU(server, dbName, dbUser, dbPass, compParams.orgUnits);
                     CallExitCode(10);
 
                 }
@@ -831,9 +823,7 @@ namespace RenveLio
                 }
             }
             string CN_ORG = CN_OF_CERT + " ; " + Curr_org;
-            string Curr_uuid = CurrentCert.Thumbprint;
-            string USERNAME = username;
-            string TRADERID = traderID;
+            string thumbprint = CurrentCert.Thumbprint;
             DBData.MyRegister TRegCurrentUser = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             DBData.MyComputer myComputer = GetComputerValues();
             string DBVersion = getDBVersion(dbUser, dbPass, server, dbName);

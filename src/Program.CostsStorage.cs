@@ -22,16 +22,16 @@ namespace RenveLio
         /// <param name="trosoci">Parametar od tipot CostsHI koj ke go izvrsi insertot</param>
         private static bool insertTrosociHeadItem(string server, string dbName, string dbUser, string dbPass, CostsHI trosoci)
         {
-            string sqlDataProviderConnectionString = "Persist Security Info = True;";
+            string securityInfo = "Persist Security Info = True;";
             if (dbUser == "0" && dbPass == "0")
             {
-                sqlDataProviderConnectionString = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                sqlDataProviderConnectionString += "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo += "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + sqlDataProviderConnectionString;
+            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             try
             {

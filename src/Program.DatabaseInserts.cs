@@ -219,7 +219,7 @@ namespace RenveLio
             }
         }
 
-        private static void InserIteQnfInDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int KorLiceRBR, string transaction_Id, string transaction_val, string language_Id, string language, string currency_Id, string currency)
+        private static void InsertIteQnfInDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int KorLiceRBR, string transaction_Id, string transaction_val, string language_Id, string language, string currency_Id, string currency)
         {
             //insert Decodigs into WS_ITE_CALCXML_QNF
             WS_ITE_CALCXML_QNFTableAdapter insWS_ITE_CALCXML_QNF = new WS_ITE_CALCXML_QNFTableAdapter();
@@ -244,8 +244,8 @@ namespace RenveLio
             {
                 CallExitCode((int)ExitCodes.errSqlConnection);
             }
-        }//InserIteQnfInDb
-        private static void InserIteItmInDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int KorLiceRBR, int itmID, string itmIsExport, string gds_nbr, string gds_descr, int gds_ind, string geo_area_id, string geo_area_descr, double fullAmountDuties)
+        }//InsertIteQnfInDb
+        private static void InsertIteItmInDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int KorLiceRBR, int itmID, string itmIsExport, string gds_nbr, string gds_descr, int gds_ind, string geo_area_id, string geo_area_descr, double fullAmountDuties)
         {
             //insert Decodigs into WS_ITE_CALCXML_SAD_ITM
             WS_ITE_CALCXML_SAD_ITMTableAdapter insWS_ITE_CALCXML_SAD_ITM = new WS_ITE_CALCXML_SAD_ITMTableAdapter();
@@ -273,10 +273,10 @@ namespace RenveLio
                 CallExitCode((int)ExitCodes.errSqlConnection);
             }
 
-        }//InserIteItmInDb
-        private static void InserIteItmMeaDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int mea_id, int mea_dispId, string mea_mtSerie, string mea_isSecurity, string mea_code, string mea_shortDesc, string mea_hidden)
+        }//InsertIteItmInDb
+        private static void InsertIteItmMeaDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int mea_id, int mea_dispId, string mea_mtSerie, string mea_isSecurity, string mea_code, string mea_shortDesc, string mea_hidden)
         {
-            WS_ITE_CALCXML_SAD_ITM_MEATableAdapter WS_ITE_CALCXML_SAD_ITM_ins = new WS_ITE_CALCXML_SAD_ITM_MEATableAdapter();
+            WS_ITE_CALCXML_SAD_ITM_MEATableAdapter WS_ITE_CALCXML_SAD_ITM_MEA_ins = new WS_ITE_CALCXML_SAD_ITM_MEATableAdapter();
             string securityInfo = "Persist Security Info = True;";
             if (dbUser == "0" && dbPass == "0")
             {
@@ -287,21 +287,21 @@ namespace RenveLio
                 securityInfo += ("  User ID = " + dbUser + "; Password =" + dbPass);
             }
             string CS = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
-            WS_ITE_CALCXML_SAD_ITM_ins.Connection.ConnectionString = CS;
+            WS_ITE_CALCXML_SAD_ITM_MEA_ins.Connection.ConnectionString = CS;
             try
             {
-                WS_ITE_CALCXML_SAD_ITM_ins.Insert(KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, NaiRB, mea_id, mea_dispId, mea_mtSerie, mea_isSecurity, mea_code, mea_shortDesc, mea_hidden);
+                WS_ITE_CALCXML_SAD_ITM_MEA_ins.Insert(KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, NaiRB, mea_id, mea_dispId, mea_mtSerie, mea_isSecurity, mea_code, mea_shortDesc, mea_hidden);
             }
             catch (SqlException)
             {
                 CallExitCode((int)ExitCodes.errSqlConnection);
             }
-        }//InserIteItmMeaDb
+        }//InsertIteItmMeaDb
 
 
-        private static void InserIteItmMeaFntDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int mea_id, string fntCode, string fntDesc)
+        private static void InsertIteItmMeaFntDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int mea_id, string fntCode, string fntDesc)
         {
-            WS_ITE_CALCXML_SAD_ITM_MEA_FNTTableAdapter WS_ITE_CALCXML_SAD_ITM_FNT_ins = new WS_ITE_CALCXML_SAD_ITM_MEA_FNTTableAdapter();
+            WS_ITE_CALCXML_SAD_ITM_MEA_FNTTableAdapter WS_ITE_CALCXML_SAD_ITM_MEA_FNT_ins = new WS_ITE_CALCXML_SAD_ITM_MEA_FNTTableAdapter();
             string securityInfo = "Persist Security Info = True;";
             if (dbUser == "0" && dbPass == "0")
             {
@@ -312,21 +312,21 @@ namespace RenveLio
                 securityInfo += ("  User ID = " + dbUser + "; Password =" + dbPass);
             }
             string CS = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
-            WS_ITE_CALCXML_SAD_ITM_FNT_ins.Connection.ConnectionString = CS;
+            WS_ITE_CALCXML_SAD_ITM_MEA_FNT_ins.Connection.ConnectionString = CS;
 
             try
             {
-                WS_ITE_CALCXML_SAD_ITM_FNT_ins.Insert(KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, NaiRB, mea_id, fntCode, fntDesc);
+                WS_ITE_CALCXML_SAD_ITM_MEA_FNT_ins.Insert(KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, NaiRB, mea_id, fntCode, fntDesc);
             }
             catch (SqlException)
             {
                 CallExitCode((int)ExitCodes.errSqlConnection);
             }
-        }//InserIteItmMeaFntDb
+        }//InsertIteItmMeaFntDb
 
-        private static void InserIteItmMeaTaxDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int mea_id, int tax_nr, double tax_base, double tax_rate, double tax_amount, string fee_code, string baseSigle, string rateSigle, double display_rate, double display_base, double display_amount, int tax_id)
+        private static void InsertIteItmMeaTaxDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int mea_id, int tax_nr, double tax_base, double tax_rate, double tax_amount, string fee_code, string baseSigle, string rateSigle, double display_rate, double display_base, double display_amount, int tax_id)
         {
-            WS_ITE_CALCXML_SAD_ITM_MEA_TAXTableAdapter WS_ITE_CALCXML_SAD_ITM_MEA_TAXT_ins = new WS_ITE_CALCXML_SAD_ITM_MEA_TAXTableAdapter();
+            WS_ITE_CALCXML_SAD_ITM_MEA_TAXTableAdapter WS_ITE_CALCXML_SAD_ITM_MEA_TAX_ins = new WS_ITE_CALCXML_SAD_ITM_MEA_TAXTableAdapter();
             string securityInfo = "Persist Security Info = True;";
             if (dbUser == "0" && dbPass == "0")
             {
@@ -337,18 +337,18 @@ namespace RenveLio
                 securityInfo += ("  User ID = " + dbUser + "; Password =" + dbPass);
             }
             string CS = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
-            WS_ITE_CALCXML_SAD_ITM_MEA_TAXT_ins.Connection.ConnectionString = CS;
+            WS_ITE_CALCXML_SAD_ITM_MEA_TAX_ins.Connection.ConnectionString = CS;
             try
             {
-                WS_ITE_CALCXML_SAD_ITM_MEA_TAXT_ins.Insert(KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, NaiRB, mea_id, tax_id, tax_nr, tax_base, tax_rate, tax_amount, fee_code, baseSigle, rateSigle, display_rate, display_base, display_amount);
+                WS_ITE_CALCXML_SAD_ITM_MEA_TAX_ins.Insert(KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, NaiRB, mea_id, tax_id, tax_nr, tax_base, tax_rate, tax_amount, fee_code, baseSigle, rateSigle, display_rate, display_base, display_amount);
             }
             catch (SqlException)
             {
                 CallExitCode((int)ExitCodes.errSqlConnection);
             }
-        }//InserIteItmMeaTaxDb
+        }//InsertIteItmMeaTaxDb
 
-        private static void InserIteItmAlrtDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int alrt_id, int alrt_level, int alrt_code, string alrt_text)
+        private static void InsertIteItmAlrtDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int alrt_id, int alrt_level, int alrt_code, string alrt_text)
         {
             WS_ITE_CALCXML_SAD_ITM_ALRTTableAdapter WS_ITE_CALCXML_SAD_ITM_ALRT_ins = new WS_ITE_CALCXML_SAD_ITM_ALRTTableAdapter();
             string securityInfo = "Persist Security Info = True;";
@@ -370,9 +370,9 @@ namespace RenveLio
             {
                 CallExitCode((int)ExitCodes.errSqlConnection);
             }
-        }//InserIteItmAlrtDb
+        }//InsertIteItmAlrtDb
 
-        private static void InserIteItmMissErrCertDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int missErrCertNo, string missCert)
+        private static void InsertIteItmMissErrCertDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int missErrCertNo, string missCert)
         {
             WS_ITE_CALCXML_SAD_ITM_missErrCertsTableAdapter WS_ITE_CALCXML_SAD_ITM_missErrCerts_ins = new WS_ITE_CALCXML_SAD_ITM_missErrCertsTableAdapter();
             string securityInfo = "Persist Security Info = True;";
@@ -394,8 +394,8 @@ namespace RenveLio
             {
                 CallExitCode((int)ExitCodes.errSqlConnection);
             }
-        }//InserIteItmMissErrCertDb
-        private static void InserIteItmMissCertDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int misCertNo, string missCert)
+        }//InsertIteItmMissErrCertDb
+        private static void InsertIteItmMissCertDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int missCertNo, string missCert)
         {
             WS_ITE_CALCXML_SAD_ITM_missCertsTableAdapter WS_ITE_CALCXML_SAD_ITM_missCerts_ins = new WS_ITE_CALCXML_SAD_ITM_missCertsTableAdapter();
             string securityInfo = "Persist Security Info = True;";
@@ -412,16 +412,16 @@ namespace RenveLio
             try
             {
 
-                WS_ITE_CALCXML_SAD_ITM_missCerts_ins.Insert(KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, NaiRB, misCertNo, missCert);
+                WS_ITE_CALCXML_SAD_ITM_missCerts_ins.Insert(KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, NaiRB, missCertNo, missCert);
             }
             catch (SqlException)
             {
                 CallExitCode((int)ExitCodes.errSqlConnection);
             }
-        }//InserIteItmMissCertDb
-        private static void InserIteItUnnCertDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int unnCerNo, string unnCer)
+        }//InsertIteItmMissCertDb
+        private static void InsertIteItmUnnCertDb(string server, string dbName, string dbUser, string dbPass, int KorLokID, int KorRBR, int KorLokRBR, int FakturaRB, DateTime DatPresm, int NaiRB, int unnCerNo, string unnCer)
         {
-            WS_ITE_CALCXML_SAD_ITM_unnCertsTableAdapter WS_ITE_CALCXML_SAD_ITM_UNNCers_ins = new WS_ITE_CALCXML_SAD_ITM_unnCertsTableAdapter();
+            WS_ITE_CALCXML_SAD_ITM_unnCertsTableAdapter WS_ITE_CALCXML_SAD_ITM_unnCerts_ins = new WS_ITE_CALCXML_SAD_ITM_unnCertsTableAdapter();
             string securityInfo = "Persist Security Info = True;";
             if (dbUser == "0" && dbPass == "0")
             {
@@ -432,15 +432,15 @@ namespace RenveLio
                 securityInfo += ("  User ID = " + dbUser + "; Password =" + dbPass);
             }
             string CS = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
-            WS_ITE_CALCXML_SAD_ITM_UNNCers_ins.Connection.ConnectionString = CS;
+            WS_ITE_CALCXML_SAD_ITM_unnCerts_ins.Connection.ConnectionString = CS;
             try
             {
-                WS_ITE_CALCXML_SAD_ITM_UNNCers_ins.Insert(KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, NaiRB, unnCerNo, unnCer);
+                WS_ITE_CALCXML_SAD_ITM_unnCerts_ins.Insert(KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, NaiRB, unnCerNo, unnCer);
             }
             catch (SqlException)
             {
                 CallExitCode((int)ExitCodes.errSqlConnection);
             }
-        }//InserIteItUnnCertDb
+        }//InsertIteItmUnnCertDb
     }//cls Program
 }//ns RenveLio

@@ -21,12 +21,12 @@ namespace RenveLio
         /// <param name="MessageType">string</param>
         /// <param name="MessagesDate">DateTime</param>
         /// <param name="XMLData">string</param>
-        /// <param name="count">int</param>
+        /// <param name="messageTypeNo">int</param>
         /// <param name="InComing">bool</param>
         private static void MessageParsingAndUpdate(DBData.Arguments arg, DBData.DBParametars DB, DBData.ResponseParametars response, XmlDocument messXML,
             List<DBData.WS_CDEPS_Fakturi_MessageType> existingMessages,
             string MesIdeMES19, string MessageType, DateTime MessagesDate, string XMLData,
-            int count, bool InComing)
+            int messageTypeNo, bool InComing)
         {
             int TotGroMasHEA307 = 0;
             int TotNumOfIteHEA305 = 0, TotNumOfPacHEA306 = 0;
@@ -37,7 +37,7 @@ namespace RenveLio
             string EnCusOffRefNum01 = string.Empty;
             string RefNumEXT1 = string.Empty;
 
-            List<DBData.WS_CDEPS_Fakturi_MessageType> existing = existingMessages.Where(c => c.LRN == arg.KeyValue && c.KorLokID == arg.KorLokId && c.KorRBR == arg.KorRBR && c.KorLokRBR == arg.KorLokRBR && c.MessageTypeNo == count && c.FakturaRB == arg.FakturaRb
+            List<DBData.WS_CDEPS_Fakturi_MessageType> existing = existingMessages.Where(c => c.LRN == arg.KeyValue && c.KorLokID == arg.KorLokId && c.KorRBR == arg.KorRBR && c.KorLokRBR == arg.KorLokRBR && c.MessageTypeNo == messageTypeNo && c.FakturaRB == arg.FakturaRb
                                              && c.DatPresm.ToString("yyyy-MM-dd HH:mm:ss") == arg.DatPresm.ToString("yyyy-MM-dd HH:mm:ss") && c.MesIdeMES19 == MesIdeMES19 && c.MessageType == MessageType
                                              && c.MessagesDate.ToString("yyyy-MM-dd HH:mm:ss") == MessagesDate.ToString("yyyy-MM-dd HH:mm:ss"))
                                              .ToList();
@@ -87,7 +87,7 @@ namespace RenveLio
                     EnCusOffRefNum01 = node["EnCusOffRefNum01"].InnerText;
             }
 
-            string LRN = string.Empty;
+            string stateDescription = string.Empty;
             string CorIdeMES25 = string.Empty;
             if (corIdeMES25.Count > 0)
             {
@@ -117,12 +117,12 @@ namespace RenveLio
                 XmlNodeList DecRegDatTimHEA115 = messXML.GetElementsByTagName("DecRegDatTimHEA115");
                 if (DecRegDatTimHEA115.Count > 0)
                 {
-                    string Date2 = DecRegDatTimHEA115[0].InnerText;
-                    int minute = int.Parse(Date2.Substring(10, 2));
-                    int hour = int.Parse(Date2.Substring(8, 2));
-                    int day = int.Parse(Date2.Substring(6, 2));
-                    int month = int.Parse(Date2.Substring(4, 2));
-                    int year = int.Parse(Date2.Substring(0, 4));
+                    string acceptedDate = DecRegDatTimHEA115[0].InnerText;
+                    int minute = int.Parse(acceptedDate.Substring(10, 2));
+                    int hour = int.Parse(acceptedDate.Substring(8, 2));
+                    int day = int.Parse(acceptedDate.Substring(6, 2));
+                    int month = int.Parse(acceptedDate.Substring(4, 2));
+                    int year = int.Parse(acceptedDate.Substring(0, 4));
                     AccDatHEA158 = new DateTime(year, month, day, hour, minute, 0);
 
                     isAccDatHEA158 = true;
@@ -131,10 +131,10 @@ namespace RenveLio
 
             if (arg.System == "Import" && arg.SystemRole == "Other" && (xRoot.LocalName == "IMD29A" || xRoot.LocalName == "IMD16A" || xRoot.LocalName == "IMD51A"))
             {
-                XmlNodeList DateTime = messXML.GetElementsByTagName("date");
-                if (DateTime.Count > 0)
+                XmlNodeList dateNodes = messXML.GetElementsByTagName("date");
+                if (dateNodes.Count > 0)
                 {
-                    string _date = DateTime[0].InnerText;
+                    string _date = dateNodes[0].InnerText;
                     int day = int.Parse(_date.Substring(8, 2));
                     int month = int.Parse(_date.Substring(5, 2));
                     int year = int.Parse(_date.Substring(0, 4));
@@ -146,10 +146,10 @@ namespace RenveLio
 
             if (arg.System == "Export" && arg.SystemRole == "Dispatch" && (xRoot.LocalName == "CC599A" || xRoot.LocalName == "CC529A" || xRoot.LocalName == "CC516A" || xRoot.LocalName == "CC551A"))
             {
-                XmlNodeList DateTime = messXML.GetElementsByTagName("date");
-                if (DateTime.Count > 0)
+                XmlNodeList dateNodes = messXML.GetElementsByTagName("date");
+                if (dateNodes.Count > 0)
                 {
-                    string _date = DateTime[0].InnerText;
+                    string _date = dateNodes[0].InnerText;
                     int day = int.Parse(_date.Substring(8, 2));
                     int month = int.Parse(_date.Substring(5, 2));
                     int year = int.Parse(_date.Substring(0, 4));
@@ -161,10 +161,10 @@ namespace RenveLio
 
             if (arg.System == "Storage" && arg.SystemRole == "Other" && (xRoot.LocalName == "ENT30" || xRoot.LocalName == "ENT29A" || xRoot.LocalName == "ENT16A"))
             {
-                XmlNodeList DateTime = messXML.GetElementsByTagName("date");
-                if (DateTime.Count > 0)
+                XmlNodeList dateNodes = messXML.GetElementsByTagName("date");
+                if (dateNodes.Count > 0)
                 {
-                    string _date = DateTime[0].InnerText;
+                    string _date = dateNodes[0].InnerText;
                     int day = int.Parse(_date.Substring(8, 2));
                     int month = int.Parse(_date.Substring(5, 2));
                     int year = int.Parse(_date.Substring(0, 4));
@@ -181,7 +181,7 @@ namespace RenveLio
             if (existing.Count == 0)
             {
                 InsertMessages(DB.Server, DB.Name, DB.User, DB.Password, arg.KorLokId, arg.KorRBR, arg.KorLokRBR, arg.FakturaRb, arg.DatPresm,
-                    response.LocalReference, MessageType, count, DateTime.Now, response.State, LRN, response.MRN, response.SubmissionDate, response.ModificationDate,
+                    response.LocalReference, MessageType, messageTypeNo, DateTime.Now, response.State, stateDescription, response.MRN, response.SubmissionDate, response.ModificationDate,
                     MessagesDate, XMLData, arg.KorLiceRBR, arg.Username, response.referenceUUID, DateTime.Now, arg.TraderID, arg.System, arg.SystemRole, MesIdeMES19, CorIdeMES25,
                     NamEX, NamCE, TotGroMasHEA307, TotNumOfIteHEA305, TotNumOfPacHEA306, IdeOfMeaOfTraCroHEA85, CouOfDisCodHEA55, EnCusOffRefNum01, RefNumEXT1, arg.IDMetodCall
                     , arg.KasperV, arg.CompNameCr, arg.MacPhysAddrCr);
@@ -189,14 +189,14 @@ namespace RenveLio
 
             if (arg.System.ToUpper() == "STORAGE")
             {
-                UpdateED(arg.FakturaRb, arg.DatPresm, response.State, LRN, response.MRN, response.SubmissionDate, response.ModificationDate, DB.User, DB.Password, DB.Server, DB.Name, arg.KorLokId, arg.KorRBR, arg.KorLokRBR);
+                UpdateED(arg.FakturaRb, arg.DatPresm, response.State, stateDescription, response.MRN, response.SubmissionDate, response.ModificationDate, DB.User, DB.Password, DB.Server, DB.Name, arg.KorLokId, arg.KorRBR, arg.KorLokRBR);
 
                 if (isAccDatHEA158 || isDateTime)
                     UpdateEDMrnDate(arg.FakturaRb, Date, arg.DatPresm, AccDatHEA158, DB.User, DB.Password, DB.Server, DB.Name, isDateTime, isAccDatHEA158);
             }
             else
             {
-                UpdateFakturi(arg.FakturaRb, arg.DatPresm, response.State, LRN, response.MRN, response.SubmissionDate, response.ModificationDate, DB.User, DB.Password, DB.Server, DB.Name, arg.KorLokId, arg.KorRBR, arg.KorLokRBR);
+                UpdateFakturi(arg.FakturaRb, arg.DatPresm, response.State, stateDescription, response.MRN, response.SubmissionDate, response.ModificationDate, DB.User, DB.Password, DB.Server, DB.Name, arg.KorLokId, arg.KorRBR, arg.KorLokRBR);
 
                 if (isAccDatHEA158 || isDateTime)
                     UpdateFakturiMrnDate(arg.FakturaRb, Date, arg.DatPresm, AccDatHEA158, DB.User, DB.Password, DB.Server, DB.Name, isDateTime, isAccDatHEA158);
@@ -207,27 +207,27 @@ namespace RenveLio
                 XmlNodeList funErrer = messXML.GetElementsByTagName("FUNERRER1");
                 if (funErrer.Count > 0)
                 {
-                    DateTime AccDatHEA = DateTime.Today;
+                    DateTime decRejDate = DateTime.Today;
                     XmlNodeList DecRejDatHEA = messXML.GetElementsByTagName("DecRejDatHEA159");
                     if (DecRejDatHEA.Count > 0)
                     {
-                        string AccDate = DecRejDatHEA[0].InnerText;
-                        int day = int.Parse(AccDate.Substring(6));
-                        int month = int.Parse(AccDate.Substring(4, 2));
-                        int year = int.Parse(AccDate.Substring(0, 4));
-                        AccDatHEA = new DateTime(year, month, day);
+                        string rejectedDate = DecRejDatHEA[0].InnerText;
+                        int day = int.Parse(rejectedDate.Substring(6));
+                        int month = int.Parse(rejectedDate.Substring(4, 2));
+                        int year = int.Parse(rejectedDate.Substring(0, 4));
+                        decRejDate = new DateTime(year, month, day);
                     }
 
                     List<DBData.WS_CDEPS_Fakturi_Mess16_Head> all16Head = GetAllErrsByLRN(DB.Server, DB.Name, DB.User, DB.Password, arg.KeyValue);
-                    List<DBData.WS_CDEPS_Fakturi_Mess16_Head> exiting16Head = all16Head.Where(c => c.LRN == arg.KeyValue && c.MesIdeMES19 == MesIdeMES19 && c.KorLokID == arg.KorLokId && c.KorRBR == arg.KorRBR && c.KorLokRBR == arg.KorLokRBR && c.FakturaRB == arg.FakturaRb
+                    List<DBData.WS_CDEPS_Fakturi_Mess16_Head> existing16Head = all16Head.Where(c => c.LRN == arg.KeyValue && c.MesIdeMES19 == MesIdeMES19 && c.KorLokID == arg.KorLokId && c.KorRBR == arg.KorRBR && c.KorLokRBR == arg.KorLokRBR && c.FakturaRB == arg.FakturaRb
                                                     && c.DatPresm.ToString("yyyy-MM-dd HH:mm:ss") == arg.DatPresm.ToString("yyyy-MM-dd HH:mm:ss") && c.MessagesDate.ToString("yyyy-MM-dd HH:mm:ss") == MessagesDate.ToString("yyyy-MM-dd HH:mm:ss")
-                                                    && c.MessageType == MessageType).ToList(); ;
+                                                    && c.MessageType == MessageType).ToList();
 
-                    if (exiting16Head.Count == 0)
+                    if (existing16Head.Count == 0)
                     {
-                        InsertErrors(DB.Server, DB.Name, DB.User, DB.Password, arg.KorLokId, arg.KorRBR, arg.KorLokRBR, arg.FakturaRb, arg.DatPresm, response.LocalReference, MessageType, count,
-                           DateTime.Now, response.State, LRN, response.MRN, response.SubmissionDate, response.ModificationDate, MessagesDate, XMLData, arg.KorLiceRBR, arg.Username,
-                           response.referenceUUID, DateTime.Now, arg.TraderID, arg.System, arg.SystemRole, MesIdeMES19, CorIdeMES25, AccDatHEA, arg.IDMetodCall, arg.KasperV, arg.CompNameCr, arg.MacPhysAddrCr);
+                        InsertErrors(DB.Server, DB.Name, DB.User, DB.Password, arg.KorLokId, arg.KorRBR, arg.KorLokRBR, arg.FakturaRb, arg.DatPresm, response.LocalReference, MessageType, messageTypeNo,
+                           DateTime.Now, response.State, stateDescription, response.MRN, response.SubmissionDate, response.ModificationDate, MessagesDate, XMLData, arg.KorLiceRBR, arg.Username,
+                           response.referenceUUID, DateTime.Now, arg.TraderID, arg.System, arg.SystemRole, MesIdeMES19, CorIdeMES25, decRejDate, arg.IDMetodCall, arg.KasperV, arg.CompNameCr, arg.MacPhysAddrCr);
                     }
 
                     int errNo = 1;
@@ -262,16 +262,16 @@ namespace RenveLio
                         }
 
                         List<DBData.WS_CDEPS_Fakturi_Mess16_Item> all16Items = GetAllErrItemsByLRN(DB.Server, DB.Name, DB.User, DB.Password, arg.KeyValue);
-                        List<DBData.WS_CDEPS_Fakturi_Mess16_Item> exiting16Items = all16Items.Where(c => c.LRN == arg.KeyValue && c.KorLokID == arg.KorLokId && c.KorRBR == arg.KorRBR && c.KorLokRBR == arg.KorLokRBR && c.FakturaRB == arg.FakturaRb
+                        List<DBData.WS_CDEPS_Fakturi_Mess16_Item> existing16Items = all16Items.Where(c => c.LRN == arg.KeyValue && c.KorLokID == arg.KorLokId && c.KorRBR == arg.KorRBR && c.KorLokRBR == arg.KorLokRBR && c.FakturaRB == arg.FakturaRb
                                                         && c.DatPresm.ToString("yyyy-MM-dd HH:mm:ss") == arg.DatPresm.ToString("yyyy-MM-dd HH:mm:ss") && c.MesIdeMES19 == MesIdeMES19
                                                         && c.FUNERRER1_No == errNo
                                                         && c.MessageType == MessageType
                                                         && c.MessagesDate.ToString("yyyy-MM-dd HH:mm:ss") == MessagesDate.ToString("yyyy-MM-dd HH:mm:ss")).ToList();
-                        if (exiting16Items.Count == 0)
+                        if (existing16Items.Count == 0)
                         {
-                            InsertErrorItems(DB.Server, DB.Name, DB.User, DB.Password, arg.KorLokId, arg.KorRBR, arg.KorLokRBR, arg.FakturaRb, arg.DatPresm, response.LocalReference, MessageType, count,
-                              DateTime.Now, response.State, LRN, response.MRN, response.SubmissionDate, response.ModificationDate, MessagesDate, XMLData, arg.KorLiceRBR, arg.Username,
-                              response.referenceUUID, DateTime.Now, arg.TraderID, arg.System, arg.SystemRole, MesIdeMES19, CorIdeMES25, AccDatHEA,
+                            InsertErrorItems(DB.Server, DB.Name, DB.User, DB.Password, arg.KorLokId, arg.KorRBR, arg.KorLokRBR, arg.FakturaRb, arg.DatPresm, response.LocalReference, MessageType, messageTypeNo,
+                              DateTime.Now, response.State, stateDescription, response.MRN, response.SubmissionDate, response.ModificationDate, MessagesDate, XMLData, arg.KorLiceRBR, arg.Username,
+                              response.referenceUUID, DateTime.Now, arg.TraderID, arg.System, arg.SystemRole, MesIdeMES19, CorIdeMES25, decRejDate,
                               ErrTypER11, ErrPoiER12, ErrReaER13, OriAttValER14, ErrdesFUNERRMES, OriAttrDateER15, errNo, arg.IDMetodCall, arg.KasperV, arg.CompNameCr, arg.MacPhysAddrCr);
                         }
 
@@ -285,8 +285,7 @@ namespace RenveLio
 
                     foreach (XmlNode node in GOOITEGDS)
                     {
-                        int IteNumGDS7 = 0, KolotoRaboteBroj = 0;
-                        XmlNodeList erNode = node.ChildNodes;
+                        int IteNumGDS7 = 0, taxNo = 0;
                         XmlDocument d = new XmlDocument();
                         d.LoadXml(node.OuterXml);
                         XmlNodeList CALTAXGOD = d.GetElementsByTagName("CALTAXGOD");
@@ -297,7 +296,7 @@ namespace RenveLio
                         foreach (XmlNode caltaxgod in CALTAXGOD)
                         {
                             XmlNodeList erDentali = caltaxgod.ChildNodes;
-                            KolotoRaboteBroj++;
+                            taxNo++;
                             string MetOfPayCTX = string.Empty, TypOfTaxCTX = string.Empty;
                             float TaxBasCTX = 0, RatOfTaxCTX = 0;
                             foreach (XmlNode erItem in erDentali)
@@ -307,13 +306,13 @@ namespace RenveLio
                                 else if (erItem.Name == "TaxBasCTX1")
                                     TaxBasCTX = float.Parse(erItem.InnerText, CultureInfo.InvariantCulture);
                                 else if (erItem.Name == "MetOfPayCTX1")
-                                    MetOfPayCTX = erItem.InnerText.ToString();
+                                    MetOfPayCTX = erItem.InnerText;
                                 else if (erItem.Name == "TypOfTaxCTX1")
-                                    TypOfTaxCTX = erItem.InnerText.ToString();
+                                    TypOfTaxCTX = erItem.InnerText;
                             }
 
                             UpdateItem65(DB.Server, DB.Name, DB.User, DB.Password, arg.KorLokId, arg.KorRBR, arg.KorLokRBR, arg.FakturaRb, arg.DatPresm,
-                                response.LocalReference, IteNumGDS7, KolotoRaboteBroj, TypOfTaxCTX, MetOfPayCTX, TaxBasCTX, RatOfTaxCTX);
+                                response.LocalReference, IteNumGDS7, taxNo, TypOfTaxCTX, MetOfPayCTX, TaxBasCTX, RatOfTaxCTX);
                         }
                     }
                 }
@@ -326,7 +325,7 @@ namespace RenveLio
                         CitTRE3 = string.Empty, CouCodTRE3 = string.Empty, NADLNGCE3 = string.Empty, TRAREPLNG3 = string.Empty, RefNumIMPCUSOFF = string.Empty, TINTRE3 = string.Empty;
                     DateTime AccDate = default(DateTime), DateCreation = DateTime.Now;
                     List<DBData.WS_CDEPS_Fakturi_Mess65_Head> all65Head = GetAll65HeadByLRN(DB.Server, DB.Name, DB.User, DB.Password, arg.KeyValue);
-                    List<DBData.WS_CDEPS_Fakturi_Mess65_Head> exiting65Head = all65Head.Where(c => c.KorLokID == arg.KorLokId && c.KorRBR == arg.KorRBR && c.KorLokRBR == arg.KorLokRBR && c.FakturaRB == arg.FakturaRb &&
+                    List<DBData.WS_CDEPS_Fakturi_Mess65_Head> existing65Head = all65Head.Where(c => c.KorLokID == arg.KorLokId && c.KorRBR == arg.KorRBR && c.KorLokRBR == arg.KorLokRBR && c.FakturaRB == arg.FakturaRb &&
                                                     c.MessageType == MessageType && c.MesIdeMES19 == MesIdeMES19
                                                     && c.DatPresm.ToString("yyyy-MM-dd HH:mm") == arg.DatPresm.ToString("yyyy-MM-dd HH:mm")
                                                     && c.MessagesDate.ToString("yyyy-MM-dd HH:mm") == MessagesDate.ToString("yyyy-MM-dd HH:mm")).ToList();
@@ -390,10 +389,10 @@ namespace RenveLio
                     if (RefNumIMPCUSOFF1.Count > 0)
                         RefNumIMPCUSOFF = RefNumIMPCUSOFF1[0].InnerText;
 
-                    if (exiting65Head.Count == 0)
+                    if (existing65Head.Count == 0)
                     {
                         Insert65Head(DB.Server, DB.Name, DB.User, DB.Password, arg.KorLokId, arg.KorRBR, arg.KorLokRBR, arg.FakturaRb, arg.DatPresm,
-                            response.LocalReference, MessageType, count, DateTime.Now, response.State, LRN, response.MRN, response.SubmissionDate, response.ModificationDate,
+                            response.LocalReference, MessageType, messageTypeNo, DateTime.Now, response.State, stateDescription, response.MRN, response.SubmissionDate, response.ModificationDate,
                             MessagesDate, XMLData, arg.KorLiceRBR, arg.Username, response.referenceUUID, DateTime.Now, arg.TraderID, arg.System, arg.SystemRole, MesIdeMES19, CorIdeMES25,
                             AccDate, GraTotTaxAmoHEA1, NamCE3, StrAndNumCE3, PosCodCE3, CitCE3, CouCE3, NADLNGCE3, TINCE3, NamTRE3, StrAndNumTRE3, PosCodTRE3, CitTRE3, CouCodTRE3, TRAREPLNG3, TINTRE3, RefNumIMPCUSOFF, DateCreation, arg.IDMetodCall
                             , arg.KasperV, arg.CompNameCr, arg.MacPhysAddrCr);
@@ -404,7 +403,7 @@ namespace RenveLio
                     {
                         XmlNodeList erNode = node.ChildNodes;
 
-                        int IteNumGDS7 = 0, KolotoRaboteBroj = 0;
+                        int IteNumGDS7 = 0, taxNo = 0;
                         double CusValAmoGDI1 = 0;
                         foreach (XmlNode erItem in erNode)
                         {
@@ -436,18 +435,18 @@ namespace RenveLio
                                     }
                                 }
 
-                                List<DBData.WS_CDEPS_Fakturi_Mess65_Item> Exiting65Item = all65Item.Where(c => c.KorLokID == arg.KorLokId && c.KorRBR == arg.KorRBR && c.KorLokRBR == arg.KorLokRBR && c.FakturaRB == arg.FakturaRb &&
+                                List<DBData.WS_CDEPS_Fakturi_Mess65_Item> existing65Item = all65Item.Where(c => c.KorLokID == arg.KorLokId && c.KorRBR == arg.KorRBR && c.KorLokRBR == arg.KorLokRBR && c.FakturaRB == arg.FakturaRb &&
                                                         c.DatPresm.ToString("yyyy-MM-dd HH:mm") == arg.DatPresm.ToString("yyyy-MM-dd HH:mm") && c.LRN == arg.KeyValue && c.MessageType == MessageType
                                                         && c.MessagesDate.ToString("yyyy-MM-dd HH:mm") == MessagesDate.ToString("yyyy-MM-dd HH:mm") && c.MesIdeMES19 == MesIdeMES19
                                                         && c.IteNumGDS7 == IteNumGDS7 && c.TXtypetax == TXtypetax).ToList();
 
-                                if (Exiting65Item.Count == 0)
+                                if (existing65Item.Count == 0)
                                 {
-                                    KolotoRaboteBroj++;
+                                    taxNo++;
                                     Insert65Item(DB.Server, DB.Name, DB.User, DB.Password, arg.KorLokId, arg.KorRBR, arg.KorLokRBR, arg.FakturaRb, arg.DatPresm,
-                                    response.LocalReference, MessageType, count, DateTime.Now, response.State, LRN, response.MRN, response.SubmissionDate, response.ModificationDate,
+                                    response.LocalReference, MessageType, messageTypeNo, DateTime.Now, response.State, stateDescription, response.MRN, response.SubmissionDate, response.ModificationDate,
                                     MessagesDate, XMLData, arg.KorLiceRBR, arg.Username, response.referenceUUID, DateTime.Now, arg.TraderID, arg.System, arg.SystemRole, MesIdeMES19, CorIdeMES25,
-                                    AccDate, GraTotTaxAmoHEA1, IteNumGDS7, CusValAmoGDI1, TXtypetax, TXAmountTax, DateTime.Now, arg.IDMetodCall, KolotoRaboteBroj
+                                    AccDate, GraTotTaxAmoHEA1, IteNumGDS7, CusValAmoGDI1, TXtypetax, TXAmountTax, DateTime.Now, arg.IDMetodCall, taxNo
                                     , arg.KasperV, arg.CompNameCr, arg.MacPhysAddrCr);
                                 }
                             }

@@ -186,7 +186,7 @@ namespace RenveLio
 
 
                  
-                    InserIteQnfInDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, naiRBR, KorLiceRBR, transac_id, transac_val, language_id, language_value, currency_id, currency_value);
+                    InsertIteQnfInDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, naiRBR, KorLiceRBR, transac_id, transac_val, language_id, language_value, currency_id, currency_value);
                     //postojeca metoda za insert u ITM_QNF
                     //dopuna stare metode sa KorLiceRBR
                     
@@ -211,7 +211,7 @@ namespace RenveLio
                                    string geoAreaID="";
                                    string geoAreaDescr="";
 
-                                   int misCertNo = 1;
+                                   int missCertNo = 1;
                                    int unnCerNo = 1;
                                    int missErrCertNo = 1;
                     
@@ -223,7 +223,7 @@ namespace RenveLio
                         //atributi SAD noda
                         i = int.Parse(nodeSadChild.Attributes["id"].Value);
                         int intItmID = i;
-                        misCertNo = 1;
+                        missCertNo = 1;
                         unnCerNo = 1;
                         missErrCertNo = 1;
 
@@ -299,7 +299,7 @@ namespace RenveLio
                                     }
 
                                 }
-                                InserIteItmAlrtDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, alrt_Id, alrt_level, alrt_code, alrt_text);
+                                InsertIteItmAlrtDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, alrt_Id, alrt_level, alrt_code, alrt_text);
                             }
                             else if (nodeGDS.Name == "fullAmountDuties")
                             {
@@ -320,7 +320,7 @@ namespace RenveLio
                                     }
                                 }
                                 missCert= missCert.Substring(0, missCert.Length - 3);
-                                InserIteItmMissErrCertDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, missErrCertNo, missCert);
+                                InsertIteItmMissErrCertDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, missErrCertNo, missCert);
                                 missErrCertNo = missErrCertNo + 1;
                             }
                             else if (nodeGDS.Name == "missCerts")
@@ -336,8 +336,8 @@ namespace RenveLio
                                     }
                                 }
                                 missCert = missCert.Substring(0, missCert.Length - 3);
-                                InserIteItmMissCertDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, misCertNo, missCert);
-                                misCertNo = misCertNo + 1;
+                                InsertIteItmMissCertDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, missCertNo, missCert);
+                                missCertNo = missCertNo + 1;
 
                             }
 
@@ -354,7 +354,7 @@ namespace RenveLio
                                     }
                                 }
                                 unnCer = unnCer.Substring(0, unnCer.Length - 3);
-                                InserIteItUnnCertDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, unnCerNo, unnCer);
+                                InsertIteItmUnnCertDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, unnCerNo, unnCer);
                                 unnCerNo = unnCerNo + 1;
                             }
                             else if (nodeGDS.Name == "MEA")
@@ -401,7 +401,7 @@ namespace RenveLio
                                         meaHidden= taxIdNodeChild.Attributes["hidden"].Value;
 
 
-                                        InserIteItmMeaDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, meaId, order, mtSerie, isSecurity,  meaCode, meaShortDesc, meaHidden);
+                                        InsertIteItmMeaDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, meaId, order, mtSerie, isSecurity,  meaCode, meaShortDesc, meaHidden);
                                        
                                     }
                                     else if (taxIdNodeChild.Name == "FNT")
@@ -409,7 +409,7 @@ namespace RenveLio
                                         string fntCode = taxIdNodeChild.Attributes["code"].Value;
                                         XmlNode fntLink=taxIdNodeChild.ChildNodes[0];
                                         string xlink=fntLink.InnerText;
-                                        InserIteItmMeaFntDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, meaId, fntCode, xlink);
+                                        InsertIteItmMeaFntDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, meaId, fntCode, xlink);
                                     }
                                     else if (taxIdNodeChild.Name == "TAX")
                                     {
@@ -474,7 +474,7 @@ namespace RenveLio
                                                     }
                                                 }
 
-                                                InserIteItmMeaTaxDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, meaId, taxElOrder, baseBrojilac, rateStopa, ammountKznVrednost, feeCode, baseSigle, rateSigle, displayRate, displayBase, displayAmount, taxElPrefix);
+                                                InsertIteItmMeaTaxDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, meaId, taxElOrder, baseBrojilac, rateStopa, ammountKznVrednost, feeCode, baseSigle, rateSigle, displayRate, displayBase, displayAmount, taxElPrefix);
                                               
                                             }
                                         }
@@ -488,7 +488,7 @@ namespace RenveLio
                         }
                                
                         //Pozivanje SP za upis u tabelu ITM
-                        InserIteItmInDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, KorLiceRBR, i, itmIsExport, gdsNbr, gdsDescr, gdsInd, geoAreaID, geoAreaDescr, fullAmountDuties);
+                        InsertIteItmInDb(server, dbName, dbUser, dbPass, KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm, intItmID, KorLiceRBR, i, itmIsExport, gdsNbr, gdsDescr, gdsInd, geoAreaID, geoAreaDescr, fullAmountDuties);
                         
                     }
                 }
