@@ -56,10 +56,10 @@ namespace RenveLio
 
             string versionCDEPS = getDBVersion(dbUser, dbPass, server, dbName);
 
-            string[] splitCN = certificate.Issuer.Split(',');
+            string[] issuerParts = certificate.Issuer.Split(',');
             string cn = getCNFromCert(certificate.Subject);
             string issuer = string.Empty;
-            foreach(string sp in splitCN)
+            foreach(string sp in issuerParts)
             {
                 string[] splitsp = sp.Split('=');
                 if (splitsp[0].Trim().Equals("O"))
@@ -430,10 +430,10 @@ namespace RenveLio
 
                 X509Certificate2 certificate = GetCertificates(serialNumber);
 
-                string[] splitCN = certificate.Issuer.Split(',');
+                string[] issuerParts = certificate.Issuer.Split(',');
                 string cn = getCNFromCert(certificate.Subject);
                 string issuer = string.Empty;
-                foreach (string sp in splitCN)
+                foreach (string sp in issuerParts)
                 {
                     string[] splitsp = sp.Split('=');
                     if (splitsp[0].Trim().Equals("O"))

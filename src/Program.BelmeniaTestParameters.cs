@@ -34,10 +34,10 @@ namespace RenveLio
             DBData.DBParametars dbParametars = new DBData.DBParametars(server, dbName, dbUser, dbPass);
 
             X509Certificate2 CurrentCert = GetCertificates(serialNumber);
-            string[] c_Arr = CurrentCert.Issuer.Split(',');
+            string[] issuerParts = CurrentCert.Issuer.Split(',');
             string CN_OF_CERT = getCNFromCert(CurrentCert.Subject);
             string Curr_org = string.Empty;
-            foreach (string c in c_Arr)
+            foreach (string c in issuerParts)
             {
                 string[] c_arr2 = c.Split('=');
                 if (c_arr2[0].Trim().Equals("O"))
@@ -308,10 +308,10 @@ namespace RenveLio
                         return a == SslPolicyErrors.None;
                     };
             X509Certificate2 CurrentCert = GetCertificates(serialNumber);
-            string[] c_Arr = CurrentCert.Issuer.Split(',');
+            string[] issuerParts = CurrentCert.Issuer.Split(',');
             string CN_OF_CERT = getCNFromCert(CurrentCert.Subject);
             string Curr_org = string.Empty;
-            foreach (string c in c_Arr)
+            foreach (string c in issuerParts)
             {
                 string[] c_arr2 = c.Split('=');
                 if (c_arr2[0].Trim().Equals("O"))
@@ -363,10 +363,10 @@ namespace RenveLio
                     };
             int intSubmit = 0;
             X509Certificate2 CurrentCert = GetCertificates(serialNumber);
-            string[] c_Arr = CurrentCert.Issuer.Split(',');
+            string[] issuerParts = CurrentCert.Issuer.Split(',');
             string CN_OF_CERT = getCNFromCert(CurrentCert.Subject);
             string Curr_org = string.Empty;
-            foreach (string c in c_Arr)
+            foreach (string c in issuerParts)
             {
                 string[] c_arr2 = c.Split('=');
                 if (c_arr2[0].Trim().Equals("O"))
@@ -429,10 +429,10 @@ namespace RenveLio
                         return a == SslPolicyErrors.None;
                     };
             X509Certificate2 CurrentCert = GetCertificates(serialNumber);
-            string[] c_Arr = CurrentCert.Issuer.Split(',');
+            string[] issuerParts = CurrentCert.Issuer.Split(',');
             string CN_OF_CERT = getCNFromCert(CurrentCert.Subject);
             string Curr_org = string.Empty;
-            foreach (string c in c_Arr)
+            foreach (string c in issuerParts)
             {
                 string[] c_arr2 = c.Split('=');
                 if (c_arr2[0].Trim().Equals("O"))
@@ -484,10 +484,10 @@ namespace RenveLio
                     };
             int intSubmit = 0;
             X509Certificate2 CurrentCert = GetCertificates(serialNumber);
-            string[] c_Arr = CurrentCert.Issuer.Split(',');
+            string[] issuerParts = CurrentCert.Issuer.Split(',');
             string CN_OF_CERT = getCNFromCert(CurrentCert.Subject);
             string Curr_org = string.Empty;
-            foreach (string c in c_Arr)
+            foreach (string c in issuerParts)
             {
                 string[] c_arr2 = c.Split('=');
                 if (c_arr2[0].Trim().Equals("O"))
@@ -552,10 +552,10 @@ namespace RenveLio
                     };
             X509Certificate2 CurrentCert = GetCertificates(serialNumber);
            
-            string[] c_Arr = CurrentCert.Issuer.Split(',');
+            string[] issuerParts = CurrentCert.Issuer.Split(',');
             string CN_OF_CERT = getCNFromCert(CurrentCert.Subject);
             string Curr_org = string.Empty;
-            foreach (string c in c_Arr)
+            foreach (string c in issuerParts)
             {
                 string[] c_arr2 = c.Split('=');
                 if (c_arr2[0].Trim().Equals("O"))
@@ -618,10 +618,10 @@ namespace RenveLio
                  };
             int intSubmit = 0;
             X509Certificate2 CurrentCert = GetCertificates(serialNumber);
-            string[] c_Arr = CurrentCert.Issuer.Split(',');
+            string[] issuerParts = CurrentCert.Issuer.Split(',');
             string CN_OF_CERT = getCNFromCert(CurrentCert.Subject);
             string Curr_org = string.Empty;
-            foreach (string c in c_Arr)
+            foreach (string c in issuerParts)
             {
                 string[] c_arr2 = c.Split('=');
                 if (c_arr2[0].Trim().Equals("O"))
@@ -685,10 +685,10 @@ namespace RenveLio
                  };
             int intSubmit = 0;
             X509Certificate2 CurrentCert = GetCertificates(serialNumber);
-            string[] c_Arr = CurrentCert.Issuer.Split(',');
+            string[] issuerParts = CurrentCert.Issuer.Split(',');
             string CN_OF_CERT = getCNFromCert(CurrentCert.Subject);
             string Curr_org = string.Empty;
-            foreach (string c in c_Arr)
+            foreach (string c in issuerParts)
             {
                 string[] c_arr2 = c.Split('=');
                 if (c_arr2[0].Trim().Equals("O"))
@@ -749,10 +749,10 @@ namespace RenveLio
                         return a == SslPolicyErrors.None;
                     };
             X509Certificate2 CurrentCert = GetCertificates(serialNumber);
-            string[] c_Arr = CurrentCert.Issuer.Split(',');
+            string[] issuerParts = CurrentCert.Issuer.Split(',');
             string CN_OF_CERT = getCNFromCert(CurrentCert.Subject);
             string Curr_org = string.Empty;
-            foreach (string c in c_Arr)
+            foreach (string c in issuerParts)
             {
                 string[] c_arr2 = c.Split('=');
                 if (c_arr2[0].Trim().Equals("O"))
@@ -810,10 +810,10 @@ namespace RenveLio
                 };
             int intSubmit = 0;
             X509Certificate2 CurrentCert = GetCertificates(serialNumber);
-            string[] c_Arr = CurrentCert.Issuer.Split(',');
+            string[] issuerParts = CurrentCert.Issuer.Split(',');
             string CN_OF_CERT = getCNFromCert(CurrentCert.Subject);
             string Curr_org = string.Empty;
-            foreach (string c in c_Arr)
+            foreach (string c in issuerParts)
             {
                 string[] c_arr2 = c.Split('=');
                 if (c_arr2[0].Trim().Equals("O"))

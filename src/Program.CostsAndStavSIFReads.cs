@@ -13,18 +13,18 @@ namespace RenveLio
         private static CostsItems[] getCostsItems(string dbUser, string dbPass, string dbName, string server, Int32 Faktura, DateTime datPresm, Int32 KorLokID, Int32 KorRBR, Int32 KorLokRBR)
         {
 
-            string conString = "Persist Security Info = True;";
+            string securityInfo = "Persist Security Info = True;";
 
             if (dbUser == "0" && dbPass == "0")
             {
-                conString = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                conString = conString + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
 
-            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString;
+            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
             DataSet myDataSet = new DataSet();
             try
             {
@@ -81,18 +81,18 @@ namespace RenveLio
         private static RenveLio.BelmeniaTestSubmissionServiceReference.CostsItems[] getTestCostsItems(string dbUser, string dbPass, string dbName, string server, Int32 Faktura, DateTime datPresm, Int32 KorLokID, Int32 KorRBR, Int32 KorLokRBR)
         {
 
-            string conString = "Persist Security Info = True;";
+            string securityInfo = "Persist Security Info = True;";
 
             if (dbUser == "0" && dbPass == "0")
             {
-                conString = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                conString = conString + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
 
-            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString;
+            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
             DataSet myDataSet = new DataSet();
             try
             {
@@ -149,18 +149,18 @@ namespace RenveLio
         private static RenveLio.BelmeniaTestSubmissionServiceReference.StavSIFRA[] getTestStavSIF(string dbUser, string dbPass, string dbName, string server, Int32 Faktura, DateTime datPresm, Int32 KorLokID, Int32 KorRBR, Int32 KorLokRBR)
         {
 
-            string conString = "Persist Security Info = True;";
+            string securityInfo = "Persist Security Info = True;";
 
             if (dbUser == "0" && dbPass == "0")
             {
-                conString = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                conString = conString + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
 
-            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString;
+            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
             DataSet myDataSet = new DataSet();
             try
             {
@@ -216,18 +216,18 @@ namespace RenveLio
         private static StavSIFRA[] getStavSIF(string dbUser, string dbPass, string dbName, string server, Int32 Faktura, DateTime datPresm, Int32 KorLokID, Int32 KorRBR, Int32 KorLokRBR)
         {
 
-            string conString = "Persist Security Info = True;";
+            string securityInfo = "Persist Security Info = True;";
 
             if (dbUser == "0" && dbPass == "0")
             {
-                conString = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                conString = conString + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
 
-            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString;
+            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
             DataSet myDataSet = new DataSet();
             try
             {
@@ -283,18 +283,18 @@ namespace RenveLio
         private static Costs[] getCosts(string dbUser, string dbPass, string dbName, string server, Int32 Faktura, DateTime datPresm, Int32 KorLokID, Int32 KorRBR, Int32 KorLokRBR)
         {
 
-            string conString = "Persist Security Info = True;";
+            string securityInfo = "Persist Security Info = True;";
 
             if (dbUser == "0" && dbPass == "0")
             {
-                conString = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                conString = conString + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
 
-            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString;
+            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
             DataSet myDataSet = new DataSet();
             try
             {
@@ -411,18 +411,18 @@ namespace RenveLio
         private static RenveLio.BelmeniaTestSubmissionServiceReference.Costs[] getTestCosts(string dbUser, string dbPass, string dbName, string server, Int32 Faktura, DateTime datPresm, Int32 KorLokID, Int32 KorRBR, Int32 KorLokRBR)
         {
 
-            string conString = "Persist Security Info = True;";
+            string securityInfo = "Persist Security Info = True;";
 
             if (dbUser == "0" && dbPass == "0")
             {
-                conString = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                conString = conString + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
 
-            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + conString;
+            string connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
             DataSet myDataSet = new DataSet();
             try
             {

@@ -16,16 +16,16 @@ namespace RenveLio
         //***********************************************************************
         private static stpGetOrgUnitsResult[] getOrgUnits(int ID, int CompaniesID, int LocationsID, int KorLokID, int KorRBR, int KorLokRBR, string dbUser, string dbPass, string dbName, string server)
         {
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             DataSet dsOrg = new DataSet();
 
@@ -97,16 +97,16 @@ namespace RenveLio
         }
         private static stpGetLocationsResult[] getLocations(int ID, int CompaniesID, int KorRBR, int KorLokRBR, string dbUser, string dbPass, string dbName, string server)
         {
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             DataSet dsLoc = new DataSet();
 
@@ -164,16 +164,16 @@ namespace RenveLio
         }
         private static stpGetCompaniesResult[] getCompanies(int ID,int KorRBR, string dbUser, string dbPass, string dbName, string server)
         {
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             DataSet dsComp = new DataSet();
 
@@ -231,16 +231,16 @@ namespace RenveLio
         }
         private static stpGetCertificatesResult[] getTestCertificates(int KorRBR, string dbUser, string dbPass, string dbName, string server)
         {
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             DataSet dsCert = new DataSet();
 
@@ -289,16 +289,16 @@ namespace RenveLio
         }
         private static RenveLio.BelmeniaSubmissionServiceReference.stpGetCertificatesResult[] getCertificates(int KorRBR, string dbUser, string dbPass, string dbName, string server)
         {
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             DataSet dsCert = new DataSet();
 
@@ -347,16 +347,16 @@ namespace RenveLio
         }
         private static stpGetUsersCDEPSCompanies_certResult[] getTestUsers(int KorLokID, int KorRBR, int KorLokRBR, int KorLiceRBR, string dbUser, string dbPass, string dbName, string server)
         {
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             DataSet dsUsers = new DataSet();
 
@@ -407,16 +407,16 @@ namespace RenveLio
         }
         private static RenveLio.BelmeniaSubmissionServiceReference.stpGetUsersCDEPSCompanies_certResult[] getUsers(int KorLokID, int KorRBR, int KorLokRBR, int KorLiceRBR, string dbUser, string dbPass, string dbName, string server)
         {
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             DataSet dsUsers = new DataSet();
 
@@ -468,16 +468,16 @@ namespace RenveLio
         private static MethodCallRow GetByMethodCallID(string server, string dbName, string dbUser, string dbPass, string WS_MetodCall_ID)
         {
 
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             SqlConnection conn = new SqlConnection(connectionString);
 
@@ -512,16 +512,16 @@ namespace RenveLio
         private static PackageRow GetByPackageNo(string server, string dbName, string dbUser, string dbPass, int packageNo)
         {
 
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             SqlConnection conn = new SqlConnection(connectionString);
 
@@ -549,16 +549,16 @@ namespace RenveLio
         private static Package_Func GetFunctionByPackageNumber(string server, string dbName, string dbUser, string dbPass, int packageNumber)
         {
 
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             SqlConnection conn = new SqlConnection(connectionString);
 
@@ -588,16 +588,16 @@ namespace RenveLio
         private static List<WS_CDEPS_Fakturi_MessageType> GetAllByLRN(string server, string dbName, string dbUser, string dbPass, string LRN)
         {
 
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             SqlConnection conn = new SqlConnection(connectionString);
 
@@ -640,16 +640,16 @@ namespace RenveLio
         private static List<WS_CDEPS_Fakturi_Mess16_Head> GetAllErrsByLRN(string server, string dbName, string dbUser, string dbPass, string LRN)
         {
 
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             SqlConnection conn = new SqlConnection(connectionString);
 
@@ -691,16 +691,16 @@ namespace RenveLio
         private static List<WS_CDEPS_Fakturi_Mess16_Item> GetAllErrItemsByLRN(string server, string dbName, string dbUser, string dbPass, string LRN)
         {
 
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             SqlConnection conn = new SqlConnection(connectionString);
 
@@ -751,16 +751,16 @@ namespace RenveLio
         private static List<WS_CDEPS_Fakturi_Mess65_Head> GetAll65HeadByLRN(string server, string dbName, string dbUser, string dbPass, string LRN)
         {
 
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             SqlConnection conn = new SqlConnection(connectionString);
 
@@ -803,16 +803,16 @@ namespace RenveLio
         private static List<WS_CDEPS_Fakturi_Mess65_Item> GetAll65ItemByLRN(string server, string dbName, string dbUser, string dbPass, string LRN)
         {
 
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
 
             SqlConnection conn = new SqlConnection(connectionString);
 
@@ -882,19 +882,19 @@ namespace RenveLio
         private static string getDBVersion(string dbUser, string dbPass,string server, string dbName)
         {            
 
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
 
 
             DataTable myTable = new DataTable();
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
             try
             {
                 SqlConnection myConnection = new SqlConnection(connectionString);
@@ -915,18 +915,18 @@ namespace RenveLio
         //********************************************************
         private static string getDateTime(string dbUser, string dbPass, string server, string dbName,DateTime datetime)
         {
-            var propType = "Persist Security Info = True;";
+            var securityInfo = "Persist Security Info = True;";
             if ((dbUser == "0") && (dbPass == "0"))
             {
-                propType = "Integrated Security=True";
+                securityInfo = "Integrated Security=True";
             }
             else
             {
-                propType = propType + "  User ID = " + dbUser + "; Password =" + dbPass;
+                securityInfo = securityInfo + "  User ID = " + dbUser + "; Password =" + dbPass;
             }
 
             DataTable myTable = new DataTable();
-            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + propType;
+            var connectionString = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
             try
             {
                 SqlConnection myConnection = new SqlConnection(connectionString);

@@ -647,7 +647,7 @@ namespace RenveLio
 
             string ConStr = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + dbpars;
 
-            System.Data.DataSet dt = new System.Data.DataSet();
+            System.Data.DataSet ds = new System.Data.DataSet();
             try
             {
 
@@ -662,7 +662,7 @@ namespace RenveLio
 
                         SqlDataAdapter da = new SqlDataAdapter(cmdDevicesRequest);
 
-                        da.Fill(dt);
+                        da.Fill(ds);
 
 
                     }
@@ -672,9 +672,9 @@ namespace RenveLio
             {
                 CallExitCode((int)ExitCodes.errSqlConnection);
             }
-            stpGetDevicesResult[] ret = new stpGetDevicesResult[dt.Tables[0].Rows.Count];
+            stpGetDevicesResult[] ret = new stpGetDevicesResult[ds.Tables[0].Rows.Count];
             int j = 0;
-            foreach (System.Data.DataRow r in dt.Tables[0].Rows)
+            foreach (System.Data.DataRow r in ds.Tables[0].Rows)
             {
                 stpGetDevicesResult rec = new stpGetDevicesResult();
                 rec.ID = Convert.ToInt32(r["ID"]);
