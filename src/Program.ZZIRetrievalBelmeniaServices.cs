@@ -713,16 +713,16 @@ namespace RenveLio
             DBData.MyComputer computer = GetComputerValues();
             string sDBVersion = getDBVersion(dbUser, dbPass, server, dbName);
 
-            BelmeniaTestRetrievalServiceReference.CompParametars VariotraCompanieInfo = null;
+            BelmeniaTestRetrievalServiceReference.CompParametars compParams = null;
 
             try
             {
-                VariotraCompanieInfo = service.CallGetCompanieParam(KorLokId, KorRBR, KorLokRBR);
-                if (VariotraCompanieInfo != null)
+                compParams = service.CallGetCompanieParam(KorLokId, KorRBR, KorLokRBR);
+                if (compParams != null)
                 {
-                    insertUpdateComp(server, dbName, dbUser, dbPass, VariotraCompanieInfo.companies);
-                    insertUpdateLoc(server, dbName, dbUser, dbPass, VariotraCompanieInfo.locations);
-                    insertUpdateOU(server, dbName, dbUser, dbPass, VariotraCompanieInfo.orgUnits);
+                    insertUpdateComp(server, dbName, dbUser, dbPass, compParams.companies);
+                    insertUpdateLoc(server, dbName, dbUser, dbPass, compParams.locations);
+                    insertUpdateOU(server, dbName, dbUser, dbPass, compParams.orgUnits);
 
                     CallExitCode(10);
                 }
