@@ -13,7 +13,7 @@ INSERT INTO dbo.WS_System VALUES (5, 'I', 1), (25, 'I', 1);
 
 CREATE TABLE dbo.WS_Package (
     PackageNo integer PRIMARY KEY, PackageNumber integer NOT NULL, PackageDesc varchar, WS_Type varchar(1) NOT NULL,
-    WS_Url varchar NOT NULL, UNIQUE (WS_Type, PackageNumber)
+    WS_Url varchar NOT NULL, PackageName varchar, UNIQUE (WS_Type, PackageNumber)
 );
 INSERT INTO dbo.WS_Package VALUES (1, 1, 'TARIC calculation', 'I', 'http://127.0.0.1:18080/calc');
 

@@ -300,6 +300,7 @@ namespace RenveLio
                             if(i == messageResponse.Count() - 1)
                                 corIdeMes25 = nodeListCorIdeMes25[0].InnerText;
 
+                        messageMesIdeMES19 = string.Empty;
                         if (nodeListMesIdeMes19.Count > 0)
                         {
                             if (i == messageResponse.Count() - 1)
@@ -388,6 +389,7 @@ namespace RenveLio
 
                         XmlNodeList nodeListMesIdeMes19 = doc2.GetElementsByTagName("MesIdeMES19");
 
+                        messageMesIdeMES19 = string.Empty;
                         if (nodeListMesIdeMes19.Count > 0)
                         {
                             messageMesIdeMES19 = nodeListMesIdeMes19[0].InnerText;
@@ -413,11 +415,11 @@ namespace RenveLio
                     response_reference = getByKeyResponse.retrievalResult.reference;
                 else
                 {
-                    if (keyType.Equals("LRN"))
+                    if (keyType.ToUpper().Equals("LRN"))
                     {
                         localReference = keyValue;
                     }
-                    else if (keyType.Equals("MRN"))
+                    else if (keyType.ToUpper().Equals("MRN"))
                     {
                         response_reference = keyValue;
                     }

@@ -175,6 +175,7 @@ namespace RenveLio
                         if (CorIdeMES25_List.Count > 0)
                             if (m == MessagesList.Count() - 1)
                                 CorMessRefERNS09 = CorIdeMES25_List[0].InnerText;
+                        MesIdeMES19 = string.Empty;
                         if (MesIdeMES19_List.Count > 0)
                         {
 
@@ -230,6 +231,7 @@ namespace RenveLio
                     {
                         doc.LoadXml(incomingMessagesList[m].Any.OuterXml);
                         XmlNodeList MesIdeMES19_List = doc.GetElementsByTagName("MesIdeMES19");
+                        MesIdeMES19 = string.Empty;
                         if (MesIdeMES19_List.Count > 0)
                         {
                             MesIdeMES19 = MesIdeMES19_List[0].InnerText;
@@ -252,11 +254,11 @@ namespace RenveLio
                     keyValueMRN = collection[0].retrievalResult.reference;
                 else
                 {
-                    if (keyType.Equals("LRN"))
+                    if (keyType.ToUpper().Equals("LRN"))
                     {
                         keyValueLRN = keyValue;
                     }
-                    else if (keyType.Equals("MRN"))
+                    else if (keyType.ToUpper().Equals("MRN"))
                     {
                         keyValueMRN = keyValue;
                     }

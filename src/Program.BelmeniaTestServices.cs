@@ -178,7 +178,7 @@ namespace RenveLio
             try
             {
                 responseRes = service.CallTestGetCostsServiceBelmenia(server, dbName, dbUser, fakturaRb, datPresm, KorLokId, KorRBR, KorLokRBR, KorLiceRBR, username, traderID, system, systemRole, ID_MetodCall, IssuerCert, ThumbprintCert, kasperV, CompNameCr, MacPhysAddrCr, value.Value, computer.MashineName, computer.UserName, computer.IP_Address, exe_version, computer.macAddress, computer.macType, DBVersion, keyValue);
-                if (responseRes.head != null && responseRes.items != null)
+                if (responseRes != null && responseRes.head != null && responseRes.items != null)
                 {
                     bool kod = insertTestTrosociHeadItem(server, dbName, dbUser, dbPass, responseRes);
 
@@ -487,6 +487,7 @@ namespace RenveLio
                         XmlNodeList corIdeMES25 = xmlDoc.GetElementsByTagName("CorIdeMES25");
                         if (corIdeMES25.Count > 0) if (i == messageExchangeTypes.Count() - 1) corIde = corIdeMES25[0].InnerText;
 
+                        MesIde = string.Empty;
                         if (nodeListMessageId.Count > 0)
                         {
                             if (i == messageExchangeTypes.Count() - 1) messageId = nodeListMessageId[0].InnerText;
@@ -543,6 +544,7 @@ namespace RenveLio
                     {
                         xmlDoc.LoadXml(messageExchangeTypes[i].Any.OuterXml);
                         XmlNodeList nodeListMessageId = xmlDoc.GetElementsByTagName("MesIdeMES19");
+                        MesIde = string.Empty;
                         if (nodeListMessageId.Count > 0)
                         {
                             MesIde = nodeListMessageId[0].InnerText;
@@ -564,8 +566,8 @@ namespace RenveLio
                 if (response[0].retrievalResult.reference != null) mrn = response[0].retrievalResult.reference;
                 else
                 {
-                    if (keyType.Equals("LRN")) lrn = keyValue;
-                    else if (keyType.Equals("MRN")) mrn = keyValue;
+                    if (keyType.ToUpper().Equals("LRN")) lrn = keyValue;
+                    else if (keyType.ToUpper().Equals("MRN")) mrn = keyValue;
                     else
                     {
                         lrn = string.Empty;

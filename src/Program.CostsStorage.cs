@@ -35,8 +35,7 @@ namespace RenveLio
 
             try
             {
-                System.Data.SqlClient.SqlConnection sqlDataProviderConn;
-                sqlDataProviderConn = new System.Data.SqlClient.SqlConnection(connectionString);
+                using System.Data.SqlClient.SqlConnection sqlDataProviderConn = new System.Data.SqlClient.SqlConnection(connectionString);
                 sqlDataProviderConn.Open();
                 System.Data.SqlClient.SqlCommand sqlDataProviderCommand = new System.Data.SqlClient.SqlCommand("spInsUpdTrosociHead", sqlDataProviderConn);
 

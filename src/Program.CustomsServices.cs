@@ -43,8 +43,8 @@ namespace RenveLio
             RenveLio.SubmissionServiceReference.SubmissionPortTypeClient oProxy = new RenveLio.SubmissionServiceReference.SubmissionPortTypeClient();
             RenveLio.SubmissionServiceReference.GetUuidsRequestType _request = new RenveLio.SubmissionServiceReference.GetUuidsRequestType();
             _request.credentials = new RenveLio.SubmissionServiceReference.CredentialsType();
-            _request.credentials.password = "<password>";
-            _request.credentials.username = "testuser";
+            _request.credentials.password = password;
+            _request.credentials.username = userName;
             oProxy.getUuids(_request);
         }
 
@@ -365,6 +365,7 @@ namespace RenveLio
                         if (CorIdeMES25.Count > 0)
                             if (i == Messages.Count() - 1)
                                 MessageRef = CorIdeMES25[0].InnerText;
+                        MesIde = string.Empty;
                         if (MesIdeMES19.Count > 0)
                         {
                             if (i == Messages.Count() - 1)
@@ -458,6 +459,7 @@ namespace RenveLio
                     {
                         xml.LoadXml(incomingMessages[i].Any.OuterXml);
                         XmlNodeList MesIdeMES19 = xml.GetElementsByTagName("MesIdeMES19");
+                        MesIde = string.Empty;
                         if (MesIdeMES19.Count > 0)
                         {
                             MesIde = MesIdeMES19[0].InnerText;
@@ -487,9 +489,9 @@ namespace RenveLio
                     mrn = response.retrievalResult.reference;
                 else
                 {
-                    if (keyType.Equals("LRN"))
+                    if (keyType.ToUpper().Equals("LRN"))
                         localReference = keyValue;
-                    else if (keyType.Equals("MRN"))
+                    else if (keyType.ToUpper().Equals("MRN"))
                         mrn = keyValue;
                     else
                     {

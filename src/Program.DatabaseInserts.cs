@@ -26,7 +26,7 @@ namespace RenveLio
             string CS = "Data Source =" + server + "; Initial Catalog = " + dbName + ";" + securityInfo;
             try
             {
-                SqlConnection conn = new SqlConnection(CS);
+                using SqlConnection conn = new SqlConnection(CS);
                 conn.Open();
 
                 SqlCommand sqlCmd;
@@ -199,15 +199,15 @@ namespace RenveLio
             MyRegister valReg = getValueRegCurrentUser(userRoot, subkey_user_name, KorLokId);
             MyComputer valCpt;
             valCpt = GetComputerValues();
-            //SQL to find script version
-            var Conn = new SqlConnection(CS);
-            SqlCommand sCmd = new SqlCommand("SELECT dbo.VratiSQLscriptVer_DB(1)", Conn);
-            SqlDataAdapter sda = new SqlDataAdapter(sCmd);
-            DataTable dt = new DataTable();
-            sda.Fill(dt);
-            string skriptaVerzija = dt.Rows[0][0].ToString();
             try
             {
+                //SQL to find script version
+                var Conn = new SqlConnection(CS);
+                SqlCommand sCmd = new SqlCommand("SELECT dbo.VratiSQLscriptVer_DB(1)", Conn);
+                SqlDataAdapter sda = new SqlDataAdapter(sCmd);
+                DataTable dt = new DataTable();
+                sda.Fill(dt);
+                string skriptaVerzija = dt.Rows[0][0].ToString();
                 insWSResponses.Insert(KorLokId, KorRBR, KorLokRBR, fakturaRb, datPresm, LRN, MRN, KorLiceRBR, WS_CDEPS_USER, DBROJ, MessageType, MesIdeMES19, CorIdeMES25, respUUID, respCode, respDescription, resStatus,
                     DateTime.Now, system, systemRole, CERTIMEN, CERTN, (short)ID_MetodCall, valReg.Value, valCpt.MashineName, valCpt.UserName, valCpt.IP_Address, server, dbName, dbUser, exe_version, kasperV,
                     valCpt.macAddress, valCpt.macType, CompNameCr, MacPhysAddrCr, skriptaVerzija);

@@ -541,7 +541,7 @@ namespace RenveLio
             PackageRow rowPackage = new PackageRow();
             rowPackage.PackageNo = Int32.Parse(ds.Tables[0].Rows[0]["PackageNo"].ToString());
             rowPackage.PackageNumber = Int32.Parse(ds.Tables[0].Rows[0]["PackageNumber"].ToString());
-            rowPackage.PackageName = ds.Tables[0].Rows[0]["PackageNumber"].ToString();
+            rowPackage.PackageName = ds.Tables[0].Rows[0]["PackageName"].ToString();
             rowPackage.PackageDesc = ds.Tables[0].Rows[0]["PackageDesc"].ToString();
 
             return rowPackage;
@@ -868,7 +868,7 @@ namespace RenveLio
             {
                 if (key != null)
                 {
-                    val = key.GetValue(subkey).ToString();
+                    val = key.GetValue(subkey, string.Empty).ToString();
                     key.Close();
                 }
             }

@@ -175,7 +175,7 @@ namespace RenveLio
             }
 
 
-            string filepath = @"C:\CDEPS\IN\" + @"CDEPS-" + messXML.LocalName + "-" + MesIdeMES19 + ".xml";
+            string filepath = @"C:\CDEPS\IN\" + @"CDEPS-" + xRoot.LocalName + "-" + MesIdeMES19 + ".xml";
             System.IO.File.WriteAllText(filepath, messXML.OuterXml);
 
             if (existing.Count == 0)
@@ -341,6 +341,7 @@ namespace RenveLio
                     XmlNodeList GraTotTaxAmoHEA = messXML.GetElementsByTagName("GraTotTaxAmoHEA1");
                     XmlNodeList NamCE17 = messXML.GetElementsByTagName("NamCE17");
                     XmlNodeList StrAndNumCE = messXML.GetElementsByTagName("StrAndNumCE122");
+                    XmlNodeList PosCodCE = messXML.GetElementsByTagName("PosCodCE123");
                     XmlNodeList CitCE = messXML.GetElementsByTagName("CitCE124");
                     XmlNodeList CouCE = messXML.GetElementsByTagName("CouCE125");
                     XmlNodeList TINCE = messXML.GetElementsByTagName("TINCE159");
@@ -364,6 +365,8 @@ namespace RenveLio
                         NamCE3 = NamCE17[0].InnerText;
                     if (StrAndNumCE.Count > 0)
                         StrAndNumCE3 = StrAndNumCE[0].InnerText;
+                    if (PosCodCE.Count > 0)
+                        PosCodCE3 = PosCodCE[0].InnerText;
                     if (CitCE.Count > 0)
                         CitCE3 = CitCE[0].InnerText;
                     if (CouCE.Count > 0)

@@ -52,16 +52,16 @@ namespace RenveLio
 
           
                      
-         System.Data.SqlClient.SqlConnection cn = new SqlConnection(ConStr);
-            System.Data.SqlClient.SqlCommand CmdVer = new System.Data.SqlClient.SqlCommand("SELECT dbo.VratiSQLscriptVer_DB(1)", cn);
-            System.Data.SqlClient.SqlDataAdapter daDB_ver = new System.Data.SqlClient.SqlDataAdapter(CmdVer); 
-            DataTable dtDB_ver= new DataTable();
-            daDB_ver.Fill(dtDB_ver);
-            string DBver= dtDB_ver.Rows[0][0].ToString();
-
-
             try
             {
+                System.Data.SqlClient.SqlConnection cn = new SqlConnection(ConStr);
+                System.Data.SqlClient.SqlCommand CmdVer = new System.Data.SqlClient.SqlCommand("SELECT dbo.VratiSQLscriptVer_DB(1)", cn);
+                System.Data.SqlClient.SqlDataAdapter daDB_ver = new System.Data.SqlClient.SqlDataAdapter(CmdVer); 
+                DataTable dtDB_ver= new DataTable();
+                daDB_ver.Fill(dtDB_ver);
+                string DBver= dtDB_ver.Rows[0][0].ToString();
+
+
                 adapter.Insert(
                  KorLokID, KorRBR, KorLokRBR, FakturaRB,
                  DatPresm, LRN, MessageType, MessageTypeNo,
@@ -116,17 +116,17 @@ namespace RenveLio
 
 
 
-            System.Data.SqlClient.SqlConnection cn = new SqlConnection(ConStr);
-            System.Data.SqlClient.SqlCommand CmdVer = new System.Data.SqlClient.SqlCommand("SELECT dbo.VratiSQLscriptVer_DB(1)", cn);
-            System.Data.SqlClient.SqlDataAdapter daDB_ver = new System.Data.SqlClient.SqlDataAdapter(CmdVer);
-            DataTable dtDB_ver = new DataTable();
-            daDB_ver.Fill(dtDB_ver);
-            string DBver = dtDB_ver.Rows[0][0].ToString();
+            try
+            {
+                System.Data.SqlClient.SqlConnection cn = new SqlConnection(ConStr);
+                System.Data.SqlClient.SqlCommand CmdVer = new System.Data.SqlClient.SqlCommand("SELECT dbo.VratiSQLscriptVer_DB(1)", cn);
+                System.Data.SqlClient.SqlDataAdapter daDB_ver = new System.Data.SqlClient.SqlDataAdapter(CmdVer);
+                DataTable dtDB_ver = new DataTable();
+                daDB_ver.Fill(dtDB_ver);
+                string DBver = dtDB_ver.Rows[0][0].ToString();
 
             
 
-            try
-            {
                 adapter.Insert(
                   KorLokID, KorRBR, KorLokRBR, FakturaRB,
                   DatPresm, LRN, MessageType, MessageTypeNo,
@@ -168,7 +168,14 @@ namespace RenveLio
 
             SqlDataAdapter daNo = new SqlDataAdapter(cmNo);
             DataTable dtNo = new DataTable();
-            daNo.Fill(dtNo);
+            try
+            {
+                daNo.Fill(dtNo);
+            }
+            catch (SqlException)
+            {
+                CallExitCode((int)ExitCodes.errSqlConnection);
+            }
 
             return dtNo.Rows[0][0].ToString();
 
@@ -208,15 +215,15 @@ namespace RenveLio
 
             DBData.MyComputer mc = GetComputerValues();
 
-            System.Data.SqlClient.SqlConnection cn = new SqlConnection(ConStr);
-            System.Data.SqlClient.SqlCommand CmdVer = new System.Data.SqlClient.SqlCommand("SELECT dbo.VratiSQLscriptVer_DB(1)", cn);
-            System.Data.SqlClient.SqlDataAdapter daDB_ver = new System.Data.SqlClient.SqlDataAdapter(CmdVer);
-            DataTable dtDB_ver = new DataTable();
-            daDB_ver.Fill(dtDB_ver);
-            string DBver= dtDB_ver.Rows[0][0].ToString();
-
             try
             {
+                System.Data.SqlClient.SqlConnection cn = new SqlConnection(ConStr);
+                System.Data.SqlClient.SqlCommand CmdVer = new System.Data.SqlClient.SqlCommand("SELECT dbo.VratiSQLscriptVer_DB(1)", cn);
+                System.Data.SqlClient.SqlDataAdapter daDB_ver = new System.Data.SqlClient.SqlDataAdapter(CmdVer);
+                DataTable dtDB_ver = new DataTable();
+                daDB_ver.Fill(dtDB_ver);
+                string DBver= dtDB_ver.Rows[0][0].ToString();
+
                 adapter.Insert(
                  KorLokID, KorRBR, KorLokRBR, FakturaRB,
                  DatPresm, LRN, MessageType, MessageTypeNo,
@@ -331,15 +338,15 @@ namespace RenveLio
 
 
 
-            System.Data.SqlClient.SqlConnection cn = new SqlConnection(ConStr);
-            System.Data.SqlClient.SqlCommand CmdVer = new System.Data.SqlClient.SqlCommand("SELECT dbo.VratiSQLscriptVer_DB(1)", cn);
-            System.Data.SqlClient.SqlDataAdapter daDB_ver = new System.Data.SqlClient.SqlDataAdapter(CmdVer);
-            DataTable dtDB_ver = new DataTable();
-            daDB_ver.Fill(dtDB_ver);
-            string DBver= dtDB_ver.Rows[0][0].ToString();
-
             try
             {
+                System.Data.SqlClient.SqlConnection cn = new SqlConnection(ConStr);
+                System.Data.SqlClient.SqlCommand CmdVer = new System.Data.SqlClient.SqlCommand("SELECT dbo.VratiSQLscriptVer_DB(1)", cn);
+                System.Data.SqlClient.SqlDataAdapter daDB_ver = new System.Data.SqlClient.SqlDataAdapter(CmdVer);
+                DataTable dtDB_ver = new DataTable();
+                daDB_ver.Fill(dtDB_ver);
+                string DBver= dtDB_ver.Rows[0][0].ToString();
+
                 adapter.Insert(
                     KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm,
                     LRN, MessageType, MessageTypeNo, DateTime.Now, State,
@@ -398,15 +405,15 @@ namespace RenveLio
 
             DBData.MyComputer mc = GetComputerValues();
 
-            System.Data.SqlClient.SqlConnection cn = new SqlConnection(ConStr);
-            System.Data.SqlClient.SqlCommand CmdVer = new System.Data.SqlClient.SqlCommand("SELECT dbo.VratiSQLscriptVer_DB(1)", cn);
-            System.Data.SqlClient.SqlDataAdapter daDB_ver = new System.Data.SqlClient.SqlDataAdapter(CmdVer);
-            DataTable dtDB_ver = new DataTable();
-            daDB_ver.Fill(dtDB_ver);
-            string DBver= dtDB_ver.Rows[0][0].ToString();
-
             try
             {
+                System.Data.SqlClient.SqlConnection cn = new SqlConnection(ConStr);
+                System.Data.SqlClient.SqlCommand CmdVer = new System.Data.SqlClient.SqlCommand("SELECT dbo.VratiSQLscriptVer_DB(1)", cn);
+                System.Data.SqlClient.SqlDataAdapter daDB_ver = new System.Data.SqlClient.SqlDataAdapter(CmdVer);
+                DataTable dtDB_ver = new DataTable();
+                daDB_ver.Fill(dtDB_ver);
+                string DBver= dtDB_ver.Rows[0][0].ToString();
+
                 adapter.Insert(
                            KorLokID, KorRBR, KorLokRBR, FakturaRB, DatPresm,
                            LRN, MessageType, MessageTypeNo, DateTime.Now, State,
@@ -458,7 +465,7 @@ namespace RenveLio
 
 
 
-            SqlConnection sqlConnection = new SqlConnection(ConStr);
+            using SqlConnection sqlConnection = new SqlConnection(ConStr);
             SqlCommand cmd = sqlConnection.CreateCommand();
             cmd.CommandText = query;
             cmd.Parameters.AddWithValue("@state", state ?? string.Empty);
@@ -498,7 +505,7 @@ namespace RenveLio
                 + " and datPresm='" + datPresm.ToString("yyyy-MM-dd") + "'";
 
 
-            SqlConnection sqlConnection = new SqlConnection(ConStr);
+            using SqlConnection sqlConnection = new SqlConnection(ConStr);
             SqlCommand cmd = sqlConnection.CreateCommand();
             cmd.CommandText = query;
 
@@ -534,7 +541,7 @@ namespace RenveLio
 
 
 
-            SqlConnection sqlConnection = new SqlConnection(ConStr);
+            using SqlConnection sqlConnection = new SqlConnection(ConStr);
             SqlCommand cmd = sqlConnection.CreateCommand();
             cmd.CommandText = query;
             cmd.Parameters.AddWithValue("@state", state ?? string.Empty);
@@ -574,7 +581,7 @@ namespace RenveLio
                 + " and EDDat='" + datPresm.ToString("yyyy-MM-dd") + "'";
 
 
-            SqlConnection sqlConnection = new SqlConnection(ConStr);
+            using SqlConnection sqlConnection = new SqlConnection(ConStr);
             SqlCommand cmd = sqlConnection.CreateCommand();
             cmd.CommandText = query;
 

@@ -907,9 +907,9 @@ namespace RenveLio
                 else
                 {
 
-                    if (keyType.Equals("LRN"))
+                    if (keyType.ToUpper().Equals("LRN"))
                         sLRN = keyValue;
-                    else if (keyType.Equals("MRN"))
+                    else if (keyType.ToUpper().Equals("MRN"))
                         sMRN = keyValue;
                     else
                     {

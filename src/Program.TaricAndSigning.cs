@@ -121,6 +121,7 @@ namespace RenveLio
                 xmlDoc.LoadXml(responseFromServer);
 
                 XmlNodeList nodeList = xmlDoc.GetElementsByTagName("calculateReturn");
+                if (nodeList.Count == 0) CallExitCode(999);
 
 
                 //**********UPIS U BAZU ITE*************
@@ -226,6 +227,9 @@ namespace RenveLio
                         missCertNo = 1;
                         unnCerNo = 1;
                         missErrCertNo = 1;
+                        gdsNbr = gdsDescr = geoAreaID = geoAreaDescr = "";
+                        gdsInd = 0;
+                        fullAmountDuties = 0.0;
 
                         itmIsExport = nodeSadChild.Attributes["isExport"].Value;
 
@@ -587,6 +591,7 @@ namespace RenveLio
                 }
             }
 
+            store.Close();
             if (cert == null) CallExitCode(1);
 
             return cert;

@@ -165,6 +165,7 @@ namespace RenveLio
                             ///Ако са върнати няколко съобщения, то отговорът е за най-скорошното
                             if (i == nMessageArr.Count() - 1)
                                 responseMessageId = nodeListCorrelationId[0].InnerText;
+                        message = string.Empty;
                         if (nodeListMessageId.Count > 0)
                         {
                             ///Ако са върнати няколко съобщения, то входен (case 2) е за най-скорошното
@@ -242,6 +243,7 @@ namespace RenveLio
                     {
                         xDoc_messages.LoadXml(nMessageIn_Arr[i].Any.OuterXml);
                         XmlNodeList nodeListMessageId = xDoc_messages.GetElementsByTagName("MesIdeMES19");
+                        message = string.Empty;
                         if (nodeListMessageId.Count > 0)
                         {
                             message = nodeListMessageId[0].InnerText;
@@ -265,9 +267,9 @@ namespace RenveLio
                     sMRN = rsp_Tracking.retrievalResult.reference;
                 else
                 {
-                    if (keyType.Equals("LRN"))
+                    if (keyType.ToUpper().Equals("LRN"))
                         sLRN = keyValue;
-                    else if (keyType.Equals("MRN"))
+                    else if (keyType.ToUpper().Equals("MRN"))
                         sMRN = keyValue;
                     else
                     {
@@ -905,7 +907,7 @@ namespace RenveLio
                                                       ID_MetodCall, signInfo, certThumb, kasperV, CompNameCr, MacPhysAddrCr, KeyLicUser.Value, computer.MashineName, computer.UserName, computer.IP_Address, exe_version,
                                                       computer.macAddress, computer.macType, sDBVersion, keyValue); //keyValue е mrn номер за заявка
 
-                if (response.head != null && response.items != null)
+                if (response != null && response.head != null && response.items != null)
                 {
                     bool success = insertTrosociHeadItem(server, dbName, dbUser, dbPass, response);
                     ///Успех

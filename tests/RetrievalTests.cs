@@ -22,11 +22,11 @@ namespace RenveLio.Tests
                 "<TRAEXPEX1><NamEX17>Exporter</NamEX17></TRAEXPEX1><TRACONCE1><NamCE17>Consignee</NamCE17></TRACONCE1></CC528A>");
         }
 
-        static int Retrieve(string serverType, int faktura, string lrn, string system = "Export", string role = "Dispatch")
+        static int Retrieve(string serverType, int faktura, string lrn, string system = "Export", string role = "Dispatch", string keyType = "LRN")
         {
             Job.Exec("DELETE FROM fakturi WHERE FakturaRb = " + faktura + "; INSERT INTO fakturi (FakturaRb, DatPresm) VALUES (" + faktura + ", '2024-05-02')");
             return Job.Run(Job.WorkDir("retrieve" + serverType + lrn),
-                Job.Args(serverType, faktura, "0", 1, Job.Serial, "0", system, role, "0", "0", "LRN", lrn));
+                Job.Args(serverType, faktura, "0", 1, Job.Serial, "0", system, role, "0", "0", keyType, lrn));
         }
 
         [Theory]
@@ -54,6 +54,25 @@ namespace RenveLio.Tests
             Assert.Equal(mrn, row["MRN"]);
             Assert.Equal(new DateTime(2024, 5, 3), row["RegBrD"]);
             Assert.Equal(1, Convert.ToInt32(Job.Scalar("SELECT count(*) FROM WSResponses WHERE MRN = '" + mrn + "'")));
+        }
+
+        [Theory]
+        [InlineData("3")]
+        [InlineData("13")]
+        [InlineData("23")]
+        [InlineData("33")]
+        [InlineData("43")]
+        public void EachMessageKeepsItsOwnIdAndTheLowerCaseKeyTypeItsLrn(string serverType)
+        {
+            string lrn = "LRN-R-LC-" + serverType;
+            Inbox("noid-" + serverType, "<CC528A><DatOfPreMES9>20240503</DatOfPreMES9><HEAHEA><RefNumHEA4>" + lrn + "</RefNumHEA4></HEAHEA></CC528A>");
+            Inbox("id-" + serverType, "<CC599A><MesIdeMES19>N" + serverType + "</MesIdeMES19><DatOfPreMES9>20240506</DatOfPreMES9><HEAHEA><RefNumHEA4>" + lrn +
+                "</RefNumHEA4></HEAHEA></CC599A>");
+            Assert.Equal(5, Retrieve(serverType, 350 + int.Parse(serverType), lrn, keyType: "lrn"));
+
+            Assert.Equal("", Job.Scalar("SELECT MesIdeMES19 FROM WS_CDEPS_Fakturi_MessageType WHERE LRN = '" + lrn + "' AND MessageType = 'CC528A'"));
+            Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "renvelio-tests", "retrieve" + serverType + lrn, @"C:\CDEPS\IN\CDEPS-CC599A-N" + serverType + ".xml")));
+            Assert.Equal(lrn, Job.Scalar("SELECT LRN FROM WSResponses WHERE LRN = '" + lrn + "'"));
         }
 
         [Fact]
@@ -86,12 +105,13 @@ namespace RenveLio.Tests
         {
             Inbox("imd65", "<IMD65A><MesIdeMES19>T65</MesIdeMES19><DatOfPreMES9>20240505</DatOfPreMES9><HEAHEA><RefNumHEA4>LRN-R-65</RefNumHEA4>" +
                 "<DocNumHEA5>24MK65</DocNumHEA5><AccDatHEA158>20240505</AccDatHEA158><GraTotTaxAmoHEA1>1500.50</GraTotTaxAmoHEA1></HEAHEA>" +
-                "<TRACONCE1><NamCE17>Importer</NamCE17></TRACONCE1><GOOITEGDS><IteNumGDS7>1</IteNumGDS7><CusValAmoGDI1>10000.25</CusValAmoGDI1>" +
+                "<TRACONCE1><NamCE17>Importer</NamCE17><PosCodCE123>1000</PosCodCE123></TRACONCE1><GOOITEGDS><IteNumGDS7>1</IteNumGDS7><CusValAmoGDI1>10000.25</CusValAmoGDI1>" +
                 "<TXINFO><TXtypetax>B00</TXtypetax><TXAmountTax>1500.50</TXAmountTax></TXINFO></GOOITEGDS></IMD65A>");
             Assert.Equal(5, Retrieve("3", 403, "LRN-R-65", "Import", "Other"));
 
-            var head = Job.Rows("SELECT NamCE17, GraTotTaxAmoHEA1 FROM WS_CDEPS_Fakturi_MessIMD65A_Head WHERE LRN = 'LRN-R-65'").Rows[0];
+            var head = Job.Rows("SELECT NamCE17, PosCodCE123, GraTotTaxAmoHEA1 FROM WS_CDEPS_Fakturi_MessIMD65A_Head WHERE LRN = 'LRN-R-65'").Rows[0];
             Assert.Equal("Importer", head["NamCE17"]);
+            Assert.Equal("1000", head["PosCodCE123"]);
             Assert.Equal(1500.5, head["GraTotTaxAmoHEA1"]);
             var tax = Job.Rows("SELECT IteNumGDS7, CusValAmoGDI1, TXtypetax, TXAmountTax FROM WS_CDEPS_Fakturi_MessIMD65A_Item WHERE LRN = 'LRN-R-65'").Rows[0];
             Assert.Equal(1, tax["IteNumGDS7"]);

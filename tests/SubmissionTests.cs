@@ -1,4 +1,5 @@
 using System.IO;
+using Microsoft.Win32;
 using Xunit;
 
 namespace RenveLio.Tests
@@ -48,13 +49,30 @@ namespace RenveLio.Tests
             Assert.Equal("FailedAuthenticationError", Job.Scalar("SELECT RespCode FROM WSResponses WHERE LRN = '" + lrn + "'"));
         }
 
-        [Fact]
-        public void DatabaseThatCannotBeReachedEndsWithDatabaseError()
+        [Theory]
+        [InlineData("1")]
+        [InlineData("31")]
+        public void DatabaseThatCannotBeReachedEndsWithDatabaseError(string serverType)
         {
             string dir = Job.WorkDir("submit-nodb"), lrn = "LRN-S-NODB";
-            var args = Args("31", Declaration(dir, lrn), lrn);
+            var args = Args(serverType, Declaration(dir, lrn), lrn);
             args[10] = "wrong";
             Assert.Equal(4, Job.Run(dir, args));
+        }
+
+        [Fact]
+        public void RegistryKeyWithoutTheUserNameIsReadAsEmpty()
+        {
+            string dir = Job.WorkDir("submit-registry"), lrn = "LRN-S-REG";
+            Registry.CurrentUser.CreateSubKey(@"Software\Obtelin\CDEPSMK\1").Close();
+            try
+            {
+                Assert.Equal(8, Job.Run(dir, Args("1", Declaration(dir, lrn), lrn)));
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKey(@"Software\Obtelin\CDEPSMK\1");
+            }
         }
     }
 }

@@ -41,6 +41,16 @@ namespace RenveLio.Tests
         }
 
         [Fact]
+        public void DatabaseThatCannotBeReachedEndsWithDatabaseError()
+        {
+            string dir = Job.WorkDir("taric-nodb");
+            File.WriteAllText(Path.Combine(dir, "query.xml"), Query);
+            var args = Job.Args("5", 511, "query.xml", 1);
+            args[10] = "wrong";
+            Assert.Equal(4, Job.Run(dir, args));
+        }
+
+        [Fact]
         public void QueryTheServiceCannotAnswerEndsWithProtocolError()
         {
             Assert.Equal(2, Calculate("5", 510, "<TARIC_query><QINF/></TARIC_query>"));
